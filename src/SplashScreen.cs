@@ -1,0 +1,57 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace JalmeTro.ClubAccounting.JALVEFEN
+{
+	/// <summary>
+	/// The form is created and pumped on a separate thread; dispose signals that loop to close it,
+	/// and SplashForm is null before it starts and after it ends.
+	/// </summary>
+	public class SplashScreen : IDisposable
+	{
+		private SplashForm form;
+		private ManualResetEvent Semaphore = new ManualResetEvent(false);
+
+		public SplashScreen()
+		{
+			new Thread(new ThreadStart(Run)).Start();
+		}
+
+		public void Dispose()
+		{
+			Semaphore.Set();
+		}
+
+		public SplashForm SplashForm
+		{
+			get
+			{
+				return form;
+			}
+		}
+
+		private void Run()
+		{
+			TimeSpan wait = TimeSpan.FromSeconds(0.5);
+
+			form = new SplashForm();
+			form.Show();
+			form.Refresh();
+
+			// Each half-second timeout advances the bar one step, wrapping to zero once it reaches
+			// the maximum.
+			while (Semaphore.WaitOne(wait, false) == false)
+			{
+				if (form.progressBar1.Value == form.progressBar1.Maximum)
+				{
+					form.progressBar1.Value = 0;
+				}
+				form.progressBar1.Value++;
+			}
+
+			form.Dispose();
+			form = null;
+		}
+	}
+}
