@@ -783,7 +783,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             this.Controls.Add(this.AddEditLabel);
             this.HelpIndexKeyword = "Edit Securities";
             this.Name = "AddEditSecurity";
-            this.Section = JalmeTro.AppServices.ViewSection.Securities;
+            this.Section = ViewSection.Securities;
             this.Size = new System.Drawing.Size(624, 280);
             this.ActivePanel.ResumeLayout(false);
             this.TaxPanel.ResumeLayout(false);

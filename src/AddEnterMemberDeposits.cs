@@ -577,7 +577,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
          this.Controls.Add(this.label1);
          this.HelpIndexKeyword = "Deposits";
          this.Name = "AddEnterMemberDeposits";
-         this.Section = JalmeTro.ClubAccounting.Desktop.ViewSection.Members;
+         this.Section = ViewSection.Members;
          this.Size = new System.Drawing.Size(576, 384);
          this.EnterDeposistsDefaultsGroup.ResumeLayout(false);
          this.EnterDeposistsDefaultsGroup.PerformLayout();

@@ -158,12 +158,12 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			return true;
 		}
 
-		void IShowInactive.ShowInactive(object sender, AppServices.CommandEventArgs e)
+		void IShowInactive.ShowInactive(object sender, CommandEventArgs e)
 		{
 			ShowInactivesCheck.Checked = !ShowInactivesCheck.Checked;
 		}
 
-		void IShowInactive.ShowInactiveStatus(object sender, AppServices.CommandEventArgs e)
+		void IShowInactive.ShowInactiveStatus(object sender, CommandEventArgs e)
 		{
 			e.Checked = ShowInactivesCheck.Checked;
 		}

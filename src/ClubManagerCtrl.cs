@@ -228,59 +228,59 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		#region IEditMenu Members
 
-		public void Undo(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void Undo(object sender, CommandEventArgs e)
 		{
 		}
 
-		public void UndoStatus(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void UndoStatus(object sender, CommandEventArgs e)
 		{
 			// Undo, redo, cut, copy and paste are always disabled on this screen. Delete is the
 			// only edit command it supports.
 			e.Enabled = false;
 		}
 
-		public void Redo(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void Redo(object sender, CommandEventArgs e)
 		{
 		}
 
-		public void RedoStatus(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void RedoStatus(object sender, CommandEventArgs e)
 		{
 			e.Enabled = false;		
 		}
 
-		public void Cut(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void Cut(object sender, CommandEventArgs e)
 		{
 		}
 
-		public void CutStatus(object sender, JalmeTro.Util.CommandEventArgs e)
-		{
-			e.Enabled = false;
-		}
-
-		public void Copy(object sender, JalmeTro.Util.CommandEventArgs e)
-		{
-		}
-
-		public void CopyStatus(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void CutStatus(object sender, CommandEventArgs e)
 		{
 			e.Enabled = false;
 		}
 
-		public void Paste(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void Copy(object sender, CommandEventArgs e)
 		{
 		}
 
-		public void PasteStatus(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void CopyStatus(object sender, CommandEventArgs e)
 		{
 			e.Enabled = false;
 		}
 
-		public void Delete(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void Paste(object sender, CommandEventArgs e)
+		{
+		}
+
+		public void PasteStatus(object sender, CommandEventArgs e)
+		{
+			e.Enabled = false;
+		}
+
+		public void Delete(object sender, CommandEventArgs e)
 		{
 			deleteClub();
 		}
 
-		public void DeleteStatus(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void DeleteStatus(object sender, CommandEventArgs e)
 		{
 			// Delete is enabled only when the grid has a selection. Otherwise e.Enabled is left as
 			// it was.
@@ -290,12 +290,12 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			}
 		}
 
-		public void SelectAll(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void SelectAll(object sender, CommandEventArgs e)
 		{
 			e.Enabled = false;
 		}
 
-		public void SelectAllStatus(object sender, JalmeTro.Util.CommandEventArgs e)
+		public void SelectAllStatus(object sender, CommandEventArgs e)
 		{
 		}
 

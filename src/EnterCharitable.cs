@@ -108,9 +108,9 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// expense with that ID is changed. The cash passed is Amount minus the stock value, so
 			// 1000 with 250 in stock gives 750.
 			if (trans.ID == 0)
-				Expense.RecordExpense(TDelegate.club, TAccount.CHARITY, Method, true, Decimal.ToDouble(trans.Amount)-valueOfShares, TDelegate.club.GetAccountData(trans.AccountIndex).cca_id, trans.Date, RemarksText.Text, shares);
+				JalmeTro.ClubAccounting.Expense.RecordExpense(TDelegate.club, TAccount.CHARITY, Method, true, Decimal.ToDouble(trans.Amount)-valueOfShares, TDelegate.club.GetAccountData(trans.AccountIndex).cca_id, trans.Date, RemarksText.Text, shares);
 			else
-				Expense.ChangeExpense(TDelegate.club, TAccount.CHARITY, Method, true, Decimal.ToDouble(trans.Amount)-valueOfShares, TDelegate.club.GetAccountData(trans.AccountIndex).cca_id, trans.Date, RemarksText.Text, shares, trans.ID);
+				JalmeTro.ClubAccounting.Expense.ChangeExpense(TDelegate.club, TAccount.CHARITY, Method, true, Decimal.ToDouble(trans.Amount)-valueOfShares, TDelegate.club.GetAccountData(trans.AccountIndex).cca_id, trans.Date, RemarksText.Text, shares, trans.ID);
 			
 
 			MessageBox.Show("Your charitable donation of $" + Format.Currency(trans.Amount) + " has been saved.");
@@ -155,7 +155,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 			// The shares list is passed along with the cash remainder so the donated lots are
 			// recorded together with the expense.
-			Expense.RecordExpense(club, TAccount.CHARITY, Method, true, Decimal.ToDouble(trans.Amount)-valueOfShares, club.GetAccountData(accountIndex).cca_id, trans.Date, RemarksText.Text, shares);
+			JalmeTro.ClubAccounting.Expense.RecordExpense(club, TAccount.CHARITY, Method, true, Decimal.ToDouble(trans.Amount)-valueOfShares, club.GetAccountData(accountIndex).cca_id, trans.Date, RemarksText.Text, shares);
 			
 
 			MessageBox.Show("Your charitable donation of $" + Format.Currency(trans.Amount) + " has been saved.");

@@ -571,7 +571,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.Controls.Add(this.PleaseWaitLabel);
 			this.HelpIndexKeyword = "Valuation Statement";
 			this.Name = "EnterDownloadSecurityValuations";
-			this.Section = JalmeTro.AppServices.ViewSection.Valuations;
+			this.Section = ViewSection.Valuations;
 			this.Size = new System.Drawing.Size(616, 448);
 			this.ResumeLayout(false);
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using JalmeTro.ClubAccounting.Common;
 
 namespace JalmeTro.ClubAccounting.JALVEFEN
 {
@@ -13,7 +12,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 	//**************************************************************************
 	//Class ForeignTax
 	//**************************************************************************
-	internal class ForeignTax : JalmeTro.ClubAccounting.Common.TransactionEditor, IShowInactive
+	internal class ForeignTax : TransactionEditor, IShowInactive
 	{
 		/// <summary>
 		/// Every entry point stores the delegate first, because LoadSecurities and

@@ -40,7 +40,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			this.addEditInstitution1.Location = new System.Drawing.Point(0, 0);
 			this.addEditInstitution1.Name = "addEditInstitution1";
 			this.addEditInstitution1.Retained = false;
-			this.addEditInstitution1.Section = JalmeTro.ClubAccounting.ViewSection.Club;
+			this.addEditInstitution1.Section = ViewSection.Club;
 			this.addEditInstitution1.Size = new System.Drawing.Size(392, 288);
 			this.addEditInstitution1.TabIndex = 0;
 			// 

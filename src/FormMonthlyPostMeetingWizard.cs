@@ -426,7 +426,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             this.addEnterMemberDeposits1.Location = new System.Drawing.Point(0, 0);
             this.addEnterMemberDeposits1.Name = "addEnterMemberDeposits1";
             this.addEnterMemberDeposits1.Retained = false;
-            this.addEnterMemberDeposits1.Section = JalmeTro.ClubAccounting.Desktop.ViewSection.Members;
+            this.addEnterMemberDeposits1.Section = ViewSection.Members;
             this.addEnterMemberDeposits1.Size = new System.Drawing.Size(578, 336);
             this.addEnterMemberDeposits1.TabIndex = 0;
             // 
@@ -521,7 +521,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             this.newTransaction1.Location = new System.Drawing.Point(0, 0);
             this.newTransaction1.Name = "newTransaction1";
             this.newTransaction1.Retained = false;
-            this.newTransaction1.Section = JalmeTro.ClubAccounting.Desktop.ViewSection.Club;
+            this.newTransaction1.Section = ViewSection.Club;
             this.newTransaction1.Size = new System.Drawing.Size(578, 216);
             this.newTransaction1.TabIndex = 0;
             this.newTransaction1.TDelegate = null;

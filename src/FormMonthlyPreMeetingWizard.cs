@@ -526,7 +526,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.addEnterMemberDeposits1.Location = new System.Drawing.Point(0, 0);
 			this.addEnterMemberDeposits1.Name = "addEnterMemberDeposits1";
 			this.addEnterMemberDeposits1.Retained = false;
-			this.addEnterMemberDeposits1.Section = JalmeTro.ClubAccounting.Desktop.ViewSection.Members;
+			this.addEnterMemberDeposits1.Section = ViewSection.Members;
 			this.addEnterMemberDeposits1.Size = new System.Drawing.Size(560, 344);
 			this.addEnterMemberDeposits1.TabIndex = 0;
 			// 
@@ -619,7 +619,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.withdrawMember1.Location = new System.Drawing.Point(0, 0);
 			this.withdrawMember1.Name = "withdrawMember1";
 			this.withdrawMember1.Retained = false;
-			this.withdrawMember1.Section = JalmeTro.ClubAccounting.Desktop.ViewSection.Members;
+			this.withdrawMember1.Section = ViewSection.Members;
 			this.withdrawMember1.Size = new System.Drawing.Size(560, 344);
 			this.withdrawMember1.TabIndex = 0;
 			// 
@@ -714,7 +714,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.newTransaction.Location = new System.Drawing.Point(0, 0);
 			this.newTransaction.Name = "newTransaction";
 			this.newTransaction.Retained = false;
-			this.newTransaction.Section = JalmeTro.ClubAccounting.Desktop.ViewSection.Club;
+			this.newTransaction.Section = ViewSection.Club;
 			this.newTransaction.Size = new System.Drawing.Size(560, 216);
 			this.newTransaction.TabIndex = 0;
 			this.newTransaction.TDelegate = null;
@@ -822,7 +822,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.reconcileAccounts1.Location = new System.Drawing.Point(8, 8);
 			this.reconcileAccounts1.Name = "reconcileAccounts1";
 			this.reconcileAccounts1.Retained = false;
-			this.reconcileAccounts1.Section = JalmeTro.ClubAccounting.Desktop.ViewSection.Club;
+			this.reconcileAccounts1.Section = ViewSection.Club;
 			this.reconcileAccounts1.Size = new System.Drawing.Size(560, 352);
 			this.reconcileAccounts1.TabIndex = 0;
 			// 
@@ -850,7 +850,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.enterDownloadSecurityValuations1.Location = new System.Drawing.Point(0, -5);
 			this.enterDownloadSecurityValuations1.Name = "enterDownloadSecurityValuations1";
 			this.enterDownloadSecurityValuations1.Retained = false;
-			this.enterDownloadSecurityValuations1.Section = JalmeTro.ClubAccounting.Desktop.ViewSection.Valuations;
+			this.enterDownloadSecurityValuations1.Section = ViewSection.Valuations;
 			this.enterDownloadSecurityValuations1.ShowButtons = false;
 			this.enterDownloadSecurityValuations1.Size = new System.Drawing.Size(552, 436);
 			this.enterDownloadSecurityValuations1.TabIndex = 0;

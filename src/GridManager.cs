@@ -501,7 +501,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		private ICellVirtual headerCell = new HeaderClass();
 
-		protected class HeaderClass : ColumnHeader 
+		protected class HeaderClass : SourceGrid2.Cells.Virtual.ColumnHeader 
 		{
 			public override object GetValue(SourceGrid2.Position p_Position) 
 			{

@@ -111,11 +111,11 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.gridSizer = new GridNaturalSizer(this.components);
 			this.flow = new JalmeTro.AppServices.FlowLayout(this.components);
 			this.mainPageGrid1 = new JalmeTro.ClubAccounting.JALVEFEN.MainPageGridImage();
-			this.colImage = new SourceGrid2.Column();
-			this.colSymbol = new SourceGrid2.Column();
-			this.colShares = new SourceGrid2.Column();
-			this.colValuation = new SourceGrid2.Column();
-			this.colValue = new SourceGrid2.Column();
+			this.colImage = new Column();
+			this.colSymbol = new Column();
+			this.colShares = new Column();
+			this.colValuation = new Column();
+			this.colValue = new Column();
 			this.maintenanceObserver = new JalmeTro.AppServices.ModelObserver(this.components);
 			this.panel1.SuspendLayout();
 			this.panel2.SuspendLayout();
@@ -332,7 +332,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			// mainPageGrid1
 			// 
-			this.mainPageGrid1.Columns.AddRange(new SourceGrid2.Column[] {
+			this.mainPageGrid1.Columns.AddRange(new Column[] {
 																			 this.colImage,
 																			 this.colSymbol,
 																			 this.colShares,
@@ -342,8 +342,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.mainPageGrid1.Grid = this.portfolioGrid;
 			this.mainPageGrid1.Host = this;
 			this.mainPageGrid1.ScrollToBotton = false;
-			this.mainPageGrid1.GettingCellValue += new SourceGrid2.CellEventHandler(this.mainPageGrid1_GettingCellValue);
-			this.mainPageGrid1.CellClick += new SourceGrid2.CellEventHandler(this.mainPageGrid1_CellClick);
+			this.mainPageGrid1.GettingCellValue += new CellEventHandler(this.mainPageGrid1_GettingCellValue);
+			this.mainPageGrid1.CellClick += new CellEventHandler(this.mainPageGrid1_CellClick);
 			// 
 			// colImage
 			// 

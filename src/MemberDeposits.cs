@@ -86,10 +86,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.RemarksLabel = new System.Windows.Forms.Label();
 			this.Remarks2Label = new System.Windows.Forms.Label();
 			this.grid1 = new CustomGridVirtual();
-			this.stripedGrid1 = new SourceLibrary.StripedGrid();
-			this.colMemberName = new SourceLibrary.Column();
-			this.colDeposit = new SourceLibrary.Column();
-			this.colFee = new SourceLibrary.Column();
+			this.stripedGrid1 = new StripedGrid();
+			this.colMemberName = new Column();
+			this.colDeposit = new Column();
+			this.colFee = new Column();
 			this.feeTotal = new System.Windows.Forms.TextBox();
 			this.paymentTotal = new System.Windows.Forms.TextBox();
 			this.totalsLabel = new System.Windows.Forms.Label();
@@ -184,7 +184,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			// stripedGrid1
 			// 
-			this.stripedGrid1.Columns.AddRange(new SourceLibrary.Column[] {
+			this.stripedGrid1.Columns.AddRange(new Column[] {
 																			  this.colMemberName,
 																			  this.colDeposit,
 																			  this.colFee});
@@ -192,7 +192,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.stripedGrid1.Grid = this.grid1;
 			this.stripedGrid1.Host = this;
 			this.stripedGrid1.ScrollToBotton = false;
-			this.stripedGrid1.GettingCellValue += new SourceLibrary.CellEventHandler(this.stripedGrid1_GettingCellValue);
+			this.stripedGrid1.GettingCellValue += new CellEventHandler(this.stripedGrid1_GettingCellValue);
 			// 
 			// colMemberName
 			// 
@@ -538,12 +538,12 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.securityNameLabel = new System.Windows.Forms.Label();
 			this.button1 = new System.Windows.Forms.Button();
 			this.button2 = new System.Windows.Forms.Button();
-			this.editGrid1 = new SourceLibrary.EditGrid();
-			this.colDate = new SourceLibrary.Column();
-			this.colBasis = new SourceLibrary.Column();
-			this.colPerShare = new SourceLibrary.Column();
-			this.colAvailable = new SourceLibrary.Column();
-			this.colSold = new SourceLibrary.Column();
+			this.editGrid1 = new EditGrid();
+			this.colDate = new Column();
+			this.colBasis = new Column();
+			this.colPerShare = new Column();
+			this.colAvailable = new Column();
+			this.colSold = new Column();
 			this.SuspendLayout();
 			// 
 			// grid
@@ -621,7 +621,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			// editGrid1
 			// 
-			this.editGrid1.Columns.AddRange(new SourceLibrary.Column[] {
+			this.editGrid1.Columns.AddRange(new Column[] {
 																		   this.colDate,
 																		   this.colBasis,
 																		   this.colPerShare,
@@ -631,8 +631,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.editGrid1.Grid = this.grid;
 			this.editGrid1.Host = null;
 			this.editGrid1.ScrollToBotton = false;
-			this.editGrid1.GettingCellValue += new SourceLibrary.CellEventHandler(this.editGrid1_GettingCellValue);
-			this.editGrid1.SettingCellValue += new SourceLibrary.CellEventHandler(this.editGrid1_SettingCellValue);
+			this.editGrid1.GettingCellValue += new CellEventHandler(this.editGrid1_GettingCellValue);
+			this.editGrid1.SettingCellValue += new CellEventHandler(this.editGrid1_SettingCellValue);
 			// 
 			// colDate
 			// 

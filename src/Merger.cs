@@ -269,7 +269,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.CashReceivedText = new System.Windows.Forms.TextBox();
 			this.IncludeLabel = new System.Windows.Forms.Label();
 			this.comboBox9 = new System.Windows.Forms.ComboBox();
-			this.securityGrid = new JalmeTro.ClubAccounting.Desktop.CustomGridVirtual();
+			this.securityGrid = new CustomGridVirtual();
 			this.OldPricePerShareText = new System.Windows.Forms.TextBox();
 			this.OldPricePerShareLabel = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
@@ -419,8 +419,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.editGrid1.Grid = this.securityGrid;
 			this.editGrid1.Host = this;
 			this.editGrid1.ScrollToBotton = false;
-			this.editGrid1.GettingCellValue += new JalmeTro.ClubAccounting.CellEventHandler(this.editGrid1_GettingCellValue);
-			this.editGrid1.SettingCellValue += new JalmeTro.ClubAccounting.CellEventHandler(this.editGrid1_SettingCellValue);
+			this.editGrid1.GettingCellValue += new CellEventHandler(this.editGrid1_GettingCellValue);
+			this.editGrid1.SettingCellValue += new CellEventHandler(this.editGrid1_SettingCellValue);
 			// 
 			// colSecurity
 			// 

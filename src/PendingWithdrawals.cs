@@ -116,7 +116,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			this.Controls.Add(this.memberGrid);
 			this.HelpIndexKeyword = "Complete withdrawal";
 			this.Name = "PendingWithdrawals";
-			this.Section = JalmeTro.ClubAccounting.ViewSection.Members;
+			this.Section = ViewSection.Members;
 			this.Size = new System.Drawing.Size(698, 461);
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -242,7 +242,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			Controls.Add(label1);
 			HelpIndexKeyword = "Search Valuations";
 			Name = "ViewDeleteValuations";
-			Section = JalmeTro.ClubAccounting.ViewSection.Valuations;
+			Section = ViewSection.Valuations;
 			Size = new Size(440, 200);
 			ResumeLayout(false);
 			PerformLayout();
@@ -328,13 +328,13 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		#region IShowInactive Members
 
-		public void ShowInactive(object sender, JalmeTro.ClubAccounting.Desktop.CommandEventArgs e)
+		public void ShowInactive(object sender, CommandEventArgs e)
 		{
 			// Setting Checked raises CheckedChanged, which rebuilds the combo.
 			ShowInactivesCheck.Checked = !ShowInactivesCheck.Checked;
 		}
 
-		public void ShowInactiveStatus(object sender, JalmeTro.ClubAccounting.Desktop.CommandEventArgs e)
+		public void ShowInactiveStatus(object sender, CommandEventArgs e)
 		{
 			e.Checked = ShowInactivesCheck.Checked;
 		}

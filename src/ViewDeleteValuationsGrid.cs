@@ -64,10 +64,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.DeleteButton = new System.Windows.Forms.Button();
 			this.gridVirtual1 = new CustomGridVirtual();
 			this.stripedGrid1 = new StripedGrid();
-			this.colDate = new SourceGrid2.Column();
-			this.colSecurity = new SourceGrid2.Column();
-			this.colPrice = new SourceGrid2.Column();
-			this.colValue = new SourceGrid2.Column();
+			this.colDate = new Column();
+			this.colSecurity = new Column();
+			this.colPrice = new Column();
+			this.colValue = new Column();
 			this.SuspendLayout();
 			// 
 			// label1
@@ -111,7 +111,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			// stripedGrid1
 			// 
-			this.stripedGrid1.Columns.AddRange(new SourceGrid2.Column[] {
+			this.stripedGrid1.Columns.AddRange(new Column[] {
 																												this.colDate,
 																												this.colSecurity,
 																												this.colPrice,

@@ -52,8 +52,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.ShowCheck = new System.Windows.Forms.CheckBox();
 			this.gridVirtual1 = new JalmeTro.ClubAccounting.JALVEFEN.CustomGridVirtual();
 			this.stripedGrid1 = new JalmeTro.ClubAccounting.JALVEFEN.StripedGrid();
-			this.colTicker = new JalmeTro.ClubAccounting.Column();
-			this.colSecurity = new JalmeTro.ClubAccounting.Column();
+			this.colTicker = new Column();
+			this.colSecurity = new Column();
 			this.SuspendLayout();
 			// 
 			// ViewEditLabel
@@ -106,16 +106,16 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			// stripedGrid1
 			// 
-			this.stripedGrid1.Columns.AddRange(new JalmeTro.ClubAccounting.Column[] {
+			this.stripedGrid1.Columns.AddRange(new Column[] {
 																							this.colTicker,
 																							this.colSecurity});
 			this.stripedGrid1.FormHost = null;
 			this.stripedGrid1.Grid = this.gridVirtual1;
 			this.stripedGrid1.Host = this;
 			this.stripedGrid1.ScrollToBotton = false;
-			this.stripedGrid1.GettingCellValue += new JalmeTro.ClubAccounting.CellEventHandler(this.stripedGrid1_GettingCellValue);
-			this.stripedGrid1.CellDoubleClick += new JalmeTro.ClubAccounting.CellEventHandler(this.stripedGrid1_CellDoubleClick);
-			this.stripedGrid1.CellKeyDown += new JalmeTro.ClubAccounting.CellEventHandler(this.stripedGrid1_CellKeyDown);
+			this.stripedGrid1.GettingCellValue += new CellEventHandler(this.stripedGrid1_GettingCellValue);
+			this.stripedGrid1.CellDoubleClick += new CellEventHandler(this.stripedGrid1_CellDoubleClick);
+			this.stripedGrid1.CellKeyDown += new CellEventHandler(this.stripedGrid1_CellKeyDown);
 			// 
 			// colTicker
 			// 
@@ -146,7 +146,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.Controls.Add(this.ViewEditLabel);
 			this.HelpIndexKeyword = "Edit Securities";
 			this.Name = "ViewEditSecurities";
-			this.Section = JalmeTro.ClubAccounting.ViewSection.Securities;
+			this.Section = ViewSection.Securities;
 			this.Size = new System.Drawing.Size(536, 432);
 			this.ResumeLayout(false);
 

@@ -66,7 +66,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.colAccount = new Column();
 			this.colRemarks = new Column();
 			this.colAmount = new Column();
-			this.grid = new JalmeTro.ClubAccounting.CustomGridVirtual();
+			this.grid = new CustomGridVirtual();
 			this.ShowBalanceButton = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 

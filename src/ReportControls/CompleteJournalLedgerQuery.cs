@@ -175,7 +175,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
             this.Controls.Add(this.label1);
             this.HelpIndexKeyword = "Complete Ledger Report";
             this.Name = "CompleteJournalLedgerQuery";
-            this.Section = JalmeTro.ClubAccounting.Desktop.ViewSection.Transactions;
+            this.Section = ViewSection.Transactions;
             this.Size = new System.Drawing.Size(416, 207);
             this.ResumeLayout(false);
 

@@ -328,7 +328,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls {
 			this.Controls.Add (this.label1);
 			this.HelpIndexKeyword = "Units Ledger Report";
 			this.Name = "IndividualValuationQuery";
-			this.Section = JalmeTro.ClubAccounting.ViewSection.Valuations;
+			this.Section = ViewSection.Valuations;
 			this.Size = new System.Drawing.Size (629, 305);
 			 			 
 			ResumeLayout (false);

@@ -51,7 +51,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 		{
 			this.HelpIndexKeyword = "Security History Report";
 			this.Name = "SecurityTransactionsHistoryControl";
-			this.Section = JalmeTro.ClubAccounting.ViewSection.Securities;
+			this.Section = ViewSection.Securities;
 
 		}
 		#endregion

@@ -376,7 +376,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 			this.Controls.Add(this.label1);
 			this.HelpIndexKeyword = "Security History Report";
 			this.Name = "SecurityTransactionsHistoryQuery";
-			this.Section = JalmeTro.ClubAccounting.ViewSection.Securities;
+			this.Section = ViewSection.Securities;
 			this.Size = new System.Drawing.Size(659, 296);
 			this.ResumeLayout(false);
 			this.PerformLayout();

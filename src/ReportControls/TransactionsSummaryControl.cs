@@ -54,7 +54,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 		{
 			this.HelpIndexKeyword = "Transaction Summary Report";
 			this.Name = "TransactionsSummaryControl";
-			this.Section = JalmeTro.ClubAccounting.ViewSection.Transactions;
+			this.Section = ViewSection.Transactions;
 		}
 	}
 }

@@ -235,7 +235,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 			this.Controls.Add(this.label1);
 			this.HelpIndexKeyword = "Transaction Summary Report";
 			this.Name = "TransactionsSummaryQuery";
-			this.Section = JalmeTro.ClubAccounting.ViewSection.Transactions;
+			this.Section = ViewSection.Transactions;
 			this.Size = new System.Drawing.Size(448, 254);
 			this.ResumeLayout(false);
 

@@ -248,7 +248,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 			this.Controls.Add(this.label1);
 			this.HelpIndexKeyword = "Valuation Statement Report";
 			this.Name = "ValuationStatementQuery";
-			this.Section = JalmeTro.ClubAccounting.ViewSection.Valuations;
+			this.Section = ViewSection.Valuations;
 			this.Size = new System.Drawing.Size(524, 298);
 			this.ResumeLayout(false);
 
