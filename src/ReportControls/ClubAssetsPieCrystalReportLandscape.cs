@@ -12,6 +12,15 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 	{
 		public ClubAssetsPieCrystalReportLandscape()
 		{
+			PrintOptions.PaperOrientation = PaperOrientation.Landscape;
+			AddSection("Section1", 1080);
+			AddSection("ChartSection", 7560);
+			AddSection("Section6", 360);
+			AddSection("Section2", 360);
+			AddSection("Section3", 240);
+			AddSection("Section4", 240);
+			AddSection("Section5", 360);
+			AddObject(new ChartObject("Graph1", 14400, 6840));
 		}
 	
 		/// <summary>

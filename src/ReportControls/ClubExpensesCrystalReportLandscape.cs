@@ -12,6 +12,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 	{
 		public ClubExpensesCrystalReportLandscape()
 		{
+			PrintOptions.PaperOrientation = PaperOrientation.Landscape;
+			AddObject(new TextObject("ClubText", "", 0, 14400));
 		}
 	
 		/// <summary>
