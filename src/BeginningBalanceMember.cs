@@ -123,7 +123,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// OPENING_BALANCE_EARNINGS.
 			Data.TypeIndex = this.TypeCombo.SelectedIndex == 0 ? TAccount.OPENING_BALANCE_MEMBER : TAccount.OPENING_BALANCE_EARNINGS;
 			Data.Remarks = this.RemarksText.Text;
-			Data.Type = TransactionData.TransType.BEGINNING_BALANCE_MEM;
+			Data.Type = TransactionData.TransType.BeginningBalanceMember;
 			// Translates the combo position into a member identifier through the list the combo
 			// was built from.
 			if(ShowInactivesCheck.Checked) Data.MemberIndex = (int)members[this.SelectMemberCombo.SelectedIndex];

@@ -155,7 +155,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			Data.PricePerShare = decimal.Parse(this.PriceText.Text);
 			Data.Total = decimal.Parse(this.TotalText.Text);
 			Data.Remarks = this.RemarksText.Text;
-			Data.Type = TransactionData.TransType.BEGINNING_BALANCE_SECURITY;
+			Data.Type = TransactionData.TransType.BeginningBalanceSecurity;
 			// Maps the combo position back to a security identifier through whichever list the
 			// combo was built from. This relies on the checkbox state matching the list currently
 			// shown.

@@ -211,7 +211,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			TransactionData data = TDelegate.GetData();
 			LoadSecurities();
 
-			data.Type = TransactionData.TransType.DIVIDEND;
+			data.Type = TransactionData.TransType.SecurityDividendOrDistribution;
 			// Relies on ValidateData having accepted the text. Parse uses the current culture.
 			data.Amount = decimal.Parse(AmountText.Text);
 

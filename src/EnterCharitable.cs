@@ -69,7 +69,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		{
 			TransactionData trans = TDelegate.GetData();
 
-			trans.Type = TransactionData.TransType.EXPENSE;
+			trans.Type = TransactionData.TransType.Expense;
 
 			// Rounded to cents. ValidateData must run first, because decimal.Parse throws on text
 			// it cannot read.
@@ -125,7 +125,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		{
 			TransactionData trans = new TransactionData();
 
-			trans.Type = TransactionData.TransType.EXPENSE;
+			trans.Type = TransactionData.TransType.Expense;
 
 			trans.Amount = Math.Round(decimal.Parse(AmountText.Text), 2);
 			int accountIndex = trans.AccountIndex;

@@ -59,7 +59,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		public override bool SaveData(TransactionDelegate TDelegate)
 		{
 			TransactionData td = TDelegate.GetData();
-			td.Type = TransactionData.TransType.JALVEFEN_EXPENSE;
+			td.Type = TransactionData.TransType.Expense;
 			// This assumes ValidateData accepted AmountText; Decimal.Parse throws on text it
 			// cannot read.
 			td.Amount = Decimal.Parse(AmountText.Text);

@@ -105,7 +105,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		{	
 			TransactionData td = TDelegate.GetData();
 
-			td.Type = TransactionData.TransType.ForeignTax;
+			td.Type = TransactionData.TransType.ForeignTaxPaid;
 
 			// Parse throws on bad text, so ValidateData must have accepted TaxText first.
 			td.Amount = decimal.Parse(TaxText.Text);

@@ -55,7 +55,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		public override bool SaveData(TransactionDelegate TDelegate) {
 			TransactionData t = TDelegate.GetData();
 		
-			t.Type = TransactionData.TransType.BONUS_INCOME;
+			t.Type = TransactionData.TransType.OtherIncome;
 			// Decimal.Parse throws on text it cannot read, so this relies on the amount having
 			// already passed ValidateData.
 			t.Amount = Decimal.Parse(AmountText.Text);

@@ -457,7 +457,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			// the account picker; every other type shows it.
 			switch(TDelegate.GetData().Type)
 			{
-				case TransactionData.TransType.ChargeCompany :
+				case TransactionData.TransType.ChargesPaid :
 					AccountBool = false;
 					break;
 				case TransactionData.TransType.CharitableDonation :

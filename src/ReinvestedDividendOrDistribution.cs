@@ -185,7 +185,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 		public override bool SaveData(TransactionDelegate TDelegate) {
 			TransactionData data = TDelegate.GetData();
 
-			data.Type				= TransactionData.TransType.Reinvested;
+			data.Type				= TransactionData.TransType.SecurityReinvestedDividendOrDistribution;
 			data.Amount				= decimal.Parse(AmountText.Text);
 
 			// The combo index points into whichever list SetupSecuritiesList used. The checkbox

@@ -166,7 +166,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 			/// Do parse from the current interface
 			/// contents to the data member
-			data.Type = TransactionData.TransType.spinoff;
+			data.Type = TransactionData.TransType.Spinoff;
 
 			/// Now save each individual interface element
 			TransactionData.MergerStruct tt;

@@ -146,7 +146,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		{
 			TransactionData TData = TDelegate.GetData();
 
-			TData.Type = TransactionData.TransType.Split;
+			TData.Type = TransactionData.TransType.StockSplit;
 			// Decimal.Parse throws on non-numeric text, so this relies on ValidateData having
 			// passed.
 			TData.SharesAfter = Decimal.Parse(SharesAfterText.Text);

@@ -338,7 +338,7 @@ internal class TransactionDetails : TransactionEditor, IShowInactive
             default:
             return;
 
-            case TransactionData.TransType.Income:
+            case TransactionData.TransType.OtherIncome:
             subEditor = new Income();
             break;
 
@@ -350,11 +350,11 @@ internal class TransactionDetails : TransactionEditor, IShowInactive
             subEditor = new Expense();
             break;
 
-            case TransactionData.TransType.Purchase:
+            case TransactionData.TransType.BuySecurity:
             subEditor = new BuySecurity(TDelegate.club);
             break;
 
-            case TransactionData.TransType.Sale:
+            case TransactionData.TransType.SellSecurity:
             subEditor = new SellSecurity(TDelegate.club);
             break;
 
@@ -390,11 +390,11 @@ internal class TransactionDetails : TransactionEditor, IShowInactive
             subEditor = new ForeignTax();
             break;
 
-            case TransactionData.TransType.CharitableReceipt:
+            case TransactionData.TransType.CharitableDonation:
             subEditor = new EnterCharitable();
             break;
 
-            case TransactionData.TransType.Transfer:
+            case TransactionData.TransType.TransferCash:
             subEditor = new TransferCash(TDelegate.club);
             break;
 

@@ -314,7 +314,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				TransactionEditor e;
 				switch (oldRow.Type)
 				{
-					case TransactionData.TransType.Income:
+					case TransactionData.TransType.OtherIncome:
 						e = new JALVEFEN.Income();
 						break;
 					case TransactionData.TransType.Interest:
@@ -323,7 +323,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					case TransactionData.TransType.Expense:
 						e = new JALVEFEN.Expense();
 						break;
-					case TransactionData.TransType.MoneyMarket:
+					case TransactionData.TransType.MoneyMarketDividend:
 						e = new JALVEFEN.MoneyMarketDividend();
 						break;
 					case TransactionData.TransType.BuySecurity:
@@ -332,10 +332,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					case TransactionData.TransType.SellSecurity:
 						e = new SellSecurity(t.club);
 						break;
-					case TransactionData.TransType.Dividend:
+					case TransactionData.TransType.SecurityDividendOrDistribution:
 						e = new DividendOrDistribution();
 						break;
-					case TransactionData.TransType.DRIP:
+					case TransactionData.TransType.SecurityReinvestedDividendOrDistribution:
 						e = new ReinvestedDividendOrDistribution();
 						break;
 					case TransactionData.TransType.StockSplit:
@@ -350,16 +350,16 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					case TransactionData.TransType.ChargesPaid:
 						e = new ChargesPaid();
 						break;
-					case TransactionData.TransType.ForeignTax:
+					case TransactionData.TransType.ForeignTaxPaid:
 						e = new ForeignTax();
 						break;
 					case TransactionData.TransType.TransferCash:
 						e = new TransferCash(t.club);
 						break;
-					case TransactionData.TransType.Charitable:
+					case TransactionData.TransType.CharitableDonation:
 						e = new EnterCharitable();
 						break;
-					case TransactionData.TransType.BeginningBalanceCash:
+					case TransactionData.TransType.BeginningBalanceMoneyAccount:
 						e = new BeginningBalanceAccount();
 						break;
 					case TransactionData.TransType.BeginningBalanceSecurity:
