@@ -264,7 +264,7 @@ namespace SourceGrid2
 			int view = ClientSize.Height - 2 * BorderWidth;
 			int content = rows.Count * RowHeight;
 			int max = Math.Max(0, content - view);
-			scrollY = Math.Max(0, Math.Min(scrollY, max));
+			int y = Math.Max(0, Math.Min(scrollY, max));
 			vbarShown = content > view;
 			if (vbarShown)
 			{
@@ -273,8 +273,10 @@ namespace SourceGrid2
 				vbar.SmallChange = RowHeight;
 				vbar.LargeChange = Math.Max(1, view - FixedHeight);
 				vbar.Maximum = max + vbar.LargeChange - 1;
-				vbar.Value = scrollY;
+				scrollY = y;
+				vbar.Value = y;
 			}
+			scrollY = y;
 			vbar.Visible = vbarShown;
 			Invalidate();
 		}
