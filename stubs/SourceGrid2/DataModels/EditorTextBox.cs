@@ -17,13 +17,8 @@ namespace SourceGrid2.DataModels
 			this.valueType = valueType;
 		}
 
-		public Type ValueType
-		{
-			get { return valueType; }
-		}
-
 		/// <summary>
-		/// Turns the text into a value of ValueType; false when the text is not a number for a
+		/// Turns the text into a value of the cell's type; false when the text is not a number for a
 		/// decimal cell.
 		/// </summary>
 		internal bool TryConvert(string text, out object value)
