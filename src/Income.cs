@@ -6,7 +6,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 	using System.Windows.Forms;
 	using DevComponents.DotNetBar;
 	using CrystalDecisions.CrystalReports.Engine;
-	using JalmeTro.Security;
 	using JalmeTro.ClubAccounting;
 	using JalmeTro.ClubAccounting.Dialogs;
 

@@ -6,7 +6,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 	using System.Windows.Forms;
 	using JalmeTro.ClubAccounting;
 	using JalmeTro.ClubAccounting.Desktop;
-	using JalmeTro.AppServices.Client;
 	using SourceLibrary;
 	using JalmeTro.Util;
 
