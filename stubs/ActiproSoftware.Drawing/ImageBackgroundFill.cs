@@ -25,9 +25,10 @@ namespace ActiproSoftware.Drawing
 		/// </summary>
 		internal void Draw(Graphics graphics, Rectangle bounds)
 		{
-			graphics.SetClip(bounds);
+			Region clip = graphics.Clip;
+			graphics.IntersectClip(bounds);
 			graphics.DrawImageUnscaled(image, bounds.Location);
-			graphics.ResetClip();
+			graphics.Clip = clip;
 		}
 	}
 }

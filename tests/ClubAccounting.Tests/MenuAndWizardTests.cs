@@ -27,7 +27,7 @@ namespace ClubAccounting.Tests
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "ClubAccounting.Tests.Menu");
 			Directory.CreateDirectory(dir);
-			string file = Path.Combine(dir, Guid.NewGuid() + ".xml");
+			string file = Path.Combine(dir, "Menu.xml");
 			File.WriteAllText(file, definition);
 			DockSite top = new DockSite();
 			top.Dock = DockStyle.Top;
