@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using JalmeTro.ClubAccounting.JALVEFEN;
 using Xunit;
 
-// Mono's Windows Forms is not safe to drive from several threads at once: test classes that
-// show forms or message boxes must not run in parallel.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace ClubAccounting.Tests
 {
 	/// <summary>

@@ -13,7 +13,6 @@ using Xunit;
 // Mono's Windows Forms is not safe to drive from several threads at once (a message box of one
 // test disables the forms of another): test classes must not run in parallel. (The same line is
 // in the grid branch's GridTests.cs; keep one.)
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ClubAccounting.Tests
 {
@@ -98,7 +97,6 @@ namespace ClubAccounting.Tests
 			}
 		}
 
-#if COMMANDMANAGER
 		/// <summary>A form answering the context-help command, as ClubAccountingForm does.</summary>
 		private class HelpForm : Form, IContextHelp
 		{
@@ -151,7 +149,6 @@ namespace ClubAccounting.Tests
 				Assert.Equal(new[] { "status", "help ", "status", "help T" }, form.Log);
 			}
 		}
-#endif
 
 		private static Button Button(Control control, string text)
 		{

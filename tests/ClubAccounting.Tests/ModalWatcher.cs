@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Xunit;
+
+// The tests drive real windows; Mono's Windows Forms takes them from one thread at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ClubAccounting.Tests
 {
