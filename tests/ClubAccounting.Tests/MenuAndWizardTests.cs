@@ -10,10 +10,6 @@ using DevComponents.DotNetBar;
 using JalmeTro.ClubAccounting.JALVEFEN;
 using Xunit;
 
-// Mono's Windows Forms is not safe to drive from several threads at once (a message box of one
-// test disables the forms of another): test classes must not run in parallel. (The same line is
-// in the grid branch's GridTests.cs; keep one.)
-
 namespace ClubAccounting.Tests
 {
 	public class MenuAndWizardTests
