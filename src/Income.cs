@@ -8,7 +8,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 	using CrystalDecisions.CrystalReports.Engine;
 	using JalmeTro.Security;
 	using JalmeTro.ClubAccounting;
-	using JalmeTro.ClubAccounting.Dialogs;
 
 	/// <summary>
 	/// Summary description for Income.

@@ -6,7 +6,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 	using System.Windows.Forms;
 	using System.Data.SqlTypes;
 	using JalmeTro.Util;
-	using JalmeTro.ClubAccounting.Util;
 	using JalmeTro.ClubAccounting.JALVEFEN;
 	using JalmeTro.ClubAccounting.Desktop;
 	using SourceGrid2;

@@ -1,0 +1,405 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using JalmeTro.ClubAccounting.Database;
+using JalmeTro.ClubAccounting.WizardStateInfo;
+using JalmeTro.Util;
+
+namespace JalmeTro.ClubAccounting.Desktop
+{
+	/// <summary>
+	/// A club as the program works with it: its members, securities, cash accounts and options,
+	/// kept in its club file. Every change is written to the file at once and then reported to
+	/// the observers.
+	/// </summary>
+	public class DesktopClub : Club, IObservable
+	{
+		private static readonly string[] countries = "USA|Afghanistan|Albania|Algeria|Andorra|Angola|Antigua and Barbuda|Argentina|Armenia|Australia|Austria|Azerbaijan|Bahrain|Bangladesh|Barbados|Belarus|Belgium|Belize|Benin|Bhutan|Bolivia|Bosnia and Herzegovina |Botswana|Brazil|Bulgaria|Burkina Faso|Burundi|Cambodia|Cameroon|Canada|Cape Verde|Central African Republic|Chad|Chile|China|Colombia|Comoros|Congo|Costa Rica|Cote D\'Ivoire|Croatia|Cuba|Cyprus|Czech Republic|Democratic People\'s Republic of Korea|Democratic Republic of the Congo|Denmark|Dominica|Dominican Republic|Ecuador|Egypt|El Salvador|Eritrea|Estonia|Ethopia|Fiji|Finland|Former Yugoslav Republic of Macedonia|France|Gabon|Gambia|Georgia|Germany|Ghana|Greece|Grenada|Guatemala|Guinea|Guyana|Haiti|Holy See|Honduras|Hungary|Iceland|India|Indonesia|Iran (Islamic Rep. of)|Iraq|Ireland|Israel|Italy|Jamaica|Japan|Jordan|Kazakhstan|Kenya|Kiribati|Kuwait|Kyrgyzstan|Lao People\'s Democratic Republic|Latvia|Lebanon|Lesotho|Libyan Arab Jamahiriya|Liberia|Lithuania|Luxembourg|Madagascar|Malawi|Malaysia|Maldives|Mali|Malta|Marshall Islands|Mauritania|Mauritius|Mexico|Micronesia (Federated States of)|Monaco|Mongolia|Morocco|Mozambique|Myanmar|Namibia|Nepal|Netherlands|New Zealand|Nicaragua|Niger|Nigeria|Niue|Norway|Oman|Pakistan|Palau|Panama|Papua New Guinea|Paraguay|Peru|Philippines|Poland|Portugal|Qatar|Republic of Korea|Republic of Moldova|Romania|Russian Federation|Rwanda|Saint Christopher and Nevis|Saint Lucia|Saint Vincent and the Grenadines|Samoa|San Marino|Saudi Arabia|Senegal|Serbia and Montenegro 6)|Seychelles|Slovakia|Slovenia|Solomon Islands|South Africa|Spain|Sri Lanka|Sudan|Suriname|Sweden|Switzerland|Syrian Arab Republic|Tajikistan|Thailand|Togo|Tunisia|Turkey|Turkmenistan|Uganda|Ukraine|United Arab Emirates|United Kingdom |United Republic of Tanzania|Uruguay|Uzbekistan|Vanuatu|Venezuela|Vietnam|Yemen|Zambia|Zimbabwe".Split('|');
+		private static readonly string[] sizes = { "Small", "Medium", "Large" };
+		private static readonly string[] sectors = { "Energy", "Materials", "Industrials", "Consumer Discretionary",
+			"Consumer Staples", "Health Care", "Financials", "Information Technology", "Telecommunications Services", "Utitlities" };
+		private static readonly string[] industries = { "Energy", "Materials", "Capital Goods",
+			"Commercial Services & Supplies", "Transportation", "Automobiles & Components",
+			"Consumer Durables & Apparel", "Consumer Services", "Media", "Retailing", "Food & Staples Retailing",
+			"Food, Beverage & Tobacco", "Household & Personal Products", "Health Care Equipment & Services",
+			"Pharmaceuticals & Biotechnology", "Banks", "Diversified Financials", "Insurance", "Real Estate",
+			"Software & Services", "Technology Hardware & Equipment", "Semiconductors & Semiconductor Equipment",
+			"Telecommunication Services", "Utilities" };
+
+		private readonly ArrayList observers = new ArrayList();
+		private readonly ClubFactory factory = new ClubFactory();
+		private AppOptions appOptions;
+		private ClubData clubData;
+		private WizardInfo wizardInfo;
+
+		/// <summary>Opens the club kept in the file given.</summary>
+		internal DesktopClub(string path) : this(new ClubDatabase(path))
+		{
+		}
+
+		private DesktopClub(ClubDatabase db) : base(db)
+		{
+			wizardInfo = new WizardInfo(this);
+			ReadProfile();
+		}
+
+		/// <summary>Creates a new club file with the name given and opens it.</summary>
+		internal static DesktopClub Create(string path, string name)
+		{
+			ClubDatabase db = ClubDatabase.Create(path, name);
+			ClubDatabase.Put(new AppOptions(), db.Row("Options"));
+			db.Row("Options")["DefaultAccount"] = -1;
+			db.Save();
+			return new DesktopClub(db);
+		}
+
+		/// <summary>Writes the club to its file and tells the observers.</summary>
+		internal void Changed()
+		{
+			db.Save();
+			Notify();
+		}
+
+		private void Notify()
+		{
+			foreach (IObserver o in (ArrayList)observers.Clone())
+				o.ModelChanged(this, EventArgs.Empty);
+		}
+
+		private void ReadProfile()
+		{
+			appOptions = new AppOptions();
+			ClubDatabase.Get(db.Row("Options"), appOptions);
+			clubData = new ClubData();
+			clubData.clubSerialNum = (string)db.Row("Club")["SerialNum"];
+		}
+
+		#region Club, profile and options
+
+		/// <summary>The club's name in a form usable in a file name, e.g. "Smith_Family_Club".</summary>
+		public string CanonicalName
+		{
+			get { return MakeCanonical(Name); }
+		}
+
+		/// <summary>The name with everything but letters, digits, '-' and '_' made '_'.</summary>
+		internal static string MakeCanonical(string name)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (char c in name.Trim())
+				sb.Append(char.IsLetterOrDigit(c) || c == '-' ? c : '_');
+			return sb.Length > 0 ? sb.ToString() : "Club";
+		}
+
+		/// <summary>The club's profile; UpdateProfile stores changes made to it.</summary>
+		public ClubData ClubData
+		{
+			get { return clubData; }
+		}
+
+		/// <summary>Stores the profile (the serial number) in the club file.</summary>
+		public void UpdateProfile()
+		{
+			db.Row("Club")["SerialNum"] = clubData.clubSerialNum ?? "";
+			Changed();
+		}
+
+		/// <summary>The program's options; SaveAppOptions stores changes made to them.</summary>
+		public AppOptions AppOptions
+		{
+			get { return appOptions; }
+		}
+
+		/// <summary>Stores the program's options in the club file.</summary>
+		public void SaveAppOptions()
+		{
+			ClubDatabase.Put(appOptions, db.Row("Options"));
+			Changed();
+		}
+
+		/// <summary>Makes new members and securities.</summary>
+		public ClubFactory Factory
+		{
+			get { return factory; }
+		}
+
+		/// <summary>The saved task lists of the wizards.</summary>
+		public WizardInfo WizardInfo
+		{
+			get { return wizardInfo; }
+		}
+
+		/// <summary>Re-reads the club from its file and tells the observers.</summary>
+		public void Load()
+		{
+			Load(true, false);
+		}
+
+		/// <summary>
+		/// Re-reads the club from its file (only if force; it is read when opened) and tells the
+		/// observers. Current prices (downloadPrices) come with the accounting engine.
+		/// </summary>
+		public void Load(bool force, bool downloadPrices)
+		{
+			if (!force)
+				return;
+			db.Read();
+			ReadProfile();
+			Notify();
+		}
+
+		/// <summary>The orientation last chosen on the report screen, or the default given.</summary>
+		public int GetReportOrientation(Control report, int defaultOrientation)
+		{
+			DataRow[] rows = db["ReportOrientations"].Select("Report = '" + report.GetType().Name + "'");
+			return rows.Length > 0 ? (int)rows[0]["Orientation"] : defaultOrientation;
+		}
+
+		/// <summary>Remembers the orientation chosen on the report screen.</summary>
+		public void SetReportOrientation(Control report, int orientation)
+		{
+			DataRow[] rows = db["ReportOrientations"].Select("Report = '" + report.GetType().Name + "'");
+			if (rows.Length > 0)
+				rows[0]["Orientation"] = orientation;
+			else
+				db["ReportOrientations"].Rows.Add(report.GetType().Name, orientation);
+			Changed();
+		}
+
+		/// <summary>The countries a member's address can name; DesktopMember.CountryIndex points into it.</summary>
+		public ArrayList GetCountryList()
+		{
+			return new ArrayList(countries);
+		}
+
+		/// <summary>The company sizes; DesktopSecurity.SizeIndex points into it.</summary>
+		public ArrayList GetCompanySizes()
+		{
+			return new ArrayList(sizes);
+		}
+
+		/// <summary>The company sectors; DesktopSecurity.SectorIndex points into it.</summary>
+		public ArrayList GetCompanySectors()
+		{
+			return new ArrayList(sectors);
+		}
+
+		/// <summary>The company industries; DesktopSecurity.IndustryIndex points into it.</summary>
+		public ArrayList GetCompanyIndustries()
+		{
+			return new ArrayList(industries);
+		}
+
+		#endregion
+
+		#region Members
+
+		/// <summary>The ids of all members, active or not.</summary>
+		public ArrayList GetMemberIdList()
+		{
+			return db.Ids("Members");
+		}
+
+		/// <summary>A copy of the member's record; SetMemberData stores changes made to it.</summary>
+		public DesktopMember GetMemberData(int memberId)
+		{
+			DesktopMember m = new DesktopMember();
+			ClubDatabase.Get(db.Find("Members", memberId), m);
+			return m;
+		}
+
+		/// <summary>Adds a member made by Factory.MakeMember; the member is given its id.</summary>
+		public void AddMemberData(DesktopMember member)
+		{
+			db.Add("Members", member);
+			Changed();
+		}
+
+		/// <summary>Stores the member's fields in the record with the id given.</summary>
+		public void SetMemberData(int memberId, DesktopMember member)
+		{
+			ClubDatabase.Put(member, db.Find("Members", memberId));
+			Changed();
+		}
+
+		#endregion
+
+		#region Securities
+
+		/// <summary>The ids of all securities, active or not.</summary>
+		public ArrayList GetSecurityIdList()
+		{
+			return db.Ids("Securities");
+		}
+
+		/// <summary>A copy of the security's record; SetSecurityData stores changes made to it.</summary>
+		public DesktopSecurity GetSecurityData(int securityId)
+		{
+			DesktopSecurity s = new DesktopSecurity();
+			ClubDatabase.Get(db.Find("Securities", securityId), s);
+			return s;
+		}
+
+		/// <summary>Adds a security made by Factory.MakeSecurity; the security is given its id.</summary>
+		public void AddSecurityData(DesktopSecurity security)
+		{
+			db.Add("Securities", security);
+			Changed();
+		}
+
+		/// <summary>Stores the security's fields in the record with the id given.</summary>
+		public void SetSecurityData(int securityId, DesktopSecurity security)
+		{
+			ClubDatabase.Put(security, db.Find("Securities", securityId));
+			Changed();
+		}
+
+		/// <summary>
+		/// Deletes the security unless a record of the club refers to it; false if refused.
+		/// </summary>
+		public bool DeleteSecurity(int securityId)
+		{
+			if (db.IsReferenced("Securities", securityId))
+				return false;
+			db.Find("Securities", securityId).Delete();
+			db["Securities"].AcceptChanges();
+			Changed();
+			return true;
+		}
+
+		#endregion
+
+		#region Cash accounts
+
+		/// <summary>The ids of all cash accounts, active or not, in the order they were added.</summary>
+		public ArrayList GetAccountIdList()
+		{
+			return db.Ids("Accounts");
+		}
+
+		/// <summary>A copy of the account's record; SetAccountData stores changes made to it.</summary>
+		public CAccount GetAccountData(int accountId)
+		{
+			CAccount a = new CAccount();
+			ClubDatabase.Get(db.Find("Accounts", accountId), a);
+			return a;
+		}
+
+		/// <summary>The account's short name.</summary>
+		public string GetAccountName(int accountId)
+		{
+			return (string)db.Find("Accounts", accountId)["cca_brief_name"];
+		}
+
+		/// <summary>The account's position in GetAccountIdList, or -1.</summary>
+		public int GetAccountIndexByID(int accountId)
+		{
+			return GetAccountIdList().IndexOf(accountId);
+		}
+
+		/// <summary>Adds a new account; the account is given its id (cca_id).</summary>
+		public void AddAccountData(CAccount account)
+		{
+			db.Add("Accounts", account);
+			Changed();
+		}
+
+		/// <summary>Stores the account's fields in the record with the id given.</summary>
+		public void SetAccountData(int accountId, CAccount account)
+		{
+			ClubDatabase.Put(account, db.Find("Accounts", accountId));
+			Changed();
+		}
+
+		/// <summary>The account list position last used for a transaction, or the default given.</summary>
+		public int GetDefaultAccount(int defaultIndex)
+		{
+			int index = (int)db.Row("Options")["DefaultAccount"];
+			return index >= 0 ? index : defaultIndex;
+		}
+
+		/// <summary>Remembers the account list position used for a transaction.</summary>
+		public void SetDefaultAccount(int index)
+		{
+			db.Row("Options")["DefaultAccount"] = index;
+			Changed();
+		}
+
+		#endregion
+
+		#region Export and import
+
+		/// <summary>
+		/// Writes the club's data to the file in the club file's own XML form; false with the
+		/// reason in error if the file can't be written.
+		/// </summary>
+		public bool ExportData(string file, IProgressHandler progress, out string error)
+		{
+			error = "";
+			try
+			{
+				db.Write(file);
+			}
+			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+			{
+				error = e.Message;
+				return false;
+			}
+			progress.Progress(1.0);
+			return true;
+		}
+
+		/// <summary>
+		/// Replaces the club's records (not its name and serial number) with those of a file
+		/// written by ExportData; false if the file can't be read or is of another version.
+		/// </summary>
+		public bool ImportData(string file, IProgressHandler progress)
+		{
+			DataSet data;
+			try
+			{
+				data = ClubDatabase.ReadFile(file);
+			}
+			catch (ClubDatabaseException)
+			{
+				return false;
+			}
+			progress.Progress(0.5);
+			db.ReplaceRecords(data);
+			ReadProfile();
+			Changed();
+			progress.Progress(1.0);
+			return true;
+		}
+
+		/// <summary>
+		/// The earlier version's data files ("assets" header, ncadata.dat) are in a format this
+		/// version can't read: always false, with error saying so.
+		/// </summary>
+		public bool ImportDataJALVEFEN2(string file, string startupPath, IProgressHandler progress, out string error)
+		{
+			error = "This version of Club Accounting can't read the data files of its earlier version ("
+				+ Path.GetFileName(file) + ").";
+			return false;
+		}
+
+		#endregion
+
+		#region IObservable Members
+
+		public void AddObserver(IObserver observer)
+		{
+			observers.Add(observer);
+		}
+
+		public void RemoveObserver(IObserver observer)
+		{
+			observers.Remove(observer);
+		}
+
+		#endregion
+	}
+}
