@@ -33,11 +33,12 @@ namespace JalmeTro.ClubAccounting.Desktop
 			return Registry.CurrentUser.CreateSubKey(registryKey);
 		}
 
-		/// <summary>The folder the club files are kept in.</summary>
+		/// <summary>The full path of the folder the club files are kept in.</summary>
 		private string DataFolder(RegistryKey key)
 		{
-			return (string)key.GetValue("DataPath") ?? Path.Combine(Path.Combine(
+			string folder = (string)key.GetValue("DataPath") ?? Path.Combine(Path.Combine(
 				Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "JalmeTro"), "Club Accounting");
+			return Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar);
 		}
 
 		/// <summary>
@@ -54,10 +55,10 @@ namespace JalmeTro.ClubAccounting.Desktop
 					ClubCollection list = new ClubCollection();
 					using (RegistryKey key = OpenKey())
 					{
-						string folder = Path.GetFullPath(DataFolder(key));
+						string folder = DataFolder(key);
 						foreach (string file in (string[])key.GetValue("Clubs", new string[0]))
 						{
-							if (Path.GetFullPath(Path.GetDirectoryName(file)) != folder)
+							if (!string.Equals(Path.GetDirectoryName(file), folder, StringComparison.OrdinalIgnoreCase))
 								throw new ClubDatabaseException(ClubDatabaseExceptionReason.ConflictingClubDataPath,
 									"The club file " + file + " is not in the club data folder " + folder + ".");
 							list.Add(new DesktopClub(file));
@@ -110,7 +111,7 @@ namespace JalmeTro.ClubAccounting.Desktop
 			string file;
 			using (RegistryKey key = OpenKey())
 			{
-				string folder = Path.GetFullPath(DataFolder(key));
+				string folder = DataFolder(key);
 				Directory.CreateDirectory(folder);
 				string stem = Path.Combine(folder, DesktopClub.MakeCanonical(name));
 				file = stem + ".xml";
