@@ -264,8 +264,7 @@ namespace JalmeTro.ClubAccounting.Desktop
 		{
 			if (db.IsReferenced("Securities", securityId))
 				return false;
-			db.Find("Securities", securityId).Delete();
-			db["Securities"].AcceptChanges();
+			db["Securities"].Rows.Remove(db.Find("Securities", securityId));
 			Changed();
 			return true;
 		}

@@ -16,15 +16,20 @@ namespace JalmeTro.ClubAccounting.WizardStateInfo
 			this.club = club;
 		}
 
-		private DataRow[] Rows(WizardType type)
+		/// <summary>The saved tasks of the wizard, in their order.</summary>
+		private ArrayList Rows(WizardType type)
 		{
-			return club.db["WizardTasks"].Select("Wizard = " + (int)type);
+			ArrayList rows = new ArrayList();
+			foreach (DataRow r in club.db["WizardTasks"].Rows)
+				if ((int)r["Wizard"] == (int)type)
+					rows.Add(r);
+			return rows;
 		}
 
 		/// <summary>True if a task list of this wizard is saved.</summary>
 		public bool IsWizardSaved(WizardType type)
 		{
-			return Rows(type).Length > 0;
+			return Rows(type).Count > 0;
 		}
 
 		/// <summary>Adds the saved tasks (TaskItem) of the wizard to the list, in their order.</summary>
@@ -54,8 +59,7 @@ namespace JalmeTro.ClubAccounting.WizardStateInfo
 		private void Remove(WizardType type)
 		{
 			foreach (DataRow r in Rows(type))
-				r.Delete();
-			club.db["WizardTasks"].AcceptChanges();
+				club.db["WizardTasks"].Rows.Remove(r);
 		}
 	}
 }
