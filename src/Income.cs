@@ -7,7 +7,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 	using DevComponents.DotNetBar;
 	using CrystalDecisions.CrystalReports.Engine;
 	using JalmeTro.ClubAccounting;
-	using JalmeTro.ClubAccounting.Dialogs;
 
 	/// <summary>
 	/// Summary description for Income.
