@@ -18,5 +18,8 @@ namespace JalmeTro.ClubAccounting
 
 		/// <summary>False for an account no longer used.</summary>
 		public bool Active { get; set; } = true;
+
+		/// <summary>The balance at the date the account was loaded for (Club.loadAllAccounts); 0 otherwise.</summary>
+		public double balance { get; internal set; }
 	}
 }

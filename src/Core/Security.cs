@@ -16,5 +16,11 @@ namespace JalmeTro.ClubAccounting
 
 		/// <summary>The ticker symbol.</summary>
 		public string cse_symbol { get; set; } = "";
+
+		/// <summary>The price per share at the date the security was loaded for (DesktopClub.loadAllSecurities).</summary>
+		public double price { get; set; }
+
+		/// <summary>The club's shares at the date the security was loaded for.</summary>
+		public double shares { get; internal set; }
 	}
 }

@@ -65,6 +65,7 @@ namespace JalmeTro.ClubAccounting.Desktop
 
 		private void Notify()
 		{
+			clubData.Refresh(Ledger);
 			foreach (IObserver o in (ArrayList)observers.Clone())
 				o.ModelChanged(this, EventArgs.Empty);
 		}
@@ -74,6 +75,7 @@ namespace JalmeTro.ClubAccounting.Desktop
 			appOptions = new AppOptions();
 			ClubDatabase.Get(db.Row("Options"), appOptions);
 			clubData = new ClubData();
+			clubData.Refresh(Ledger);
 			clubData.clubSerialNum = (string)db.Row("Club")["SerialNum"];
 		}
 
@@ -140,10 +142,13 @@ namespace JalmeTro.ClubAccounting.Desktop
 
 		/// <summary>
 		/// Re-reads the club from its file (only if force; it is read when opened) and tells the
-		/// observers. Current prices (downloadPrices) come with the accounting engine.
+		/// observers. downloadPrices asks the online quote service, which can't be reached: the
+		/// prices stay those of the valuations, and QuotesErrorMessage says why.
 		/// </summary>
 		public void Load(bool force, bool downloadPrices)
 		{
+			if (downloadPrices)
+				QuotesErrorMessage = QuoteServiceUnavailable;
 			if (!force)
 				return;
 			db.Read();
@@ -324,6 +329,239 @@ namespace JalmeTro.ClubAccounting.Desktop
 		public void SetDefaultAccount(int index)
 		{
 			db.Row("Options")["DefaultAccount"] = index;
+			Changed();
+		}
+
+		#endregion
+
+		#region Transactions
+
+		/// <summary>Why the online quotes last asked for could not be had; "" if none were asked for.</summary>
+		public string QuotesErrorMessage { get; private set; } = "";
+
+		private const string QuoteServiceUnavailable = "The online quote service can't be reached.";
+
+		/// <summary>
+		/// The transactions (TransactionData) from startDate to endDate, in date order, that name
+		/// one of the accounts or one of the securities given (member transactions included when
+		/// they move one of the accounts).
+		/// </summary>
+		public ArrayList GetTransactionList(ArrayList accountIds, ArrayList securityIds, DateTime startDate, DateTime endDate, bool includeMember)
+		{
+			return Ledger.List(accountIds, securityIds, startDate, endDate);
+		}
+
+		/// <summary>The transaction with the record id given, to edit; its ID is -1 for a member transaction.</summary>
+		public TransactionData GetTransactionData(int transactionId)
+		{
+			return Ledger.Load(transactionId);
+		}
+
+		/// <summary>Deletes the transaction with what it booked; audit re-derives what follows it.</summary>
+		public void DeleteTransaction(int transactionId, bool audit)
+		{
+			DateTime date = Ledger.Delete(transactionId);
+			if (audit)
+				Ledger.Audit(date);
+			Changed();
+		}
+
+		/// <summary>Books every transaction from the date on again, so lots, balances and units follow earlier changes.</summary>
+		public void RunAudit(DateTime date)
+		{
+			RunAudit(date, true);
+		}
+
+		/// <summary>Books every transaction from the date on again; the flag is kept for the callers and changes nothing.</summary>
+		public void RunAudit(DateTime date, bool flag)
+		{
+			Ledger.Audit(date);
+			Changed();
+		}
+
+		/// <summary>
+		/// Books a transfer of the amount from one account to another (account ids), as a new
+		/// record (transactionId 0) or in place of the one with the id given.
+		/// </summary>
+		public void SaveTransferCash(DateTime date, int fromAccountId, int toAccountId, double amount, int transactionId, string remarks, IProgressHandler progress)
+		{
+			TransactionData t = transactionId == 0 ? new TransactionData() : Ledger.Load(transactionId);
+			t.Type = TransactionData.TransType.TransferCash;
+			t.Date = date;
+			t.AccountIndex2 = fromAccountId;
+			t.AccountIndex = toAccountId;
+			t.Amount = (decimal)amount;
+			t.Remarks = remarks;
+			Ledger.Save(t);
+			Changed();
+			if (progress != null)
+				progress.Progress(1.0);
+		}
+
+		/// <summary>The id of an income into another account than the one given, of the amount on the date (0: none); accountId gets its account.</summary>
+		public int IncomeTransactionExists(DateTime date, decimal amount, int excludeAccountId, out int accountId)
+		{
+			return Ledger.FindSameDay(TAccount.OTHER_INCOME, date, amount, excludeAccountId, out accountId);
+		}
+
+		/// <summary>The id of an expense from another account than the one given, of the amount on the date (0: none); accountId gets its account.</summary>
+		public int ExpenseTransactionExists(DateTime date, decimal amount, int excludeAccountId, out int accountId)
+		{
+			return Ledger.FindSameDay(TAccount.EXPENSE, date, amount, excludeAccountId, out accountId);
+		}
+
+		/// <summary>
+		/// Every security (DesktopSecurity, inactive ones too) with the club's shares and the
+		/// price at the end of the date; downloadPrices asks the online quote service (see
+		/// QuotesErrorMessage).
+		/// </summary>
+		public ArrayList loadAllSecurities(DateTime date, bool downloadPrices)
+		{
+			return loadAllSecurities(date, downloadPrices, 0, false);
+		}
+
+		/// <summary>As loadAllSecurities(date, downloadPrices), leaving out the transaction with the id given (0: none).</summary>
+		public ArrayList loadAllSecurities(DateTime date, bool downloadPrices, int excludeId)
+		{
+			return loadAllSecurities(date, downloadPrices, excludeId, false);
+		}
+
+		/// <summary>As loadAllSecurities(date, downloadPrices, excludeId); the last flag is kept for the caller and changes nothing.</summary>
+		public ArrayList loadAllSecurities(DateTime date, bool downloadPrices, int excludeId, bool flag)
+		{
+			QuotesErrorMessage = downloadPrices ? QuoteServiceUnavailable : "";
+			return Ledger.Securities(date, excludeId, false);
+		}
+
+		/// <summary>The lots (CLot) of the security holding shares at the end of the date, leaving out the transaction with the id given (0: none).</summary>
+		public ArrayList getSaleableSecurityBlocks(int securityId, DateTime date, int excludeId)
+		{
+			return Ledger.Lots(securityId, date, excludeId);
+		}
+
+		/// <summary>The prices (ValuationData) of the valuations in the query's range, of its security or of all (-1).</summary>
+		public ArrayList GetValuationList(ValuationQuery query)
+		{
+			return Ledger.ValuationList(query);
+		}
+
+		/// <summary>Deletes the valuation at the date.</summary>
+		public void DeleteValuation(DateTime date)
+		{
+			Ledger.SetValuation(date, new ArrayList());
+			Changed();
+		}
+
+		#endregion
+
+		#region Member transactions
+
+		/// <summary>A new deposit list: one deposit per member (active members only unless showInactive), dated today.</summary>
+		public MemberDepositList GetNewMemberDepositList(bool showInactive)
+		{
+			return Ledger.NewDepositList(showInactive);
+		}
+
+		/// <summary>The saved deposits (or fees) of the member transaction with the id given, to edit.</summary>
+		public MemberDepositList GetExistingMemberDepositList(int transactionId)
+		{
+			return Ledger.LoadDepositList(transactionId);
+		}
+
+		/// <summary>
+		/// Books the deposits: payments buy units at the unit value of the latest valuation, fees
+		/// buy none. transactionId 0 books a new list (payments and fees as two transactions);
+		/// otherwise the list replaces the transaction with that id.
+		/// </summary>
+		public void EnterMemberDeposits(MemberDepositList list, int transactionId, IProgressHandler progress)
+		{
+			Ledger.SaveDepositList(list, transactionId);
+			Changed();
+			if (progress != null)
+				progress.Progress(1.0);
+		}
+
+		/// <summary>Every member's share of every member transaction (MemberTransaction), in date order.</summary>
+		public ArrayList GetMemberTransactionList()
+		{
+			return Ledger.MemberTransactions(0, DateTime.MinValue, DateTime.MaxValue);
+		}
+
+		/// <summary>
+		/// The member transactions from start to end that concern the member (0: any), each as an
+		/// ArrayList of its members' shares (MemberTransaction), in date order.
+		/// </summary>
+		public ArrayList GetNewMemberTransactionList(int memberId, DateTime start, DateTime end)
+		{
+			return Ledger.GroupedMemberTransactions(memberId, start, end);
+		}
+
+		/// <summary>A withdrawal of all of the member's units at the date, at the unit value of the latest valuation, paid in cash.</summary>
+		public Withdrawal GetNewMemberWithdrawal(int memberId, DateTime date)
+		{
+			return Ledger.NewWithdrawal(memberId, date);
+		}
+
+		/// <summary>
+		/// Books the withdrawal: the units leave the member at TransactionDate; DollarAmount is
+		/// paid from CashAccountId, or in cash and the lots of SharesFromLot. A payout date after
+		/// the transaction date leaves it pending; saving a withdrawal of a member with a pending
+		/// one completes it (books this one in its place, paid).
+		/// </summary>
+		public void SaveMemberWithdrawal(Withdrawal withdrawal, IProgressHandler progress)
+		{
+			Ledger.SaveWithdrawal(withdrawal);
+			Changed();
+			if (progress != null)
+				progress.Progress(1.0);
+		}
+
+		/// <summary>The pending withdrawals: member id to a line describing it.</summary>
+		public SortedList GetPendingWithdrawals()
+		{
+			return Ledger.PendingWithdrawals();
+		}
+
+		/// <summary>
+		/// Turns the year's distributions of kind Interest from securities that are not common
+		/// stock... see Ledger.ConvertToDividends.
+		/// </summary>
+		public void ConvertNoncommnIncomeToDividends(int year)
+		{
+			if (Ledger.ConvertToDividends(year))
+				Changed();
+		}
+
+		/// <summary>
+		/// Allocates the year's income, expenses and gains to the members by their units (in place
+		/// of any earlier allocation of the year); qualifying gives each security's qualifying
+		/// fraction of its dividends (security id to double).
+		/// </summary>
+		public void Distribute(int year, Hashtable qualifying, IProgressHandler progress)
+		{
+			Ledger.Distribute(year, qualifying);
+			Changed();
+			if (progress != null)
+				progress.Progress(1.0);
+		}
+
+		#endregion
+
+		#region Reconciliation
+
+		/// <summary>
+		/// The account's reconciliation for the year: the saved one if any, else a new one with the
+		/// items not cleared in earlier reconciliations up to the end of the year.
+		/// </summary>
+		public ReconciliationData GetReconciliationData(int accountId, int year, bool flag)
+		{
+			return Ledger.Reconciliation(accountId, year);
+		}
+
+		/// <summary>Stores the reconciliation: the items marked cleared, the ending balance and whether it is complete.</summary>
+		public void SaveReconciliationData(ReconciliationData data)
+		{
+			Ledger.SaveReconciliation(data);
 			Changed();
 		}
 

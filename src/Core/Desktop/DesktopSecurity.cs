@@ -1,9 +1,11 @@
+using System;
+
 namespace JalmeTro.ClubAccounting.Desktop
 {
 	/// <summary>
 	/// A security with the details the security screens edit.
 	/// </summary>
-	public class DesktopSecurity : Security
+	public class DesktopSecurity : Security, IComparable
 	{
 		/// <summary>Remarks.</summary>
 		public string cse_description { get; set; } = "";
@@ -32,5 +34,17 @@ namespace JalmeTro.ClubAccounting.Desktop
 
 		/// <summary>Position in DesktopClub.GetCompanyIndustries.</summary>
 		public int IndustryIndex { get; set; }
+
+		/// <summary>The date of the price loaded (the valuation it comes from); DateTime.MinValue if none.</summary>
+		public DateTime QuoteDate { get; internal set; }
+
+		/// <summary>True when the price came from the online quote service (never: it can't be reached).</summary>
+		public bool is_online_quote { get; internal set; }
+
+		/// <summary>Securities sort by name (the valuation screen sorts its list).</summary>
+		public int CompareTo(object other)
+		{
+			return string.Compare(cse_name, ((Security)other).cse_name, StringComparison.CurrentCultureIgnoreCase);
+		}
 	}
 }
