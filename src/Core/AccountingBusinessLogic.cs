@@ -48,19 +48,19 @@ namespace JalmeTro.ClubAccounting
 		/// <summary>Sets date to the date of the club's first transaction, if there is one.</summary>
 		public static void FirstTransactionDate(DesktopClub club, ref DateTime date)
 		{
-			club.Ledger.FirstDate("", ref date);
+			club.Ledger.FirstDate(0, ref date);
 		}
 
 		/// <summary>Sets date to the date of the club's first member transaction, if there is one.</summary>
 		public static void FirstMemberTransactionDate(DesktopClub club, ref DateTime date)
 		{
-			club.Ledger.FirstDate("Member > 0", ref date);
+			club.Ledger.FirstDate(1, ref date);
 		}
 
 		/// <summary>Sets date to the date of the club's first security transaction, if there is one.</summary>
 		public static void FirstSecurityTransactionDate(DesktopClub club, ref DateTime date)
 		{
-			club.Ledger.FirstDate("Security > 0", ref date);
+			club.Ledger.FirstDate(2, ref date);
 		}
 
 		/// <summary>The year's dividends (CDistSec) of each security that paid any.</summary>

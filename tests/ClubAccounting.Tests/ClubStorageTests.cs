@@ -176,7 +176,7 @@ namespace ClubAccounting.Tests
 		{
 			Manager().AddClub("Old Club");
 			string file = Directory.GetFiles(folder)[0];
-			File.WriteAllText(file, File.ReadAllText(file).Replace("<SchemaVersion>1</SchemaVersion>", "<SchemaVersion>0</SchemaVersion>"));
+			File.WriteAllText(file, File.ReadAllText(file).Replace("<SchemaVersion>" + JalmeTro.ClubAccounting.Database.ClubDatabase.SchemaVersion + "</SchemaVersion>", "<SchemaVersion>0</SchemaVersion>"));
 			ClubDatabaseException e = Assert.Throws<ClubDatabaseException>(() => Manager().Clubs);
 			Assert.Equal(ClubDatabaseExceptionReason.SchemaVersionMismatch, e.Reason);
 

@@ -19,7 +19,7 @@ namespace JalmeTro.ClubAccounting.Database
 		/// Version of the tables below, kept in the file; a file of another version is refused.
 		/// Raise it whenever a table or column is added, removed or changed.
 		/// </summary>
-		public const int SchemaVersion = 1;
+		public const int SchemaVersion = 2;
 
 		/// <summary>
 		/// Every table of the club file, the one place where they are defined: the table's name,
@@ -42,6 +42,31 @@ namespace JalmeTro.ClubAccounting.Database
 				"cca_is_petty_cash:bool", "Active:bool" },
 			new string[] { "ReportOrientations", "Report", "Orientation:int" },
 			new string[] { "WizardTasks", "Wizard:int", "name1", "name2", "status:int" },
+			// A transaction (TransactionData's fields by name; TransType is TransactionData.Type, -1
+			// for a member transaction). Picks: lot=shares;... taken from lots. Received:
+			// security:shares:price;... of a merger or spinoff.
+			new string[] { "Transactions", "ID:key", "TransType:int", "ICA_Type:int", "ICA_Dis_Type:int", "Date:date",
+				"AccountIndex:int", "AccountIndex2:int", "SecurityIndex:Securities", "MemberIndex:int", "Amount:decimal",
+				"Remarks", "NumShares:decimal", "PricePerShare:decimal", "Commission:decimal", "ServiceCharge:decimal",
+				"NetTotal:decimal", "Total:decimal", "DividendType:int", "ExDivDate:date", "MoneyMarket:bool",
+				"SharesReceived:decimal", "SharesAfter:decimal", "Ratio:double", "CashInLieu:decimal",
+				"EqualAllocation:bool", "Deductible:bool", "TaxFree:bool", "Units:decimal", "TypeIndex:int", "Picks",
+				"Received", "FeePercentage:decimal", "FeeAmount:decimal", "Pending:bool", "PayoutDate:date" },
+			// A lot: opened by a transaction in a security; Source is the lot it came from (merger, spinoff).
+			new string[] { "Lots", "ID:key", "Transaction:Transactions", "Security:Securities", "Date:date", "Source:int" },
+			// What a transaction books, at the line's date: Cash moves the Account (if any) and is the
+			// Member's amount (if any); Shares and Basis of a Lot; Gain realised; Units of the Member.
+			new string[] { "Lines", "Transaction:Transactions", "Date:date", "Account:int", "Security:Securities",
+				"Lot:int", "Member:int", "Cash:decimal", "Shares:double", "Basis:double", "Gain:double",
+				"Units:decimal", "Remark" },
+			new string[] { "Valuations", "Date:date", "Security:Securities", "Price:decimal" },
+			new string[] { "Reconciliations", "Account:int", "Year:int", "EndBalance:decimal", "Complete:bool" },
+			// A transaction cleared in an account's reconciliation of a year.
+			new string[] { "Cleared", "Transaction:int", "Account:int", "Year:int" },
+			// A member's share of the year's income (Kind a TAccount ledger kind, DisType a DIST_ kind) or
+			// expenses, with its qualifying dividends.
+			new string[] { "Allocations", "Year:int", "Member:int", "Kind:int", "DisType:int", "Amount:decimal",
+				"Qualifying:decimal" },
 		};
 
 		private readonly string path;

@@ -343,10 +343,11 @@ namespace JalmeTro.ClubAccounting.Desktop
 
 		/// <summary>
 		/// The transactions (TransactionData) from startDate to endDate, in date order, that name
-		/// one of the accounts or one of the securities given (member transactions included when
-		/// they move one of the accounts).
+		/// one of the accounts or one of the securities given (member transactions too, when they
+		/// move one of the accounts); the only caller passes true for the flag, which selects
+		/// nothing further.
 		/// </summary>
-		public ArrayList GetTransactionList(ArrayList accountIds, ArrayList securityIds, DateTime startDate, DateTime endDate, bool includeMember)
+		public ArrayList GetTransactionList(ArrayList accountIds, ArrayList securityIds, DateTime startDate, DateTime endDate, bool flag)
 		{
 			return Ledger.List(accountIds, securityIds, startDate, endDate);
 		}
@@ -430,7 +431,7 @@ namespace JalmeTro.ClubAccounting.Desktop
 		public ArrayList loadAllSecurities(DateTime date, bool downloadPrices, int excludeId, bool flag)
 		{
 			QuotesErrorMessage = downloadPrices ? QuoteServiceUnavailable : "";
-			return Ledger.Securities(date, excludeId, false);
+			return Ledger.Securities(date, excludeId);
 		}
 
 		/// <summary>The lots (CLot) of the security holding shares at the end of the date, leaving out the transaction with the id given (0: none).</summary>
@@ -523,8 +524,8 @@ namespace JalmeTro.ClubAccounting.Desktop
 		}
 
 		/// <summary>
-		/// Turns the year's distributions of kind Interest from securities that are not common
-		/// stock... see Ledger.ConvertToDividends.
+		/// Turns the year's distributions recorded as interest from common stocks into dividends,
+		/// so they are listed for the qualifying part (EnterAdditional1099DivInfo).
 		/// </summary>
 		public void ConvertNoncommnIncomeToDividends(int year)
 		{
