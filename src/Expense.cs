@@ -84,9 +84,9 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				using(ReportProgressDialog dlg2 = new ReportProgressDialog())
 				{
 					dlg2.Show();
-					// transferID is an account ID, so it is mapped to an index here. The amount is
-					// passed as double.
-					TDelegate.club.SaveTransferCash(td.Date, td.AccountIndex, TDelegate.club.GetAccountIndexByID(transferID), (double)td.Amount, 0, td.Remarks, dlg2);
+					// transferID is an account ID, as SaveTransferCash takes. The amount is passed as
+					// double.
+					TDelegate.club.SaveTransferCash(td.Date, td.AccountIndex, transferID, (double)td.Amount, 0, td.Remarks, dlg2);
 				}
 				return true;
 			}

@@ -40,8 +40,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             // No minimize, maximize or close buttons
             // unless truly necessary
 			this.ControlBox=false;
-            // AccountIndex is a position in this list, so account order here must match the order
-            // stored in the data.
+            // AccountIndex is an account id; the combo lists the accounts in GetAccountIdList
+            // order, so a combo position maps to the id at that position.
             foreach (int id in TDelegate.club.GetAccountIdList())
             {
                 AccountCombo.Items.Add(TDelegate.club.GetAccountName(id));
@@ -51,7 +51,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             // Setting SelectedIndex fires AccountCombo_SelectedIndexChanged, and setting Value
             // above may fire TransactionDate_ValueChanged; both return early while panel1 holds no
             // editor. AccountIndex must be -1 or below the item count, or this throws.
-            this.AccountCombo.SelectedIndex = td.AccountIndex;
+            this.AccountCombo.SelectedIndex = TDelegate.club.GetAccountIndexByID(td.AccountIndex);
 			// The enum value is used as a list index, so the enum order must match
 			// GetTransactionTypes.
 			this.TransactionDynamicLabel.Text=TDelegate.GetTransactionTypes()[(int)td.Type].ToString();
@@ -230,7 +230,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			TransactionEditor editor=(TransactionEditor)panel1.Controls[0];
 			TransactionData td=(TransactionData)TDelegate.GetData();
 			td.Date=TransactionDate.Value;
-            td.AccountIndex = AccountCombo.SelectedIndex;
+            td.AccountIndex = AccountCombo.SelectedIndex < 0 ? -1 : (int)TDelegate.club.GetAccountIdList()[AccountCombo.SelectedIndex];
 			// The delegate is updated first so the editor reads the new date and account.
 			TDelegate.SetData(td);
 			editor.SetData(TDelegate);

@@ -70,7 +70,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			}
 			int accIndex = 0;
 			// A non-zero result identifies a same-day expense of the same amount. accIndex is
-			// later passed to GetAccountIndexByID, so it holds an account ID, not an index.
+			// later passed to SaveTransferCash, so it holds an account ID, not an index.
 			int found = TDelegate.club.ExpenseTransactionExists(t.Date, t.Amount, 
 				TDelegate.club.GetAccountData(t.AccountIndex).cca_id, out accIndex);
 			if (found != 0 && MessageBox.Show(this, "You are recording income of $" + t.Amount + 
@@ -84,7 +84,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 					using (ReportProgressDialog dlg = new ReportProgressDialog()) {
 						dlg.Show();
-						TDelegate.club.SaveTransferCash(t.Date, TDelegate.club.GetAccountIndexByID(accIndex), 
+						TDelegate.club.SaveTransferCash(t.Date, accIndex, 
 							t.AccountIndex, (double) t.Amount, 0, t.Remarks, dlg);
 					}
 			} 

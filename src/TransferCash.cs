@@ -223,13 +223,13 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.AmountText.Text = tdata.Amount.ToString();
 
 			// Account1Combo is the "from" side and takes AccountIndex2; Account2Combo is the "to"
-			// side and takes AccountIndex. The stored indexes are used directly as combo
-			// positions.
+			// side and takes AccountIndex. The stored account ids are found in accList, whose
+			// order the combos follow.
 			if (Account1Combo.Items.Count != 0)
-				this.Account1Combo.SelectedIndex = tdata.AccountIndex2;
+				this.Account1Combo.SelectedIndex = accList.IndexOf(tdata.AccountIndex2);
 
 			if (Account2Combo.Items.Count != 0)
-				this.Account2Combo.SelectedIndex = tdata.AccountIndex;
+				this.Account2Combo.SelectedIndex = accList.IndexOf(tdata.AccountIndex);
 
 			return;
 		}

@@ -446,9 +446,6 @@ namespace JalmeTro.ClubAccounting
 				foreach (DataRow r in Txns.Select("ICA_Type = " + TAccount.SECURITY_INCOME + " AND SecurityIndex = " + t.SecurityIndex))
 					if ((DateTime)r["Date"] == t.Date)
 						t.Dividend += (decimal)r["Amount"];
-			if (kind == TAccount.DEPOSIT_CASH || kind == TAccount.MEMBER_FEE)
-				foreach (DataRow l in LinesOf(id))
-					t.Amount += (decimal)l["Cash"];
 			return t;
 		}
 
