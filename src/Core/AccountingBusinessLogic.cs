@@ -23,24 +23,27 @@ namespace JalmeTro.ClubAccounting
 		}
 
 		/// <summary>
-		/// The price per share of the original security after a spinoff: the basis left to it
-		/// (cost less the spun-off securities' value, prices and shares keyed by security id)
-		/// divided by its shares.
+		/// The price per share of the original security in a spinoff that leaves it the fraction
+		/// given of the basis: the basis is shared by value, so the old shares are worth
+		/// fraction / (1 - fraction) of the securities received (shares and prices keyed alike).
+		/// 0 for a fraction of 1 or more, or no old shares.
 		/// </summary>
-		public static double GetPPSFromRemBasis(double shares, double cost, Hashtable prices, Hashtable received)
+		public static double GetPPSFromRemBasis(double fraction, double oldShares, Hashtable sharesReceived, Hashtable prices)
 		{
-			double rest = cost;
-			foreach (DictionaryEntry e in received)
-				rest -= Convert.ToDouble(e.Value) * Convert.ToDouble(prices[e.Key]);
-			return shares == 0 ? 0 : rest / shares;
+			double received = 0;
+			foreach (DictionaryEntry e in sharesReceived)
+				received += (double)e.Value * (double)prices[e.Key];
+			return fraction >= 1 || oldShares == 0 ? 0 : fraction * received / ((1 - fraction) * oldShares);
 		}
 
 		/// <summary>
-		/// The value of one unit at the date (club value over units outstanding); latestValuation
-		/// takes it at the latest valuation at or before the date instead. Before there are units
-		/// it is the starting value, $10.00.
+		/// The value of one unit at the end of the date (club value over units outstanding), leaving
+		/// out the transaction with the id given (0: none); latestValuation takes it at the latest
+		/// valuation at or before the date instead. Before there are units it is the starting
+		/// value, $10.00. The only caller passes true and false for the two other flags, which
+		/// select nothing further.
 		/// </summary>
-		public static double GetUnitValue(DesktopClub club, DateTime date, bool latestValuation, bool includeDate, bool excludeLast, int excludeId)
+		public static double GetUnitValue(DesktopClub club, DateTime date, bool latestValuation, bool flag3, bool flag4, int excludeId)
 		{
 			return (double)club.Ledger.UnitValue(date, latestValuation, excludeId);
 		}

@@ -204,15 +204,20 @@ namespace ClubAccounting.Tests
 			int old = Security("Old"), spun = Security("Spun"), buyer = Security("Buyer");
 			Buy(old, D(1, 10), 100, 1000);
 
-			// Kept 100 x 8 = 800, received 10 x 20 = 200: the basis is shared 80:20.
+			// 80 percent of the basis left to Old, 10 Spun at 20 received: Old's price is 8, so
+			// kept 100 x 8 = 800 and received 200 share the basis 80:20.
 			TransactionDelegate spinoff = New(TransactionData.TransType.Spinoff, D(2, 1), broker);
 			spinoff.GetData().SecurityIndex = old;
-			spinoff.GetData().PricePerShare = 8;
 			TransactionData.MergerStruct s = new TransactionData.MergerStruct();
 			s.securityId = spun;
 			s.sharesReceived = 10;
 			s.pricePerShare = 20;
 			spinoff.GetData().MergerList.Add(s);
+			Hashtable received = new Hashtable(), prices = new Hashtable();
+			received[0] = 10.0;
+			prices[0] = 20.0;
+			spinoff.GetData().PricePerShare = (decimal)AccountingBusinessLogic.GetPPSFromRemBasis(0.8, 100, received, prices);
+			Assert.Equal(8, spinoff.GetData().PricePerShare);
 			Save(spinoff);
 			Assert.Equal("100@800", Lots(old, D(2, 1)));
 			Assert.Equal("10@200", Lots(spun, D(2, 1)));
