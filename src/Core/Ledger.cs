@@ -96,11 +96,11 @@ namespace JalmeTro.ClubAccounting
 			t.Date = t.Date.Date;
 			ClubDatabase.Put(t, row);
 			row["TransType"] = (int)t.Type;
-			StringBuilderList picks = new StringBuilderList();
+			TextList picks = new TextList();
 			foreach (DictionaryEntry e in t.SharesSold)
 				picks.Add(Convert.ToInt32(e.Key) + "=" + Convert.ToDouble(e.Value).ToString("R", inv));
 			row["Picks"] = picks.ToString();
-			StringBuilderList received = new StringBuilderList();
+			TextList received = new TextList();
 			foreach (TransactionData.MergerStruct m in t.MergerList)
 				received.Add(m.securityId + ":" + m.sharesReceived.ToString(inv) + ":" + m.pricePerShare.ToString(inv));
 			row["Received"] = received.ToString();
@@ -400,7 +400,7 @@ namespace JalmeTro.ClubAccounting
 		}
 
 		/// <summary>Joins texts with ';'.</summary>
-		private class StringBuilderList : ArrayList
+		private class TextList : ArrayList
 		{
 			public override string ToString()
 			{
@@ -852,6 +852,7 @@ namespace JalmeTro.ClubAccounting
 			int id = (int)row["ID"];
 			DateTime date = list.TransactionDate.Date;
 			row["TransType"] = -1;
+			row["SecurityIndex"] = row["MemberIndex"] = -1;
 			row["ICA_Type"] = kind;
 			row["Date"] = date;
 			row["Remarks"] = list.Remarks ?? "";
@@ -942,6 +943,7 @@ namespace JalmeTro.ClubAccounting
 			else
 				row["Pending"] = false;
 			row["TransType"] = -1;
+			row["SecurityIndex"] = -1;
 			row["ICA_Type"] = TAccount.WITHDRAWAL;
 			row["Date"] = w.TransactionDate.Date;
 			row["PayoutDate"] = w.PayoutDate.IsNull ? (object)DBNull.Value : w.PayoutDate.Value.Date;
@@ -953,7 +955,7 @@ namespace JalmeTro.ClubAccounting
 			row["FeePercentage"] = w.FeePercentageValue;
 			row["FeeAmount"] = w.FeeAmountValue;
 			row["Remarks"] = w.Remarks ?? "";
-			StringBuilderList picks = new StringBuilderList();
+			TextList picks = new TextList();
 			decimal shares = 0;
 			foreach (CLot lot in w.SharesFromLot.Values)
 			{

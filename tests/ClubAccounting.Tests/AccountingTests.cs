@@ -400,6 +400,7 @@ namespace ClubAccounting.Tests
 			Assert.Equal(325, Balance(bank, D(3, 2)));
 			TransactionData listed = (TransactionData)club.GetTransactionList(new ArrayList(new int[] { bank }), new ArrayList(), D(3, 2), D(3, 2), true)[0];
 			Assert.Equal(-1, listed.ID);
+			Assert.Equal(-1, listed.SecurityIndex);
 			Assert.Equal(300, listed.Amount);
 
 			// The deposit edited: 450 buys 30 units.
