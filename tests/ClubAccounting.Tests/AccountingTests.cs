@@ -138,6 +138,12 @@ namespace ClubAccounting.Tests
 			return s;
 		}
 
+		/// <summary>The gain the transaction booked.</summary>
+		private double Gain(int transaction)
+		{
+			return Math.Round((double)club.db["Lines"].Compute("Sum(Gain)", "Transaction = " + transaction), 2);
+		}
+
 		private decimal Deposit(DateTime date, int member, decimal payment, decimal fee)
 		{
 			MemberDepositList list = club.GetNewMemberDepositList(false);
@@ -172,9 +178,10 @@ namespace ClubAccounting.Tests
 			Assert.Equal(8000, Balance(broker, D(2, 10)));
 			Assert.Equal("100@1000 50@1000", Lots(xyz, D(2, 10)));
 
-			// 30 shares from the second lot: basis 600, proceeds 750.
+			// 30 shares from the second lot: basis 600, proceeds 750, gain 150.
 			int sale = Sell(xyz, D(3, 1), 750, 0, 30);
 			Assert.Equal("100@1000 20@400", Lots(xyz, D(3, 1)));
+			Assert.Equal(150.0, Gain(sale));
 			Assert.Equal(8750, Balance(broker, D(3, 1)));
 			TransactionData loaded = club.GetTransactionData(sale);
 			Assert.Equal(TransactionData.TransType.SellSecurity, loaded.Type);
@@ -232,7 +239,7 @@ namespace ClubAccounting.Tests
 			m.sharesReceived = 50;
 			m.pricePerShare = 30;
 			merger.GetData().MergerList.Add(m);
-			Save(merger);
+			Assert.Equal(300.0, Gain(Save(merger)));
 			Assert.Equal("", Lots(old, D(3, 1)));
 			Assert.Equal("50@600", Lots(buyer, D(3, 1)));
 			Assert.Equal(4500, Balance(broker, D(3, 1)));
