@@ -372,7 +372,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			// SelectedIndex is -1 when nothing is selected, so an empty ReconciliationData is
 			// shown instead of a lookup.
 			if(currentAccountId >= 0)
-				reconcilationData = currentClub.GetReconciliationData(currentAccountId, Year, false);
+				reconcilationData = currentClub.GetReconciliationData((int)currentClub.GetAccountIdList()[currentAccountId], Year, false);
 			else
 				reconcilationData = new ReconciliationData();
 			loadControlData(reconcilationData);
