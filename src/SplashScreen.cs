@@ -15,7 +15,12 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		public SplashScreen()
 		{
-			new Thread(new ThreadStart(Run)).Start();
+			Thread thread = new Thread(new ThreadStart(Run));
+			// Where the window system never reports a window activated (Mono on an X display
+			// without a window manager), nothing disposes the splash; as a background thread it
+			// then still ends with the program.
+			thread.IsBackground = true;
+			thread.Start();
 		}
 
 		public void Dispose()

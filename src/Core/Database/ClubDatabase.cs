@@ -194,6 +194,14 @@ namespace JalmeTro.ClubAccounting.Database
 				this["Options"].Rows.Add(this["Options"].NewRow());
 		}
 
+		/// <summary>Removes every record but the club's own row and its options.</summary>
+		public void ClearRecords()
+		{
+			foreach (DataTable t in data.Tables)
+				if (t.TableName != "Club" && t.TableName != "Options")
+					t.Clear();
+		}
+
 		/// <summary>The ids of a table's records, in id order.</summary>
 		public ArrayList Ids(string table)
 		{

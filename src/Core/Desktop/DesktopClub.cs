@@ -109,6 +109,17 @@ namespace JalmeTro.ClubAccounting.Desktop
 			Changed();
 		}
 
+		/// <summary>
+		/// Removes all of the club's records (members, securities, cash accounts, transactions,
+		/// ...); its name, serial number and options stay.
+		/// </summary>
+		public void ClearData()
+		{
+			db.ClearRecords();
+			db.Row("Options")["DefaultAccount"] = -1;
+			Changed();
+		}
+
 		/// <summary>The program's options; SaveAppOptions stores changes made to them.</summary>
 		public AppOptions AppOptions
 		{

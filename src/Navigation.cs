@@ -1,0 +1,273 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using JalmeTro.AppServices;
+using JalmeTro.ClubAccounting.Desktop;
+
+namespace JalmeTro.ClubAccounting.JALVEFEN
+{
+	/// <summary>
+	/// The main control of ClubAccountingForm: it hosts one screen (content) at a time as its direct
+	/// child, passes the commands nobody else handles to that screen, and handles the menu commands
+	/// of the program (Navigation.X in MainMenu.xml). It shows the Club section's screen at start and
+	/// whenever a screen closes with no screen of its own section to go back to.
+	/// </summary>
+	public class Navigation : UserControl, IContentHost, IResponder
+	{
+		private ClubManager clubManager;
+		private ContentControl content;
+		private ProductMaintenance maintenance = new ProductMaintenance();
+
+		public Navigation(ClubManager clubManager)
+		{
+			this.clubManager = clubManager;
+			Name = "Navigation";
+			Content = SectionScreen(ViewSection.Club);
+		}
+
+		/// <summary>A new activation object of this product, for the caller to fill in and check.</summary>
+		public static ProductActivation CreateActivation()
+		{
+			return new ProductActivation();
+		}
+
+		/// <summary>The maintenance contract of the program.</summary>
+		public ProductMaintenance Maintenance
+		{
+			get { return maintenance; }
+		}
+
+		/// <summary>The club being worked on.</summary>
+		public DesktopClub CurrentClub
+		{
+			get { return clubManager.CurrentClub; }
+		}
+
+		/// <summary>
+		/// True when the automatic update check at start may run: updates come with a valid
+		/// maintenance contract.
+		/// </summary>
+		public bool AllowUpdateCheck
+		{
+			get { return maintenance.ContractStatus == ContractStatus.Valid; }
+		}
+
+		#region IContentHost Members
+
+		/// <summary>
+		/// The screen shown. The old screen is asked to let go first (it may refuse); null shows
+		/// the screen of the old one's section, or the Club section's.
+		/// </summary>
+		public ContentControl Content
+		{
+			get { return content; }
+			set
+			{
+				ContentControl old = content;
+				if (value == old)
+					return;
+				ViewSection section = ViewSection.Club;
+				if (old != null)
+				{
+					section = old.Section;
+					if (!((IContentPrivate)old).AssignHost(null))
+						return;
+					Controls.Remove(old);
+				}
+				if (value == null)
+					value = SectionScreen(section) ?? SectionScreen(ViewSection.Club);
+				content = value;
+				((IContentPrivate)value).AssignHost(this);
+				value.Dock = DockStyle.Fill;
+				Controls.Add(value);
+				value.Focus();
+			}
+		}
+
+		#endregion
+
+		#region IResponder Members
+
+		public object Delegate
+		{
+			get { return null; }
+		}
+
+		public object NextResponder
+		{
+			get { return Parent; }
+		}
+
+		public object LatentResponder
+		{
+			get { return content; }
+		}
+
+		#endregion
+
+		/// <summary>
+		/// The screen of a section for the current club; null for the sections whose screens are
+		/// not part of the program yet. The Club section shows the club manager until the home page
+		/// (MainScreen) joins the program with the transaction screens it links to.
+		/// </summary>
+		private ContentControl SectionScreen(ViewSection section)
+		{
+			switch (section)
+			{
+				case ViewSection.Club:
+					return new ClubManagerCtrl(clubManager);
+				case ViewSection.Securities:
+					return new ViewEditSecurities(CurrentClub);
+			}
+			return null;
+		}
+
+		/// <summary>The View items: e.Parameter names the section to show.</summary>
+		private void View(object sender, CommandEventArgs e)
+		{
+			Content = SectionScreen((ViewSection)Enum.Parse(typeof(ViewSection), (string)e.Parameter));
+		}
+
+		private void ViewStatus(object sender, CommandEventArgs e)
+		{
+			ViewSection section = (ViewSection)Enum.Parse(typeof(ViewSection), (string)e.Parameter);
+			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities;
+			e.Checked = content != null && content.Section == section;
+		}
+
+		/// <summary>Adds something new to the section shown: a security, or a club.</summary>
+		private void NewThing(object sender, CommandEventArgs e)
+		{
+			if (content.Section == ViewSection.Securities)
+			{
+				using (FormAddEditSecurity dialog = new FormAddEditSecurity(CurrentClub))
+				{
+					dialog.ShowDialog(FindForm());
+				}
+			}
+			else
+			{
+				Content = new ClubManagerCtrl(clubManager);
+			}
+		}
+
+		private void NewThingStatus(object sender, CommandEventArgs e)
+		{
+			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club);
+		}
+
+		private void ImportData(object sender, CommandEventArgs e)
+		{
+			using (ImportDialog dialog = new ImportDialog(CurrentClub))
+			{
+				dialog.ShowDialog(FindForm());
+			}
+		}
+
+		private void ExportData(object sender, CommandEventArgs e)
+		{
+			ExportData();
+		}
+
+		/// <summary>Exports (backs up) the current club's data to a file the user picks.</summary>
+		public void ExportData()
+		{
+			using (ExportDataDialog dialog = new ExportDataDialog(CurrentClub))
+			{
+				dialog.ShowDialog(FindForm());
+			}
+		}
+
+		/// <summary>Removes every record of the current club once the user confirms.</summary>
+		private void ClearData(object sender, CommandEventArgs e)
+		{
+			if (MessageBox.Show(FindForm(), "Are you sure you want to remove all of the records of “" + CurrentClub.Name
+				+ "”? Its members, securities, cash accounts and transactions will be deleted.\r\n\r\n"
+				+ "You may want to export your data first.", "Clear Data", MessageBoxButtons.YesNo) == DialogResult.Yes)
+			{
+				CurrentClub.ClearData();
+			}
+		}
+
+		/// <summary>The club manager: switch to, add or delete a club.</summary>
+		private void SwitchClub(object sender, CommandEventArgs e)
+		{
+			Content = new ClubManagerCtrl(clubManager);
+		}
+
+		private void Settings(object sender, CommandEventArgs e)
+		{
+			using (SettingsDialog dialog = new SettingsDialog(CurrentClub))
+			{
+				dialog.ShowDialog(FindForm());
+			}
+		}
+
+		/// <summary>Registers the current club's copy of the program with its serial number.</summary>
+		private void Register(object sender, CommandEventArgs e)
+		{
+			ProductActivation activation = CreateActivation();
+			activation.SerialNumber = CurrentClub.ClubData.clubSerialNum;
+			activation.GroupName = CurrentClub.Name;
+			using (ClubAccountingRegistrationDialog dialog = new ClubAccountingRegistrationDialog(activation, CurrentClub))
+			{
+				dialog.ShowDialog(FindForm());
+			}
+		}
+
+		private void CheckForUpdates(object sender, CommandEventArgs e)
+		{
+			CheckForUpdates(true);
+		}
+
+		/// <summary>
+		/// Asks the update server for updates; downloads them and hands over to the bootstrapper,
+		/// which applies them, when there are some. The outcome is told only when tell is set (a
+		/// check the user asked for).
+		/// </summary>
+		public void CheckForUpdates(bool tell)
+		{
+			JALVEFENUpdate update = new JALVEFENUpdate();
+			update.Synchronize = true;
+			Cursor = Cursors.WaitCursor;
+			update.CheckForUpdates();
+			if (update.Result == UpdateResult.UpdatesAvailable)
+			{
+				update.DownloadFolder = Path.Combine(Application.StartupPath, "patches");
+				update.Download();
+				if (update.Result == UpdateResult.UpdatesAvailable)
+				{
+					Process bootstrapper = new Process();
+					bootstrapper.StartInfo.FileName = Path.Combine(Application.StartupPath, "bin\\Bootstrapper.exe");
+					bootstrapper.StartInfo.Arguments = "\"" + Application.ExecutablePath + "\"";
+					bootstrapper.StartInfo.WorkingDirectory = update.DownloadFolder;
+					bootstrapper.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+					bootstrapper.Start();
+					FindForm().Close();
+					return;
+				}
+			}
+			Cursor = Cursors.Default;
+			if (!tell)
+				return;
+			string why;
+			switch (update.Result)
+			{
+				case UpdateResult.InformationalMessage:
+					why = "There are no updates available at this time.";
+					break;
+				case UpdateResult.NetworkError:
+					why = "Could not connect to the update server. Please temporarily disable your Internet firewall.";
+					break;
+				case UpdateResult.NameError:
+					why = "Could not resolve update server name. Please ensure that you are connected to the Internet.";
+					break;
+				default:
+					why = "Error communicating with update server - " + update.Message + ".";
+					break;
+			}
+			MessageBox.Show(FindForm(), why, "Check for Updates");
+		}
+	}
+}
