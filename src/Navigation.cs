@@ -119,6 +119,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					return new ClubManagerCtrl(clubManager);
 				case ViewSection.Securities:
 					return new ViewEditSecurities(CurrentClub);
+				case ViewSection.Valuations:
+					return new ViewDeleteValuations(CurrentClub, true, Maintenance);
 			}
 			return null;
 		}
@@ -132,14 +134,18 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		private void ViewStatus(object sender, CommandEventArgs e)
 		{
 			ViewSection section = (ViewSection)Enum.Parse(typeof(ViewSection), (string)e.Parameter);
-			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities;
+			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Valuations;
 			e.Checked = content != null && content.Section == section;
 		}
 
-		/// <summary>Adds something new to the section shown: a security, or a club.</summary>
+		/// <summary>Adds something new to the section shown: a security, a valuation, or a club.</summary>
 		private void NewThing(object sender, CommandEventArgs e)
 		{
-			if (content.Section == ViewSection.Securities)
+			if (content.Section == ViewSection.Valuations)
+			{
+				EnterValuation(sender, e);
+			}
+			else if (content.Section == ViewSection.Securities)
 			{
 				using (FormAddEditSecurity dialog = new FormAddEditSecurity(CurrentClub))
 				{
@@ -154,8 +160,46 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		private void NewThingStatus(object sender, CommandEventArgs e)
 		{
-			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club);
+			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Valuations || content.Section == ViewSection.Club);
 		}
+
+		#region Valuations
+
+		/// <summary>The valuation screen for a new valuation, or one chosen from the list of dates.</summary>
+		private void EnterValuation(object sender, CommandEventArgs e)
+		{
+			EnterDownloadSecurityValuations screen = new EnterDownloadSecurityValuations(CurrentClub, Maintenance);
+			screen.ShowButtons = true;
+			Content = screen;
+		}
+
+		/// <summary>The search for valuations by security and dates; its OK lists them.</summary>
+		private void SearchValuations(object sender, CommandEventArgs e)
+		{
+			Content = SectionScreen(ViewSection.Valuations);
+		}
+
+		/// <summary>Reconciles this year's records of the first cash account (another can be picked) with a statement; Done closes it.</summary>
+		private void Reconcile(object sender, CommandEventArgs e)
+		{
+			ReconcileAccounts screen = new ReconcileAccounts();
+			screen.Init(CurrentClub, 0, true, DateTime.Now.Year, null);
+			Content = screen;
+		}
+
+		/// <summary>Opens the web quote page of the security the user picks, as the home page's quote link does.</summary>
+		private void StockQuote(object sender, CommandEventArgs e)
+		{
+			using (StockQuoteDialog dialog = new StockQuoteDialog(CurrentClub))
+			{
+				if (dialog.ShowDialog(FindForm()) != DialogResult.OK || dialog.Symbol == "")
+					return;
+				string url = "http://www.stocks.example/stocks/" + Web.URI.Escape(dialog.Symbol) + "/default.aspx";
+				Process.Start(new ProcessStartInfo(url));
+			}
+		}
+
+		#endregion
 
 		private void ImportData(object sender, CommandEventArgs e)
 		{
