@@ -12,6 +12,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 	{
 		public ValuationStatementCrystalReportPortrait() 
 		{
+			AddObject(new TextObject("ClubText", "", 0, 10800));
+			AddObject(new TextObject("TitleText", "Valuation Statement", 0, 10800));
+			AddTable("MemberTable");
+			AddTable("SummaryTable");
 		}
 		/// <summary>
 		/// Always names the embedded report file, and assignments are ignored.
