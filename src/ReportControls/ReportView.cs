@@ -106,6 +106,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 			{
 				pagePanel.Controls[0].Dispose();
 			}
+			// The new controls are placed from the top of the page, not of the scrolled view.
+			pagePanel.AutoScrollPosition = new Point(0, 0);
 			if (report != null)
 			{
 				int y = 8;
