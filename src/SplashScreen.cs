@@ -12,6 +12,9 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 	{
 		private SplashForm form;
 		private ManualResetEvent Semaphore = new ManualResetEvent(false);
+		// Set once the form is on screen: the fonts and drawing it uses can't be shared with the
+		// main thread's start-up work at the same time.
+		private ManualResetEvent Shown = new ManualResetEvent(false);
 
 		public SplashScreen()
 		{
@@ -21,6 +24,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// then still ends with the program.
 			thread.IsBackground = true;
 			thread.Start();
+			Shown.WaitOne();
 		}
 
 		public void Dispose()
@@ -43,6 +47,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			form = new SplashForm();
 			form.Show();
 			form.Refresh();
+			Shown.Set();
 
 			// Each half-second timeout advances the bar one step, wrapping to zero once it reaches
 			// the maximum.
