@@ -148,13 +148,15 @@ namespace JalmeTro.ClubAccounting
 			return t;
 		}
 
-		/// <summary>Adds to the table a row per distinct value of a column with the sums of the others columns given.</summary>
+		/// <summary>Adds to the table a row per distinct value of a column with the sums of the other columns given.</summary>
 		private static void Totals(DataTable from, string key, DataTable to, params string[] sums)
 		{
+			Hashtable rows = new Hashtable();
 			foreach (DataRow r in from.Rows)
 			{
-				DataRow[] found = to.Select("[" + key + "] = '" + ((string)r[key]).Replace("'", "''") + "'");
-				DataRow t = found.Length > 0 ? found[0] : to.Rows.Add(r[key]);
+				DataRow t = (DataRow)rows[r[key]];
+				if (t == null)
+					rows[r[key]] = t = to.Rows.Add(r[key]);
 				foreach (string s in sums)
 					t[s] = (t[s] is DBNull ? 0m : (decimal)t[s]) + (decimal)r[s];
 			}
