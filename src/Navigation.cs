@@ -269,5 +269,128 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			}
 			MessageBox.Show(FindForm(), why, "Check for Updates");
 		}
+
+		#region Reports
+
+		// The report screens: each query screen asks for its report's choices; the reports without
+		// one show at once for the plainest choices, from the start of the year to today.
+
+		private void ValuationStatementReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.ValuationStatementQuery(CurrentClub);
+		}
+
+		private void UnitsLedgerReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.IndividualValuationQuery(CurrentClub);
+		}
+
+		private void SecurityHistoryReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.SecurityTransactionsHistoryQuery(CurrentClub);
+		}
+
+		private void TransactionsSummaryReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.TransactionsSummaryQuery(CurrentClub);
+		}
+
+		private void JournalLedgerReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.CompleteJournalLedgerQuery(CurrentClub);
+		}
+
+		private void AddressLabelsReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.AddressLabelsQuery(CurrentClub);
+		}
+
+		private void ExportMemberAddresses(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.ExportMemberAddressesQuery(CurrentClub);
+		}
+
+		private static DateTime YearStart
+		{
+			get { return new DateTime(DateTime.Today.Year, 1, 1); }
+		}
+
+		/// <summary>The club's assets as of today, as a bar chart.</summary>
+		private void ClubAssetsReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.ClubAssetsControl(CurrentClub, new ReportsDelegate(CurrentClub).GetClubAssetsData(DateTime.Today, null),
+				true, true, true, 0, 0);
+		}
+
+		/// <summary>The allocation of income and expenses of the last year allocated.</summary>
+		private void AllocationReport(object sender, CommandEventArgs e)
+		{
+			int year = new ReportsDelegate(CurrentClub).LastAllocatedYear;
+			if (year == 0)
+			{
+				MessageBox.Show(FindForm(), "No year's income and expenses have been allocated yet: the year-end tasks allocate them.", "Allocation Report");
+				return;
+			}
+			Content = new ReportControls.AllocationIncomeControl(new ReportsDelegate(CurrentClub).GetAllocationIncomeData(year, null),
+				CurrentClub, new DateTime(year, 12, 31), true);
+		}
+
+		/// <summary>The performance of a security picked in a small dialog, from the start of the year to today.</summary>
+		private void SecurityPerformanceReport(object sender, CommandEventArgs e)
+		{
+			System.Collections.ArrayList ids = CurrentClub.GetSecurityIdList();
+			using (Form dialog = new Form())
+			{
+				ComboBox securities = new ComboBox();
+				securities.DropDownStyle = ComboBoxStyle.DropDownList;
+				securities.SetBounds(12, 12, 260, 24);
+				foreach (int id in ids)
+					securities.Items.Add(CurrentClub.GetSecurityData(id).cse_name);
+				Button ok = new Button();
+				ok.Text = "OK";
+				ok.DialogResult = DialogResult.OK;
+				ok.SetBounds(116, 48, 75, 24);
+				Button cancel = new Button();
+				cancel.Text = "Cancel";
+				cancel.DialogResult = DialogResult.Cancel;
+				cancel.SetBounds(197, 48, 75, 24);
+				dialog.Text = "Security Performance";
+				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+				dialog.MinimizeBox = dialog.MaximizeBox = dialog.ShowInTaskbar = false;
+				dialog.StartPosition = FormStartPosition.CenterParent;
+				dialog.ClientSize = new System.Drawing.Size(284, 84);
+				dialog.Controls.AddRange(new Control[] { securities, ok, cancel });
+				dialog.AcceptButton = ok;
+				dialog.CancelButton = cancel;
+				if (ids.Count > 0)
+					securities.SelectedIndex = 0;
+				if (dialog.ShowDialog(FindForm()) != DialogResult.OK || securities.SelectedIndex < 0)
+					return;
+				int security = (int)ids[securities.SelectedIndex];
+				Content = new ReportControls.SecurityPerformanceControl(CurrentClub,
+					new ReportsDelegate(CurrentClub).GetSecurityPerformanceData(security, YearStart, DateTime.Today, null),
+					YearStart, DateTime.Today, security, true, 0, 0, true);
+			}
+		}
+
+		private void CapitalGainsReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.ClubCapitalGainsControl(new ReportsDelegate(CurrentClub).GetClubCapitalGainsData(YearStart, DateTime.Today, null),
+				CurrentClub, true);
+		}
+
+		private void ExpensesReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.ClubExpensesControl(new ReportsDelegate(CurrentClub).GetClubExpensesData(YearStart, DateTime.Today, null),
+				CurrentClub, true);
+		}
+
+		private void SecurityDividendsReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.SecurityDividendsControl(CurrentClub,
+				new ReportsDelegate(CurrentClub).GetSecurityDividendsData(YearStart, DateTime.Today, null), YearStart, DateTime.Today, true, true);
+		}
+
+		#endregion
 	}
 }

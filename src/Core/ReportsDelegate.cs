@@ -526,6 +526,18 @@ namespace JalmeTro.ClubAccounting
 			return row;
 		}
 
+		/// <summary>The last year whose income and expenses were allocated (DesktopClub.Distribute); 0 if none.</summary>
+		public int LastAllocatedYear
+		{
+			get
+			{
+				int year = 0;
+				foreach (DataRow a in club.db["Allocations"].Rows)
+					year = Math.Max(year, (int)a["Year"]);
+				return year;
+			}
+		}
+
 		private const string AllocationColumns = "Short Term:decimal|Mid Term:decimal|Long Term:decimal|Tax Free:decimal|Misc Income:decimal|Qualified Dividends:decimal|Expenses:decimal|Total:decimal";
 
 		/// <summary>

@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
+using JalmeTro.ClubAccounting.JALVEFEN.ReportControls;
 using Microsoft.Win32;
 using Xunit;
 
@@ -173,11 +175,28 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
-		public void AddressLabelsAndTheAddressExportGiveTheSelectedMembers()
+		public void AddressLabelsGiveTheSelectedMembersAddresses()
 		{
 			Assert.Equal("Pat Baker/9 Oak Rd//Springfield/", Rows(reports.GetAddressLabels(new ArrayList { baker }, null), "AddressTable"));
-			ArrayList lines = reports.GetExportMemberAddressesReportData(new ArrayList { adams }, null);
-			Assert.Equal(2, lines.Count);
+		}
+
+		[Fact]
+		public void TheAddressExportWritesTheSelectedMembersToCsv()
+		{
+			Directory.CreateDirectory(folder);
+			using (ExportMemberAddressesQuery query = new ExportMemberAddressesQuery(club))
+			using (ModalWatcher w = new ModalWatcher())
+			{
+				query.Controls.Find("FolderText", true)[0].Text = folder;
+				CheckedListBox members = (CheckedListBox)query.Controls.Find("MemberList", true)[0];
+				Button export = (Button)query.Controls.Find("PreviewButton", true)[0];
+				export.PerformClick();
+				members.SetItemChecked(0, true);
+				export.PerformClick();
+				Assert.Equal(new[] { "You must select at least one member", "Addresses exported to: " + folder + "\\MemberAddresses.csv" }, w.Seen);
+			}
+			string[] lines = File.ReadAllLines(Path.Combine(folder, "MemberAddresses.csv"));
+			Assert.Equal(2, lines.Length);
 			Assert.Equal("Pat,,Adams,\"1 Elm St, Apt 2\",,Springfield,,,USA,,,,", lines[1]);
 		}
 
