@@ -355,6 +355,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				cancel.DialogResult = DialogResult.Cancel;
 				cancel.SetBounds(197, 48, 75, 24);
 				dialog.Text = "Security Performance";
+				dialog.Font = new System.Drawing.Font("Trebuchet MS", 10F);
 				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
 				dialog.MinimizeBox = dialog.MaximizeBox = dialog.ShowInTaskbar = false;
 				dialog.StartPosition = FormStartPosition.CenterParent;

@@ -205,7 +205,7 @@ namespace ClubAccounting.Tests
 		{
 			DataSet data = reports.GetClubAssetsData(D(2, 29), null);
 			Assert.Equal("Cash///2715/78.35; XYZ/50/15/750/21.65", Rows(data, "AssetTable"));
-			Assert.Equal("2-29/3465/300/11.55", Rows(data, "Info"));
+			Assert.Equal("Test Club/2-29/3465/300/11.55", Rows(data, "Info"));
 		}
 
 		[Fact]
@@ -245,7 +245,7 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void SecurityPerformanceGivesTheValueAndBasisAtEachValuation()
 		{
-			Assert.Equal("1-31/100/15/1500/1200; 2-29/50/15/750/600",
+			Assert.Equal("1-1/0/0/0/0; 1-31/100/15/1500/1200; 2-29/50/15/750/600",
 				Rows(reports.GetSecurityPerformanceData(xyz, D(1, 1), D(2, 29), null), "SecurityTable"));
 		}
 	}
