@@ -343,23 +343,23 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			{
 				ComboBox securities = new ComboBox();
 				securities.DropDownStyle = ComboBoxStyle.DropDownList;
-				securities.SetBounds(12, 12, 260, 24);
+				securities.SetBounds(12, 12, 260, 26);
 				foreach (int id in ids)
 					securities.Items.Add(CurrentClub.GetSecurityData(id).cse_name);
 				Button ok = new Button();
 				ok.Text = "OK";
 				ok.DialogResult = DialogResult.OK;
-				ok.SetBounds(116, 48, 75, 24);
+				ok.SetBounds(116, 48, 75, 30);
 				Button cancel = new Button();
 				cancel.Text = "Cancel";
 				cancel.DialogResult = DialogResult.Cancel;
-				cancel.SetBounds(197, 48, 75, 24);
+				cancel.SetBounds(197, 48, 75, 30);
 				dialog.Text = "Security Performance";
 				dialog.Font = new System.Drawing.Font("Trebuchet MS", 10F);
 				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
 				dialog.MinimizeBox = dialog.MaximizeBox = dialog.ShowInTaskbar = false;
 				dialog.StartPosition = FormStartPosition.CenterParent;
-				dialog.ClientSize = new System.Drawing.Size(284, 84);
+				dialog.ClientSize = new System.Drawing.Size(284, 90);
 				dialog.Controls.AddRange(new Control[] { securities, ok, cancel });
 				dialog.AcceptButton = ok;
 				dialog.CancelButton = cancel;
