@@ -222,7 +222,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
             | SourceGrid2.GridSpecialKeys.PageDownUp) 
             | SourceGrid2.GridSpecialKeys.Enter) 
             | SourceGrid2.GridSpecialKeys.Escape) 
-            | SourceGrid2.GridSpecialKeys.Space)));
+            | SourceGrid2.GridSpecialKeys.Space) | SourceGrid2.GridSpecialKeys.Control));
             this.grid1.TabIndex = 21;
             // 
             // doneButton
