@@ -57,7 +57,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			// StartupWizard
 			// 
-			this.StartupWizard.ButtonFlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.StartupWizard.CausesValidation = false;
 			this.StartupWizard.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.StartupWizard.Name = "StartupWizard";

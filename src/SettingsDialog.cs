@@ -60,7 +60,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.autoUpdateCheck.Location = new System.Drawing.Point(12, 12);
 			this.autoUpdateCheck.Name = "autoUpdateCheck";
-			this.autoUpdateCheck.Size = new System.Drawing.Size(396, 24);
+			this.autoUpdateCheck.Size = new System.Drawing.Size(456, 24);
 			this.autoUpdateCheck.TabIndex = 0;
 			this.autoUpdateCheck.Text = "Check for program updates when Club Accounting starts";
 			// 
@@ -68,7 +68,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.backupWarningCheck.Location = new System.Drawing.Point(12, 40);
 			this.backupWarningCheck.Name = "backupWarningCheck";
-			this.backupWarningCheck.Size = new System.Drawing.Size(396, 24);
+			this.backupWarningCheck.Size = new System.Drawing.Size(456, 24);
 			this.backupWarningCheck.TabIndex = 1;
 			this.backupWarningCheck.Text = "Offer to export (back up) the club's data on exit";
 			// 
@@ -76,7 +76,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.onlinePricesCheck.Location = new System.Drawing.Point(12, 68);
 			this.onlinePricesCheck.Name = "onlinePricesCheck";
-			this.onlinePricesCheck.Size = new System.Drawing.Size(396, 24);
+			this.onlinePricesCheck.Size = new System.Drawing.Size(456, 24);
 			this.onlinePricesCheck.TabIndex = 2;
 			this.onlinePricesCheck.Text = "Download current prices for the home page";
 			// 
@@ -84,7 +84,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.annualReturnCheck.Location = new System.Drawing.Point(12, 96);
 			this.annualReturnCheck.Name = "annualReturnCheck";
-			this.annualReturnCheck.Size = new System.Drawing.Size(396, 24);
+			this.annualReturnCheck.Size = new System.Drawing.Size(456, 24);
 			this.annualReturnCheck.TabIndex = 3;
 			this.annualReturnCheck.Text = "Show the compound annual return on the valuation statement";
 			// 
@@ -99,12 +99,12 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.exportPathText.Location = new System.Drawing.Point(112, 127);
 			this.exportPathText.Name = "exportPathText";
-			this.exportPathText.Size = new System.Drawing.Size(296, 23);
+			this.exportPathText.Size = new System.Drawing.Size(356, 23);
 			this.exportPathText.TabIndex = 4;
 			// 
 			// okButton
 			// 
-			this.okButton.Location = new System.Drawing.Point(252, 164);
+			this.okButton.Location = new System.Drawing.Point(312, 164);
 			this.okButton.Name = "okButton";
 			this.okButton.Size = new System.Drawing.Size(75, 26);
 			this.okButton.TabIndex = 5;
@@ -114,7 +114,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// cancelButton
 			// 
 			this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.cancelButton.Location = new System.Drawing.Point(333, 164);
+			this.cancelButton.Location = new System.Drawing.Point(393, 164);
 			this.cancelButton.Name = "cancelButton";
 			this.cancelButton.Size = new System.Drawing.Size(75, 26);
 			this.cancelButton.TabIndex = 6;
@@ -124,7 +124,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.AcceptButton = this.okButton;
 			this.CancelButton = this.cancelButton;
-			this.ClientSize = new System.Drawing.Size(420, 202);
+			this.ClientSize = new System.Drawing.Size(480, 202);
 			this.Controls.Add(this.autoUpdateCheck);
 			this.Controls.Add(this.backupWarningCheck);
 			this.Controls.Add(this.onlinePricesCheck);

@@ -1,10 +1,9 @@
 using System;
-using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 using JalmeTro.AppServices;
+using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
-using JalmeTro.Util;
 using JalmeTro.Web;
 using Xunit;
 
@@ -12,56 +11,32 @@ namespace ClubAccounting.Tests
 {
 	public class MakerLibrariesTests
 	{
-		/// <summary>A model that tells its observer of a change, as DesktopClub does.</summary>
-		private class Model : IObservable
-		{
-			public IObserver Observer;
-			public void AddObserver(IObserver o) { Observer = o; }
-			public void RemoveObserver(IObserver o) { Observer = null; }
-			public void Change() { Observer.ModelChanged(this, EventArgs.Empty); }
-		}
-
-		/// <summary>A view that reloads when told of a change, as ContentControl does.</summary>
-		private class View : UserControl, IObserver
-		{
-			public int Reloads, Thread;
-			public void ModelChanged(IObservable model, EventArgs e)
-			{
-				Reloads++;
-				Thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
-			}
-		}
-
-		// ContentControl (the program's observer) needs ClubAccountingForm, and ClubContentControl
-		// needs DesktopClub, so neither compiles yet; View stands for them until they do.
 		[Fact]
-		public void ModelObserverDeliversAChangeOnTheViewsThreadAndHoldsItWhileSuspended()
+		public void AClubScreenReloadsOnAChangeOfItsClubOnItsOwnThreadAndHoldsItWhileDetached()
 		{
-			using (var components = new Container())
-			using (var view = new View())
+			using (var clubs = new StartTests.Clubs())
+			using (var form = new Form())
 			{
-				var observer = new ModelObserver(components) { Controller = view, View = view };
-				var model = new Model();
-				object sender = null;
-				observer.ModelChanged += delegate (object s, EventArgs e) { sender = s; };
-				observer.Model = model;
-				view.CreateControl();
-				var worker = new Thread(model.Change);
+				DesktopClub club = clubs.With("Maple Street Investors").CurrentClub;
+				var view = new ClubContentControl(club);
+				int reloads = 0, thread = 0;
+				view.Reloading += delegate { reloads++; thread = Thread.CurrentThread.ManagedThreadId; };
+				form.Controls.Add(view);
+				form.Show();
+				reloads = 0;
+				var worker = new Thread(club.UpdateProfile);
 				worker.Start();
 				worker.Join();
-				for (DateTime end = DateTime.Now.AddSeconds(5); view.Reloads == 0 && DateTime.Now < end; )
+				for (DateTime end = DateTime.Now.AddSeconds(5); reloads == 0 && DateTime.Now < end; )
 					Application.DoEvents();
-				Assert.Equal(1, view.Reloads);
-				Assert.Equal(Thread.CurrentThread.ManagedThreadId, view.Thread);
-				Assert.Same(model, sender);
+				Assert.Equal(1, reloads);
+				Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
 
-				observer.Suspend();
-				model.Change();
-				Assert.Equal(1, view.Reloads);
-				observer.Resume();
-				Assert.Equal(2, view.Reloads);
-				observer.SimulateChange(EventArgs.Empty);
-				Assert.Equal(3, view.Reloads);
+				form.Controls.Remove(view);
+				club.UpdateProfile();
+				Assert.Equal(1, reloads);
+				form.Controls.Add(view);
+				Assert.Equal(2, reloads);
 			}
 		}
 
@@ -90,21 +65,28 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
-		public void RegistrationRefusesEverySerialNumber()
+		public void RegistrationRefusesEverySerialNumberAndLeavesTheClubUnregistered()
 		{
-			var activation = new ProductActivation { GroupName = "Test Club" };
-			using (var dialog = new RegistrationDialog(activation))
+			using (var clubs = new StartTests.Clubs())
 			{
-				dialog.Show();
-				foreach (string serial in new[] { "CA3-0000-0000", "" })
+				DesktopClub club = clubs.With("Maple Street Investors").CurrentClub;
+				var activation = Navigation.CreateActivation();
+				activation.GroupName = club.Name;
+				using (var dialog = new ClubAccountingRegistrationDialog(activation, club))
 				{
-					dialog.Controls["serialNumber"].Text = serial;
-					((Button)dialog.Controls["registerButton"]).PerformClick();
-					Assert.False(activation.IsActivated);
-					Assert.Equal(serial, activation.SerialNumber);
-					Assert.Contains("refused", dialog.Controls["answer"].Text);
-					Assert.Equal(DialogResult.None, dialog.DialogResult);
+					dialog.Show();
+					foreach (string serial in new[] { "CA3-0000-0000", "" })
+					{
+						dialog.Controls["serialNumber"].Text = serial;
+						((Button)dialog.Controls["registerButton"]).PerformClick();
+						Assert.False(activation.IsActivated);
+						Assert.Equal(serial, activation.SerialNumber);
+						Assert.Contains("refused", dialog.Controls["answer"].Text);
+						Assert.Equal(DialogResult.None, dialog.DialogResult);
+					}
+					dialog.Close();
 				}
+				Assert.Equal("", clubs.Manager().CurrentClub.ClubData.clubSerialNum);
 			}
 		}
 	}
