@@ -84,7 +84,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.ClientSize = new System.Drawing.Size(504, 508);
 			this.Controls.Add(this.StartupWizard);
-			this.Font = new System.Drawing.Font("Trebuchet MS", 10F);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
