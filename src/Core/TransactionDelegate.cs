@@ -55,10 +55,10 @@ namespace JalmeTro.ClubAccounting
 			return club.GetAccountName(accountId);
 		}
 
-		/// <summary>The security's name.</summary>
+		/// <summary>The security's name; "" for none (-1), as a money market dividend has.</summary>
 		public string GetSecurityName(int securityId)
 		{
-			return club.GetSecurityData(securityId).cse_name;
+			return securityId < 0 ? "" : club.GetSecurityData(securityId).cse_name;
 		}
 
 		/// <summary>The member's name as the lists show it.</summary>

@@ -251,11 +251,12 @@ namespace JalmeTro.ClubAccounting.Desktop
 			return db.Ids("Securities");
 		}
 
-		/// <summary>A copy of the security's record; SetSecurityData stores changes made to it.</summary>
+		/// <summary>A copy of the security's record with the club's shares of it (the sale editor shows them); SetSecurityData stores changes made to it.</summary>
 		public DesktopSecurity GetSecurityData(int securityId)
 		{
 			DesktopSecurity s = new DesktopSecurity();
 			ClubDatabase.Get(db.Find("Securities", securityId), s);
+			s.shares = Ledger.Shares(securityId, DateTime.MaxValue, 0);
 			return s;
 		}
 
@@ -340,7 +341,7 @@ namespace JalmeTro.ClubAccounting.Desktop
 		public void SetDefaultAccount(int index)
 		{
 			db.Row("Options")["DefaultAccount"] = index;
-			Changed();
+			db.Save();
 		}
 
 		#endregion
