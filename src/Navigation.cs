@@ -119,6 +119,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					return new ClubManagerCtrl(clubManager);
 				case ViewSection.Securities:
 					return new ViewEditSecurities(CurrentClub);
+				case ViewSection.Members:
+					return new MemberList(CurrentClub);
 			}
 			return null;
 		}
@@ -132,14 +134,18 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		private void ViewStatus(object sender, CommandEventArgs e)
 		{
 			ViewSection section = (ViewSection)Enum.Parse(typeof(ViewSection), (string)e.Parameter);
-			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities;
+			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Members;
 			e.Checked = content != null && content.Section == section;
 		}
 
 		/// <summary>Adds something new to the section shown: a security, or a club.</summary>
 		private void NewThing(object sender, CommandEventArgs e)
 		{
-			if (content.Section == ViewSection.Securities)
+			if (content.Section == ViewSection.Members)
+			{
+				AddMember();
+			}
+			else if (content.Section == ViewSection.Securities)
 			{
 				using (FormAddEditSecurity dialog = new FormAddEditSecurity(CurrentClub))
 				{
@@ -154,8 +160,72 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		private void NewThingStatus(object sender, CommandEventArgs e)
 		{
-			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club);
+			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club || content.Section == ViewSection.Members);
 		}
+
+		#region Members
+
+		/// <summary>Adds a member (NewThing in the Members section).</summary>
+		private void AddMember()
+		{
+			using (AddEditMemberDataForm dialog = new AddEditMemberDataForm(CurrentClub, -1))
+			{
+				dialog.ShowDialog(FindForm());
+			}
+		}
+
+		/// <summary>Enters the members' deposits (payments and fees).</summary>
+		private void EnterDeposits(object sender, CommandEventArgs e)
+		{
+			Content = new AddEnterMemberDeposits(CurrentClub);
+		}
+
+		/// <summary>Lists a member's transactions (or all members') to edit or delete them.</summary>
+		private void EditMemberTransactions(object sender, CommandEventArgs e)
+		{
+			Content = new ViewEditDeleteMemberTransactions(CurrentClub, true);
+		}
+
+		/// <summary>Starts a member's withdrawal.</summary>
+		private void WithdrawMember(object sender, CommandEventArgs e)
+		{
+			ShowWithdrawMember(false);
+		}
+
+		private void ShowWithdrawMember(bool full)
+		{
+			WithdrawMember screen = new WithdrawMember();
+			screen.Club = CurrentClub;
+			screen.ShowButtons = true;
+			screen.IsFull = full;
+			Content = screen;
+		}
+
+		/// <summary>Pays out a pending withdrawal.</summary>
+		private void CompleteWithdrawal(object sender, CommandEventArgs e)
+		{
+			Content = new PendingWithdrawals(CurrentClub);
+		}
+
+		/// <summary>Allocates the year's income and expenses to the members.</summary>
+		private void AllocateIncome(object sender, CommandEventArgs e)
+		{
+			DistributeCtrl screen = new DistributeCtrl(CurrentClub);
+			screen.Section = ViewSection.Members;
+			Content = screen;
+		}
+
+		/// <summary>Dissolving the club pays every member out: it starts a full withdrawal once the user confirms.</summary>
+		private void DissolveClub(object sender, CommandEventArgs e)
+		{
+			if (MessageBox.Show(FindForm(), "To dissolve the club, withdraw each member in full. Do you want to start a full withdrawal now?",
+				"Dissolve Club", MessageBoxButtons.YesNo) == DialogResult.Yes)
+			{
+				ShowWithdrawMember(true);
+			}
+		}
+
+		#endregion
 
 		private void ImportData(object sender, CommandEventArgs e)
 		{
