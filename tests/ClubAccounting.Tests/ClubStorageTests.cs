@@ -114,7 +114,7 @@ namespace ClubAccounting.Tests
 			club.SetReportOrientation(new Panel(), 1);
 			club.WizardInfo.Save(WizardType.YearEnd, new ArrayList { new TaskItem("Enter", "dividends", TaskStatus.Complete),
 				new TaskItem("Print", "reports", TaskStatus.Active) });
-			Assert.Equal(10, changes);
+			Assert.Equal(9, changes);
 
 			DesktopClub reread = Manager().CurrentClub;
 			DesktopMember m2 = reread.GetMemberData((int)reread.GetMemberIdList()[0]);

@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Data;
+using System.Data.SqlTypes;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -16,6 +19,8 @@ namespace ClubAccounting.Tests
 		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
 		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
 		private readonly DesktopClub club;
+		private readonly int bank;
+		private readonly DateTime lastYear = new DateTime(DateTime.Now.Year - 1, 1, 1);
 
 		public MemberScreenTests()
 		{
@@ -25,6 +30,10 @@ namespace ClubAccounting.Tests
 			manager.RegistryKey = key;
 			manager.AddClub("Member Test Club");
 			club = manager.CurrentClub;
+			CAccount a = new CAccount();
+			a.cca_brief_name = "Bank";
+			club.AddAccountData(a);
+			bank = a.cca_id;
 		}
 
 		public void Dispose()
@@ -43,6 +52,63 @@ namespace ClubAccounting.Tests
 		private static void Click(object screen, string button)
 		{
 			Field<Button>(screen, button).PerformClick();
+		}
+
+		/// <summary>Shows the screen in a window of its own, which loads it.</summary>
+		private static Form Show(Control screen)
+		{
+			Form f = new Form();
+			f.ClientSize = screen.Size;
+			f.Controls.Add(screen);
+			f.Show();
+			Application.DoEvents();
+			return f;
+		}
+
+		/// <summary>Clicks the button of a message box or dialog with the text given.</summary>
+		private static bool Answer(Form f, string button)
+		{
+			foreach (Control c in f.Controls)
+				if (c is Button && c.Text == button)
+				{
+					f.BeginInvoke((MethodInvoker)((Button)c).PerformClick);
+					return true;
+				}
+			return false;
+		}
+
+		private int Member(string first, string last)
+		{
+			DesktopMember m = club.Factory.MakeMember(club);
+			m.FirstName = first;
+			m.LastName = last;
+			club.AddMemberData(m);
+			return m.ID;
+		}
+
+		/// <summary>Payments of the members, booked as the deposit screen books them.</summary>
+		private void Deposit(DateTime date, params decimal[] payments)
+		{
+			MemberDepositList list = club.GetNewMemberDepositList(false);
+			list.TransactionDate = date;
+			list.DepositorListIndex = bank;
+			for (int i = 0; i < payments.Length; i++)
+				((MemberDepositList.MemberDeposit)list.DepositList[i]).Payment = payments[i];
+			club.EnterMemberDeposits(list, 0, null);
+		}
+
+		private decimal Units(int member)
+		{
+			decimal units = 0;
+			foreach (MemberTransaction m in club.GetMemberTransactionList())
+				if (m.MemberId == member)
+					units += m.Units;
+			return units;
+		}
+
+		private double Balance(DateTime date)
+		{
+			return AccountingBusinessLogic.GetAccountBalance(club, bank, date, 0);
 		}
 
 		[Fact]
@@ -72,6 +138,102 @@ namespace ClubAccounting.Tests
 			DesktopMember m = club.GetMemberData((int)club.GetMemberIdList()[0]);
 			Assert.Equal("Smith, Ann", m.GetDisplayName());
 			Assert.Equal("ann@example.org", m.Email);
+		}
+	
+		[Fact]
+		public void DepositsEnteredOnTheScreenBuyUnitsAndFeesBuyNone()
+		{
+			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			var screen = new AddEnterMemberDeposits(club);
+			using (Form f = Show(screen))
+			using (var w = new ModalWatcher(m => Answer(m, "OK")))
+			{
+				Field<TextBox>(screen, "PaymentText").Text = "100";
+				Field<TextBox>(screen, "FeeText").Text = "5";
+				foreach (string handler in new[] { "PaymentText_Validated", "FeeText_Validated" })
+					screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+				Assert.True(screen.Done());
+				Assert.StartsWith(string.Format("You have recorded member deposits of {0:c} in Payments and {1:c} in fees to your Bank account.", 200m, 10m), w.Seen[0]);
+			}
+			// Before any valuation a unit is worth $10.00.
+			Assert.Equal(10, Units(ann));
+			Assert.Equal(10, Units(bob));
+			Assert.Equal(210, Balance(DateTime.Today));
+		}
+
+		[Fact]
+		public void AFullWithdrawalSavedOnTheDetailsScreenPaysTheUnitsLessTheFee()
+		{
+			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			Deposit(lastYear, 1000, 500);
+			var screen = new WithdrawMemberDetails(club, ann, lastYear.AddMonths(1), SqlDateTime.Null, true);
+			using (Form f = Show(screen))
+			using (var w = new ModalWatcher(m => m is WithdrawalConfirmDialog && Answer(m, "OK")))
+			{
+				Assert.Equal("1000.00", Field<TextBox>(screen, "AmountText").Text);
+				Field<TextBox>(screen, "feeAmount").Text = "10";
+				Assert.True(screen.SaveData());
+				Assert.Equal(new[] { "Withdrawal Confirmation" }, w.Seen);
+			}
+			Assert.Equal(0, Units(ann));
+			Assert.False(club.GetMemberData(ann).IsActive);
+			Assert.Equal(510, Balance(lastYear.AddMonths(1)));
+		}
+
+		[Fact]
+		public void APendingWithdrawalIsPaidOutOnTheCompleteScreen()
+		{
+			int ann = Member("Ann", "Smith");
+			Deposit(lastYear, 1000);
+			Withdrawal pending = club.GetNewMemberWithdrawal(ann, lastYear.AddMonths(1));
+			pending.Units = 20;
+			pending.Amount = 200;
+			pending.FeeAmountValue = 5;
+			pending.DollarAmount = 195;
+			pending.CashAccountId = bank;
+			pending.PayoutDate = new SqlDateTime(lastYear.AddMonths(3));
+			club.SaveMemberWithdrawal(pending, null);
+			Assert.True(club.GetPendingWithdrawals().ContainsKey(ann));
+
+			var screen = new WithdrawMemberComplete(club, ann);
+			using (Form f = Show(screen))
+			using (var w = new ModalWatcher(m => m is WithdrawalConfirmDialog && Answer(m, "OK")))
+			{
+				Assert.Equal(Format.Currency(195.0), Field<Label>(screen, "DollarsData").Text);
+				Field<DateTimePicker>(screen, "PayoutDateEdit").Value = lastYear.AddMonths(2);
+				Click(screen, "okButton");
+				Assert.Equal(new[] { "Withdrawal Confirmation" }, w.Seen);
+			}
+			Assert.Empty(club.GetPendingWithdrawals());
+			Assert.Equal(80, Units(ann));
+			Assert.Equal(1000, Balance(lastYear.AddMonths(2).AddDays(-1)));
+			Assert.Equal(805, Balance(lastYear.AddMonths(2)));
+		}
+
+		[Fact]
+		public void TheAllocationScreenAllocatesLastYearsExpensesByUnits()
+		{
+			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			Deposit(lastYear, 1000, 3000);
+			TransactionDelegate t = new TransactionDelegate(club);
+			t.GetData().Type = TransactionData.TransType.Expense;
+			t.GetData().Date = lastYear.AddMonths(6);
+			t.GetData().AccountIndex = bank;
+			t.GetData().Amount = 40;
+			t.SaveToClub(null);
+
+			var screen = new DistributeCtrl(club);
+			using (Form f = Show(screen))
+			using (var w = new ModalWatcher())
+			{
+				Click(screen, "okButton");
+				Assert.Equal(new[] { "Allocation of income and expense successful." }, w.Seen);
+			}
+			Hashtable amounts = new Hashtable();
+			foreach (DataRow r in club.db["Allocations"].Select("Year = " + lastYear.Year + " AND Kind = " + TAccount.EXPENSE))
+				amounts[r["Member"]] = (decimal)r["Amount"];
+			Assert.Equal(-10m, amounts[ann]);
+			Assert.Equal(-30m, amounts[bob]);
 		}
 	}
 }

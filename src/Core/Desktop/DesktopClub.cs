@@ -336,11 +336,11 @@ namespace JalmeTro.ClubAccounting.Desktop
 			return index >= 0 ? index : defaultIndex;
 		}
 
-		/// <summary>Remembers the account list position used for a transaction.</summary>
+		/// <summary>Remembers the account list position used for a transaction (a preference: the screens are not reloaded, as a reload would drop the entries being saved).</summary>
 		public void SetDefaultAccount(int index)
 		{
 			db.Row("Options")["DefaultAccount"] = index;
-			Changed();
+			db.Save();
 		}
 
 		#endregion
