@@ -66,7 +66,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			// AddEditMemberDataForm
 			// 
 			this.AcceptButton = this.oKButton;
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.cancelButton;
 			this.ClientSize = new System.Drawing.Size(544, 314);
 			this.ControlBox = false;
