@@ -48,7 +48,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			this.oKButton.Font = new System.Drawing.Font("Trebuchet MS", 10F);
 			this.oKButton.Location = new System.Drawing.Point(200, 280);
 			this.oKButton.Name = "oKButton";
-			this.oKButton.Size = new System.Drawing.Size(64, 24);
+			this.oKButton.Size = new System.Drawing.Size(72, 27);
 			this.oKButton.TabIndex = 1;
 			this.oKButton.Text = "OK";
 			this.oKButton.Click += new System.EventHandler(this.OKButton_Click);
@@ -59,7 +59,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			this.cancelButton.Font = new System.Drawing.Font("Trebuchet MS", 10F);
 			this.cancelButton.Location = new System.Drawing.Point(280, 280);
 			this.cancelButton.Name = "cancelButton";
-			this.cancelButton.Size = new System.Drawing.Size(64, 24);
+			this.cancelButton.Size = new System.Drawing.Size(72, 27);
 			this.cancelButton.TabIndex = 2;
 			this.cancelButton.Text = "Cancel";
 			// 

@@ -189,7 +189,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.OKButton.Location = new System.Drawing.Point(120, 176);
 			this.OKButton.Name = "OKButton";
-			this.OKButton.Size = new System.Drawing.Size(64, 24);
+			this.OKButton.Size = new System.Drawing.Size(72, 27);
 			this.OKButton.TabIndex = 9;
 			this.OKButton.Text = "OK";
 			this.OKButton.Click += new System.EventHandler(this.OKButton_Click);
@@ -198,7 +198,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.CancelButton.Location = new System.Drawing.Point(200, 176);
 			this.CancelButton.Name = "CancelButton";
-			this.CancelButton.Size = new System.Drawing.Size(64, 24);
+			this.CancelButton.Size = new System.Drawing.Size(72, 27);
 			this.CancelButton.TabIndex = 10;
 			this.CancelButton.Text = "Cancel";
 			this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);

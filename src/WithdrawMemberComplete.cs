@@ -192,7 +192,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.okButton.Location = new System.Drawing.Point(152, 344);
 			this.okButton.Name = "okButton";
-			this.okButton.Size = new System.Drawing.Size(64, 24);
+			this.okButton.Size = new System.Drawing.Size(72, 27);
 			this.okButton.TabIndex = 5;
 			this.okButton.Text = "OK";
 			this.okButton.Click += new System.EventHandler(this.okButton_Click);
@@ -201,7 +201,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// 
 			this.cancelButton.Location = new System.Drawing.Point(232, 344);
 			this.cancelButton.Name = "cancelButton";
-			this.cancelButton.Size = new System.Drawing.Size(64, 24);
+			this.cancelButton.Size = new System.Drawing.Size(72, 27);
 			this.cancelButton.TabIndex = 6;
 			this.cancelButton.Text = "Cancel";
 			this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
