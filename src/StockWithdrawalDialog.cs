@@ -457,8 +457,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					MessageBox.Show(error);
 					return;
 				}
-				loadBlocksGrid();
 				Step =2;
+				loadBlocksGrid();
 				return;
 			}
 			else

@@ -162,22 +162,56 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
-		public void AFullWithdrawalSavedOnTheDetailsScreenPaysTheUnitsLessTheFee()
+		public void AFullWithdrawalSavedOnTheDetailsScreenPaysTheUnitsLessTheFeeInCashAndShares()
 		{
 			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
 			Deposit(lastYear, 1000, 500);
-			var screen = new WithdrawMemberDetails(club, ann, lastYear.AddMonths(1), SqlDateTime.Null, true);
+			DesktopSecurity acme = club.Factory.MakeSecurity(club);
+			acme.cse_name = "Acme";
+			club.AddSecurityData(acme);
+			TransactionDelegate t = new TransactionDelegate(club);
+			t.GetData().Type = TransactionData.TransType.BuySecurity;
+			t.GetData().Date = lastYear;
+			t.GetData().AccountIndex = bank;
+			t.GetData().SecurityIndex = acme.ID;
+			t.GetData().NumShares = 10;
+			t.GetData().NetTotal = t.GetData().Total = 500;
+			t.SaveToClub(null);
+			ArrayList prices = club.loadAllSecurities(lastYear, false, 0, false);
+			((DesktopSecurity)prices[0]).price = 50;
+			ValuationDate.CreateValuation(club, lastYear, prices);
+
+			DateTime date = lastYear.AddMonths(1);
+			var screen = new WithdrawMemberDetails(club, ann, date, new SqlDateTime(date), true);
 			using (Form f = Show(screen))
-			using (var w = new ModalWatcher(m => m is WithdrawalConfirmDialog && Answer(m, "OK")))
+			using (var w = new ModalWatcher(m =>
+			{
+				if (m is StockWithdrawalDialog)
+				{
+					// 4 shares at $50, then the lots they come from as the dialog proposes them.
+					m.BeginInvoke((MethodInvoker)delegate
+					{
+						m.GetType().GetMethod("editGrid1_SettingCellValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m,
+							new object[] { null, new CellEventArgs { Column = Field<Column>(m, "colWithdraw"), Row = 0, Value = 4m } });
+						Click(m, "okButton2");
+						Application.DoEvents();
+						Click(m, "okButton2");
+					});
+					return true;
+				}
+				return m is WithdrawalConfirmDialog && Answer(m, "OK");
+			}))
 			{
 				Assert.Equal("1000.00", Field<TextBox>(screen, "AmountText").Text);
 				Field<TextBox>(screen, "feeAmount").Text = "10";
+				Field<RadioButton>(screen, "CashStockRadio").Checked = true;
 				Assert.True(screen.SaveData());
-				Assert.Equal(new[] { "Withdrawal Confirmation" }, w.Seen);
+				Assert.Equal(new[] { "Stock Withdrawal", "Withdrawal Confirmation" }, w.Seen);
 			}
 			Assert.Equal(0, Units(ann));
 			Assert.False(club.GetMemberData(ann).IsActive);
-			Assert.Equal(510, Balance(lastYear.AddMonths(1)));
+			Assert.Equal(6, AccountingBusinessLogic.GetSecurityShares(club, acme.ID, date, 0));
+			Assert.Equal(1000 - 790, Balance(date));
 		}
 
 		[Fact]
