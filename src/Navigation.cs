@@ -138,7 +138,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			e.Checked = content != null && content.Section == section;
 		}
 
-		/// <summary>Adds something new to the section shown: a security, or a club.</summary>
+		/// <summary>Adds something new to the section shown: a member, a security, or a club.</summary>
 		private void NewThing(object sender, CommandEventArgs e)
 		{
 			if (content.Section == ViewSection.Members)
