@@ -1,0 +1,273 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Data.SqlTypes;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using JalmeTro.ClubAccounting;
+using JalmeTro.ClubAccounting.Desktop;
+using JalmeTro.ClubAccounting.JALVEFEN;
+using Microsoft.Win32;
+using Xunit;
+
+namespace ClubAccounting.Tests
+{
+	/// <summary>The member screens, each through its own save path.</summary>
+	public class MemberScreenTests : IDisposable
+	{
+		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
+		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
+		private readonly DesktopClub club;
+		private readonly int bank;
+		private readonly DateTime lastYear = new DateTime(DateTime.Now.Year - 1, 1, 1);
+
+		public MemberScreenTests()
+		{
+			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
+				k.SetValue("DataPath", folder);
+			ClubManager manager = new ClubManager();
+			manager.RegistryKey = key;
+			manager.AddClub("Member Test Club");
+			club = manager.CurrentClub;
+			CAccount a = new CAccount();
+			a.cca_brief_name = "Bank";
+			club.AddAccountData(a);
+			bank = a.cca_id;
+		}
+
+		public void Dispose()
+		{
+			Registry.CurrentUser.DeleteSubKeyTree(key, false);
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
+		}
+
+		/// <summary>A private field of a screen.</summary>
+		private static T Field<T>(object screen, string name)
+		{
+			return (T)screen.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+		}
+
+		private static void Click(object screen, string button)
+		{
+			Field<Button>(screen, button).PerformClick();
+		}
+
+		/// <summary>Shows the screen in a window of its own, which loads it.</summary>
+		private static Form Show(Control screen)
+		{
+			Form f = new Form();
+			f.ClientSize = screen.Size;
+			f.Controls.Add(screen);
+			f.Show();
+			Application.DoEvents();
+			return f;
+		}
+
+		/// <summary>Clicks the button of a message box or dialog with the text given.</summary>
+		private static bool Answer(Form f, string button)
+		{
+			foreach (Control c in f.Controls)
+				if (c is Button && c.Text == button)
+				{
+					f.BeginInvoke((MethodInvoker)((Button)c).PerformClick);
+					return true;
+				}
+			return false;
+		}
+
+		private int Member(string first, string last)
+		{
+			DesktopMember m = club.Factory.MakeMember(club);
+			m.FirstName = first;
+			m.LastName = last;
+			club.AddMemberData(m);
+			return m.ID;
+		}
+
+		/// <summary>Payments of the members, booked as the deposit screen books them.</summary>
+		private void Deposit(DateTime date, params decimal[] payments)
+		{
+			MemberDepositList list = club.GetNewMemberDepositList(false);
+			list.TransactionDate = date;
+			list.DepositorListIndex = bank;
+			for (int i = 0; i < payments.Length; i++)
+				((MemberDepositList.MemberDeposit)list.DepositList[i]).Payment = payments[i];
+			club.EnterMemberDeposits(list, 0, null);
+		}
+
+		private decimal Units(int member)
+		{
+			decimal units = 0;
+			foreach (MemberTransaction m in club.GetMemberTransactionList())
+				if (m.MemberId == member)
+					units += m.Units;
+			return units;
+		}
+
+		private double Balance(DateTime date)
+		{
+			return AccountingBusinessLogic.GetAccountBalance(club, bank, date, 0);
+		}
+
+		[Fact]
+		public void AMemberIsAddedThroughTheDialogOnceANameIsGiven()
+		{
+			using (var w = new ModalWatcher(f =>
+			{
+				if (!(f is AddEditMemberDataForm))
+					return false;
+				object data = Field<AddEditMemberData>(f, "addEditMemberData1");
+				f.BeginInvoke((MethodInvoker)delegate
+				{
+					Click(f, "oKButton");
+					Field<TextBox>(data, "FirstNameText").Text = "Ann";
+					Field<TextBox>(data, "LastNameText").Text = "Smith";
+					Field<TextBox>(data, "EmailText").Text = "ann@example.org";
+					Click(f, "oKButton");
+				});
+				return true;
+			}))
+			using (var form = new AddEditMemberDataForm(club, -1))
+			{
+				Assert.Equal(DialogResult.OK, form.ShowDialog());
+				Assert.Equal(new[] { "Either First Name or Last Name field must be completed.", "Ann Smith has been added to the club." }, w.Seen.GetRange(1, 2));
+			}
+			Assert.Single(club.GetMemberIdList());
+			DesktopMember m = club.GetMemberData((int)club.GetMemberIdList()[0]);
+			Assert.Equal("Smith, Ann", m.GetDisplayName());
+			Assert.Equal("ann@example.org", m.Email);
+		}
+	
+		[Fact]
+		public void DepositsEnteredOnTheScreenBuyUnitsAndFeesBuyNone()
+		{
+			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			var screen = new AddEnterMemberDeposits(club);
+			using (Form f = Show(screen))
+			using (var w = new ModalWatcher(m => Answer(m, "OK")))
+			{
+				Field<TextBox>(screen, "PaymentText").Text = "100";
+				Field<TextBox>(screen, "FeeText").Text = "5";
+				foreach (string handler in new[] { "PaymentText_Validated", "FeeText_Validated" })
+					screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+				Assert.True(screen.Done());
+				Assert.StartsWith(string.Format("You have recorded member deposits of {0:c} in Payments and {1:c} in fees to your Bank account.", 200m, 10m), w.Seen[0]);
+			}
+			// Before any valuation a unit is worth $10.00.
+			Assert.Equal(10, Units(ann));
+			Assert.Equal(10, Units(bob));
+			Assert.Equal(210, Balance(DateTime.Today));
+		}
+
+		[Fact]
+		public void AFullWithdrawalSavedOnTheDetailsScreenPaysTheUnitsLessTheFeeInCashAndShares()
+		{
+			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			Deposit(lastYear, 1000, 500);
+			DesktopSecurity acme = club.Factory.MakeSecurity(club);
+			acme.cse_name = "Acme";
+			club.AddSecurityData(acme);
+			TransactionDelegate t = new TransactionDelegate(club);
+			t.GetData().Type = TransactionData.TransType.BuySecurity;
+			t.GetData().Date = lastYear;
+			t.GetData().AccountIndex = bank;
+			t.GetData().SecurityIndex = acme.ID;
+			t.GetData().NumShares = 10;
+			t.GetData().NetTotal = t.GetData().Total = 500;
+			t.SaveToClub(null);
+			ArrayList prices = club.loadAllSecurities(lastYear, false, 0, false);
+			((DesktopSecurity)prices[0]).price = 50;
+			ValuationDate.CreateValuation(club, lastYear, prices);
+
+			DateTime date = lastYear.AddMonths(1);
+			var screen = new WithdrawMemberDetails(club, ann, date, new SqlDateTime(date), true);
+			using (Form f = Show(screen))
+			using (var w = new ModalWatcher(m =>
+			{
+				if (m is StockWithdrawalDialog)
+				{
+					// 4 shares at $50, then the lots they come from as the dialog proposes them.
+					m.BeginInvoke((MethodInvoker)delegate
+					{
+						m.GetType().GetMethod("editGrid1_SettingCellValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m,
+							new object[] { null, new CellEventArgs { Column = Field<Column>(m, "colWithdraw"), Row = 0, Value = 4m } });
+						Click(m, "okButton2");
+						Application.DoEvents();
+						Click(m, "okButton2");
+					});
+					return true;
+				}
+				return m is WithdrawalConfirmDialog && Answer(m, "OK");
+			}))
+			{
+				Assert.Equal("1000.00", Field<TextBox>(screen, "AmountText").Text);
+				Field<TextBox>(screen, "feeAmount").Text = "10";
+				Field<RadioButton>(screen, "CashStockRadio").Checked = true;
+				Assert.True(screen.SaveData());
+				Assert.Equal(new[] { "Stock Withdrawal", "Withdrawal Confirmation" }, w.Seen);
+			}
+			Assert.Equal(0, Units(ann));
+			Assert.False(club.GetMemberData(ann).IsActive);
+			Assert.Equal(6, AccountingBusinessLogic.GetSecurityShares(club, acme.ID, date, 0));
+			Assert.Equal(1000 - 790, Balance(date));
+		}
+
+		[Fact]
+		public void APendingWithdrawalIsPaidOutOnTheCompleteScreen()
+		{
+			int ann = Member("Ann", "Smith");
+			Deposit(lastYear, 1000);
+			Withdrawal pending = club.GetNewMemberWithdrawal(ann, lastYear.AddMonths(1));
+			pending.Units = 20;
+			pending.Amount = 200;
+			pending.FeeAmountValue = 5;
+			pending.DollarAmount = 195;
+			pending.CashAccountId = bank;
+			pending.PayoutDate = new SqlDateTime(lastYear.AddMonths(3));
+			club.SaveMemberWithdrawal(pending, null);
+			Assert.True(club.GetPendingWithdrawals().ContainsKey(ann));
+
+			var screen = new WithdrawMemberComplete(club, ann);
+			using (Form f = Show(screen))
+			using (var w = new ModalWatcher(m => m is WithdrawalConfirmDialog && Answer(m, "OK")))
+			{
+				Assert.Equal(Format.Currency(195.0), Field<Label>(screen, "DollarsData").Text);
+				Field<DateTimePicker>(screen, "PayoutDateEdit").Value = lastYear.AddMonths(2);
+				Click(screen, "okButton");
+				Assert.Equal(new[] { "Withdrawal Confirmation" }, w.Seen);
+			}
+			Assert.Empty(club.GetPendingWithdrawals());
+			Assert.Equal(80, Units(ann));
+			Assert.Equal(1000, Balance(lastYear.AddMonths(2).AddDays(-1)));
+			Assert.Equal(805, Balance(lastYear.AddMonths(2)));
+		}
+
+		[Fact]
+		public void TheAllocationScreenAllocatesLastYearsExpensesByUnits()
+		{
+			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			Deposit(lastYear, 1000, 3000);
+			TransactionDelegate t = new TransactionDelegate(club);
+			t.GetData().Type = TransactionData.TransType.Expense;
+			t.GetData().Date = lastYear.AddMonths(6);
+			t.GetData().AccountIndex = bank;
+			t.GetData().Amount = 40;
+			t.SaveToClub(null);
+
+			var screen = new DistributeCtrl(club);
+			using (Form f = Show(screen))
+			using (var w = new ModalWatcher())
+			{
+				Click(screen, "okButton");
+				Assert.Equal(new[] { "Allocation of income and expense successful." }, w.Seen);
+			}
+			Hashtable amounts = new Hashtable();
+			foreach (DataRow r in club.db["Allocations"].Select("Year = " + lastYear.Year + " AND Kind = " + TAccount.EXPENSE))
+				amounts[r["Member"]] = (decimal)r["Amount"];
+			Assert.Equal(-10m, amounts[ann]);
+			Assert.Equal(-30m, amounts[bob]);
+		}
+	}
+}
