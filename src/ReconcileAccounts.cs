@@ -222,7 +222,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
             | SourceGrid2.GridSpecialKeys.PageDownUp) 
             | SourceGrid2.GridSpecialKeys.Enter) 
             | SourceGrid2.GridSpecialKeys.Escape) 
-            | SourceGrid2.GridSpecialKeys.Space)));
+            | SourceGrid2.GridSpecialKeys.Space) | SourceGrid2.GridSpecialKeys.Control));
             this.grid1.TabIndex = 21;
             // 
             // doneButton
@@ -372,7 +372,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			// SelectedIndex is -1 when nothing is selected, so an empty ReconciliationData is
 			// shown instead of a lookup.
 			if(currentAccountId >= 0)
-				reconcilationData = currentClub.GetReconciliationData(currentAccountId, Year, false);
+				reconcilationData = currentClub.GetReconciliationData((int)currentClub.GetAccountIdList()[currentAccountId], Year, false);
 			else
 				reconcilationData = new ReconciliationData();
 			loadControlData(reconcilationData);
