@@ -51,7 +51,7 @@ namespace ActiproSoftware.Wizard
 			pageArea.Dock = DockStyle.Fill;
 			pageArea.Paint += new PaintEventHandler(PageAreaPaint);
 			buttonBar.Dock = DockStyle.Bottom;
-			buttonBar.Height = 39;
+			buttonBar.Height = ButtonHeight() + 16;
 			buttonBar.Paint += new PaintEventHandler(ButtonBarPaint);
 			buttonBar.Resize += new EventHandler(ButtonBarResize);
 			AddButton(backButton, "< &Back", new EventHandler(BackButtonClicked));
@@ -67,9 +67,31 @@ namespace ActiproSoftware.Wizard
 		private void AddButton(Button button, string text, EventHandler click)
 		{
 			button.Text = text;
-			button.Size = new Size(75, 23);
+			button.Size = new Size(75, ButtonHeight());
 			button.Click += click;
 			buttonBar.Controls.Add(button);
+		}
+
+		/// <summary>
+		/// The height of a button for the wizard's font: 23 pixels, or more where a line of the font
+		/// and the button's edges need more (a button draws no text that does not fit its height,
+		/// as with a large substitute font).
+		/// </summary>
+		private int ButtonHeight()
+		{
+			return Math.Max(23, TextRenderer.MeasureText("Xg", Font).Height + 8);
+		}
+
+		/// <summary>
+		/// The buttons and their bar take the height that the new font needs.
+		/// </summary>
+		protected override void OnFontChanged(EventArgs e)
+		{
+			base.OnFontChanged(e);
+			foreach (Control button in buttonBar.Controls)
+				button.Height = ButtonHeight();
+			buttonBar.Height = ButtonHeight() + 16;
+			LayoutButtons();
 		}
 
 		/// <summary>
