@@ -64,6 +64,17 @@ namespace JalmeTro.ClubAccounting.Desktop.Controls
 			TitleLabel.Text = "Check Totals With 1099s for " + year;
 			if (totals.Count == 0)
 				totals.Add(new object[] { "No dividends, interest or distributions were entered for " + year + ".", null, null, null });
+			if (Created)
+				stripedGrid1.RowCount = totals.Count;
+		}
+
+		/// <summary>
+		/// Shows the totals loaded before the page was first shown (the grid takes its columns
+		/// when the control loads).
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
 			stripedGrid1.RowCount = totals.Count;
 		}
 

@@ -33,7 +33,8 @@ namespace ActiproSoftware.Wizard
 		private Color helpButtonBackColor;
 
 		/// <summary>
-		/// Raised when Finish is clicked (on the last page).
+		/// Raised when Finish is clicked. Finish can be clicked on every page: the wizard forms keep
+		/// their task list on Finish, so a run finished half-way can be taken up again later.
 		/// </summary>
 		public event EventHandler FinishButtonClick;
 
@@ -268,7 +269,7 @@ namespace ActiproSoftware.Wizard
 			bool last = selectedIndex == pages.Count - 1;
 			backButton.Enabled = selectedIndex > 0;
 			nextButton.Enabled = nextButtonEnabled && !last;
-			finishButton.Enabled = selectedIndex >= 0 && last;
+			finishButton.Enabled = selectedIndex >= 0;
 		}
 
 		private void NextButtonClicked(object sender, EventArgs e)

@@ -9,7 +9,8 @@ namespace JalmeTro.AppServices
 	/// <summary>
 	/// Watches an observable model for a view: when the model reports a change, raises
 	/// ModelChanged (sender: the model) on the View's thread, and calls ModelChanged of the
-	/// Controller and of the View where they are observers themselves.
+	/// Controller and of the View where they are observers themselves; nothing while the View has
+	/// not been created yet.
 	/// </summary>
 	public class ModelObserver : Component, IObserver
 	{
@@ -94,6 +95,9 @@ namespace JalmeTro.AppServices
 
 		private void Deliver(EventArgs e)
 		{
+			// A view not created yet is left alone: it loads the model when it is created.
+			if (view != null && !view.Created)
+				return;
 			if (ModelChanged != null)
 				ModelChanged(model, e);
 			IObserver c = controller as IObserver;
