@@ -54,7 +54,7 @@ namespace ActiproSoftware.Wizard
 			buttonBar.Dock = DockStyle.Bottom;
 			buttonBar.Height = ButtonHeight() + 16;
 			buttonBar.Paint += new PaintEventHandler(ButtonBarPaint);
-			buttonBar.Resize += new EventHandler(ButtonBarResize);
+			buttonBar.Layout += new LayoutEventHandler(ButtonBarLayout);
 			AddButton(backButton, "< &Back", new EventHandler(BackButtonClicked));
 			AddButton(nextButton, "&Next >", new EventHandler(NextButtonClicked));
 			AddButton(finishButton, "&Finish", new EventHandler(FinishButtonClicked));
@@ -323,7 +323,11 @@ namespace ActiproSoftware.Wizard
 			e.Graphics.DrawLine(SystemPens.ControlLightLight, 0, 1, buttonBar.Width, 1);
 		}
 
-		private void ButtonBarResize(object sender, EventArgs e)
+		/// <summary>
+		/// Lays the buttons out again whenever the bar lays out: after a resize, and after a form
+		/// scales its controls to its font, which moves them too.
+		/// </summary>
+		private void ButtonBarLayout(object sender, LayoutEventArgs e)
 		{
 			LayoutButtons();
 		}
