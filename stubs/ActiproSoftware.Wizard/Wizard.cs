@@ -31,6 +31,7 @@ namespace ActiproSoftware.Wizard
 		private bool nextButtonEnabled = true;
 		private bool initializing;
 		private Color helpButtonBackColor;
+		private Control host;
 
 		/// <summary>
 		/// Raised when Finish is clicked. Finish can be clicked on every page: the wizard forms keep
@@ -233,6 +234,29 @@ namespace ActiproSoftware.Wizard
 			base.OnCausesValidationChanged(e);
 			backButton.CausesValidation = nextButton.CausesValidation = CausesValidation;
 			finishButton.CausesValidation = cancelButton.CausesValidation = CausesValidation;
+		}
+
+		/// <summary>
+		/// Watches the new parent's layout, to keep an undocked wizard inside it.
+		/// </summary>
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			if (host != null)
+				host.Layout -= new LayoutEventHandler(HostLayout);
+			host = Parent;
+			if (host != null)
+				host.Layout += new LayoutEventHandler(HostLayout);
+		}
+
+		/// <summary>
+		/// An undocked wizard is sized for its form's client area; where the form scales it past
+		/// that area (scaling to a larger font), it is cut back so that its buttons stay inside.
+		/// </summary>
+		private void HostLayout(object sender, LayoutEventArgs e)
+		{
+			if (Dock == DockStyle.None)
+				Size = new Size(Math.Min(Width, host.ClientSize.Width - Left), Math.Min(Height, host.ClientSize.Height - Top));
 		}
 
 		internal void PageAdded(WizardPage page)
