@@ -31,9 +31,11 @@ namespace ActiproSoftware.Wizard
 		private bool nextButtonEnabled = true;
 		private bool initializing;
 		private Color helpButtonBackColor;
+		private Control host;
 
 		/// <summary>
-		/// Raised when Finish is clicked (on the last page).
+		/// Raised when Finish is clicked. Finish can be clicked on every page: the wizard forms keep
+		/// their task list on Finish, so a run finished half-way can be taken up again later.
 		/// </summary>
 		public event EventHandler FinishButtonClick;
 
@@ -51,9 +53,9 @@ namespace ActiproSoftware.Wizard
 			pageArea.Dock = DockStyle.Fill;
 			pageArea.Paint += new PaintEventHandler(PageAreaPaint);
 			buttonBar.Dock = DockStyle.Bottom;
-			buttonBar.Height = 39;
+			buttonBar.Height = ButtonHeight() + 16;
 			buttonBar.Paint += new PaintEventHandler(ButtonBarPaint);
-			buttonBar.Resize += new EventHandler(ButtonBarResize);
+			buttonBar.Layout += new LayoutEventHandler(ButtonBarLayout);
 			AddButton(backButton, "< &Back", new EventHandler(BackButtonClicked));
 			AddButton(nextButton, "&Next >", new EventHandler(NextButtonClicked));
 			AddButton(finishButton, "&Finish", new EventHandler(FinishButtonClicked));
@@ -67,9 +69,31 @@ namespace ActiproSoftware.Wizard
 		private void AddButton(Button button, string text, EventHandler click)
 		{
 			button.Text = text;
-			button.Size = new Size(75, 23);
+			button.Size = new Size(75, ButtonHeight());
 			button.Click += click;
 			buttonBar.Controls.Add(button);
+		}
+
+		/// <summary>
+		/// The height of a button for the wizard's font: 23 pixels, or more where a line of the font
+		/// and the button's edges need more (a button draws no text that does not fit its height,
+		/// as with a large substitute font).
+		/// </summary>
+		private int ButtonHeight()
+		{
+			return Math.Max(23, TextRenderer.MeasureText("Xg", Font).Height + 8);
+		}
+
+		/// <summary>
+		/// The buttons and their bar take the height that the new font needs.
+		/// </summary>
+		protected override void OnFontChanged(EventArgs e)
+		{
+			base.OnFontChanged(e);
+			foreach (Control button in buttonBar.Controls)
+				button.Height = ButtonHeight();
+			buttonBar.Height = ButtonHeight() + 16;
+			LayoutButtons();
 		}
 
 		/// <summary>
@@ -212,6 +236,29 @@ namespace ActiproSoftware.Wizard
 			finishButton.CausesValidation = cancelButton.CausesValidation = CausesValidation;
 		}
 
+		/// <summary>
+		/// Watches the new parent's layout, to keep an undocked wizard inside it.
+		/// </summary>
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			if (host != null)
+				host.Layout -= new LayoutEventHandler(HostLayout);
+			host = Parent;
+			if (host != null)
+				host.Layout += new LayoutEventHandler(HostLayout);
+		}
+
+		/// <summary>
+		/// An undocked wizard is sized for its form's client area; where the form scales it past
+		/// that area (scaling to a larger font), it is cut back so that its buttons stay inside.
+		/// </summary>
+		private void HostLayout(object sender, LayoutEventArgs e)
+		{
+			if (Dock == DockStyle.None)
+				Size = new Size(Math.Min(Width, host.ClientSize.Width - Left), Math.Min(Height, host.ClientSize.Height - Top));
+		}
+
 		internal void PageAdded(WizardPage page)
 		{
 			page.Owner = this;
@@ -246,7 +293,7 @@ namespace ActiproSoftware.Wizard
 			bool last = selectedIndex == pages.Count - 1;
 			backButton.Enabled = selectedIndex > 0;
 			nextButton.Enabled = nextButtonEnabled && !last;
-			finishButton.Enabled = selectedIndex >= 0 && last;
+			finishButton.Enabled = selectedIndex >= 0;
 		}
 
 		private void NextButtonClicked(object sender, EventArgs e)
@@ -300,7 +347,11 @@ namespace ActiproSoftware.Wizard
 			e.Graphics.DrawLine(SystemPens.ControlLightLight, 0, 1, buttonBar.Width, 1);
 		}
 
-		private void ButtonBarResize(object sender, EventArgs e)
+		/// <summary>
+		/// Lays the buttons out again whenever the bar lays out: after a resize, and after a form
+		/// scales its controls to its font, which moves them too.
+		/// </summary>
+		private void ButtonBarLayout(object sender, LayoutEventArgs e)
 		{
 			LayoutButtons();
 		}
