@@ -119,13 +119,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					return new ClubManagerCtrl(clubManager);
 				case ViewSection.Securities:
 					return new ViewEditSecurities(CurrentClub);
-<<<<<<< HEAD
 				case ViewSection.Members:
 					return new MemberList(CurrentClub);
-=======
 				case ViewSection.Valuations:
 					return new ViewDeleteValuations(CurrentClub, true, Maintenance);
->>>>>>> valuations11
 			}
 			return null;
 		}
@@ -139,29 +136,20 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		private void ViewStatus(object sender, CommandEventArgs e)
 		{
 			ViewSection section = (ViewSection)Enum.Parse(typeof(ViewSection), (string)e.Parameter);
-<<<<<<< HEAD
-			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Members;
+			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Members || section == ViewSection.Valuations;
 			e.Checked = content != null && content.Section == section;
 		}
 
-		/// <summary>Adds something new to the section shown: a member, a security, or a club.</summary>
+		/// <summary>Adds something new to the section shown: a member, a security, a valuation, or a club.</summary>
 		private void NewThing(object sender, CommandEventArgs e)
 		{
 			if (content.Section == ViewSection.Members)
 			{
 				AddMember();
-=======
-			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Valuations;
-			e.Checked = content != null && content.Section == section;
-		}
-
-		/// <summary>Adds something new to the section shown: a security, a valuation, or a club.</summary>
-		private void NewThing(object sender, CommandEventArgs e)
-		{
-			if (content.Section == ViewSection.Valuations)
+			}
+			else if (content.Section == ViewSection.Valuations)
 			{
 				EnterValuation(sender, e);
->>>>>>> valuations11
 			}
 			else if (content.Section == ViewSection.Securities)
 			{
@@ -178,8 +166,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		private void NewThingStatus(object sender, CommandEventArgs e)
 		{
-<<<<<<< HEAD
-			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club || content.Section == ViewSection.Members);
+			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club || content.Section == ViewSection.Members || content.Section == ViewSection.Valuations);
 		}
 
 		#region Members
@@ -241,9 +228,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				"Dissolve Club", MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				ShowWithdrawMember(true);
-=======
-			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Valuations || content.Section == ViewSection.Club);
+			}
 		}
+
+		#endregion
 
 		#region Valuations
 
@@ -278,7 +266,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					return;
 				string url = "http://www.stocks.example/stocks/" + Web.URI.Escape(dialog.Symbol) + "/default.aspx";
 				Process.Start(new ProcessStartInfo(url));
->>>>>>> valuations11
 			}
 		}
 
