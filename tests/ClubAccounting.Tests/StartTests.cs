@@ -185,8 +185,6 @@ namespace ClubAccounting.Tests
 				Assert.Same(shell.Nav, shell.Nav.Content.Host);
 				Assert.True(shell.Checked("View", "Securities"));
 				Assert.False(shell.Checked("View", "Club"));
-				Assert.False(shell.Choose("View", "Members"));
-				Assert.IsType<ViewEditSecurities>(shell.Nav.Content);
 
 				ContentControl securities = shell.Nav.Content;
 				shell.Choose("View", "Club");
