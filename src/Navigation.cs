@@ -119,10 +119,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					return new ClubManagerCtrl(clubManager);
 				case ViewSection.Securities:
 					return new ViewEditSecurities(CurrentClub);
-				case ViewSection.Valuations:
-					return new ViewDeleteValuations(CurrentClub, true, Maintenance);
 				case ViewSection.Members:
 					return new MemberList(CurrentClub);
+				case ViewSection.Valuations:
+					return new ViewDeleteValuations(CurrentClub, true, Maintenance);
 			}
 			return null;
 		}
@@ -136,7 +136,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		private void ViewStatus(object sender, CommandEventArgs e)
 		{
 			ViewSection section = (ViewSection)Enum.Parse(typeof(ViewSection), (string)e.Parameter);
-			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Valuations || section == ViewSection.Members;
+			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Members || section == ViewSection.Valuations;
 			e.Checked = content != null && content.Section == section;
 		}
 
@@ -166,46 +166,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		private void NewThingStatus(object sender, CommandEventArgs e)
 		{
-			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Valuations || content.Section == ViewSection.Club || content.Section == ViewSection.Members);
+			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club || content.Section == ViewSection.Members || content.Section == ViewSection.Valuations);
 		}
-
-		#region Valuations
-
-		/// <summary>The valuation screen for a new valuation, or one chosen from the list of dates.</summary>
-		private void EnterValuation(object sender, CommandEventArgs e)
-		{
-			EnterDownloadSecurityValuations screen = new EnterDownloadSecurityValuations(CurrentClub, Maintenance);
-			screen.ShowButtons = true;
-			Content = screen;
-		}
-
-		/// <summary>The search for valuations by security and dates; its OK lists them.</summary>
-		private void SearchValuations(object sender, CommandEventArgs e)
-		{
-			Content = SectionScreen(ViewSection.Valuations);
-		}
-
-		/// <summary>Reconciles this year's records of the first cash account (another can be picked) with a statement; Done closes it.</summary>
-		private void Reconcile(object sender, CommandEventArgs e)
-		{
-			ReconcileAccounts screen = new ReconcileAccounts();
-			screen.Init(CurrentClub, 0, true, DateTime.Now.Year, null);
-			Content = screen;
-		}
-
-		/// <summary>Opens the web quote page of the security the user picks, as the home page's quote link does.</summary>
-		private void StockQuote(object sender, CommandEventArgs e)
-		{
-			using (StockQuoteDialog dialog = new StockQuoteDialog(CurrentClub))
-			{
-				if (dialog.ShowDialog(FindForm()) != DialogResult.OK || dialog.Symbol == "")
-					return;
-				string url = "http://www.stocks.example/stocks/" + Web.URI.Escape(dialog.Symbol) + "/default.aspx";
-				Process.Start(new ProcessStartInfo(url));
-			}
-		}
-
-		#endregion
 
 		#region Members
 
@@ -266,6 +228,44 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				"Dissolve Club", MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				ShowWithdrawMember(true);
+			}
+		}
+
+		#endregion
+
+		#region Valuations
+
+		/// <summary>The valuation screen for a new valuation, or one chosen from the list of dates.</summary>
+		private void EnterValuation(object sender, CommandEventArgs e)
+		{
+			EnterDownloadSecurityValuations screen = new EnterDownloadSecurityValuations(CurrentClub, Maintenance);
+			screen.ShowButtons = true;
+			Content = screen;
+		}
+
+		/// <summary>The search for valuations by security and dates; its OK lists them.</summary>
+		private void SearchValuations(object sender, CommandEventArgs e)
+		{
+			Content = SectionScreen(ViewSection.Valuations);
+		}
+
+		/// <summary>Reconciles this year's records of the first cash account (another can be picked) with a statement; Done closes it.</summary>
+		private void Reconcile(object sender, CommandEventArgs e)
+		{
+			ReconcileAccounts screen = new ReconcileAccounts();
+			screen.Init(CurrentClub, 0, true, DateTime.Now.Year, null);
+			Content = screen;
+		}
+
+		/// <summary>Opens the web quote page of the security the user picks, as the home page's quote link does.</summary>
+		private void StockQuote(object sender, CommandEventArgs e)
+		{
+			using (StockQuoteDialog dialog = new StockQuoteDialog(CurrentClub))
+			{
+				if (dialog.ShowDialog(FindForm()) != DialogResult.OK || dialog.Symbol == "")
+					return;
+				string url = "http://www.stocks.example/stocks/" + Web.URI.Escape(dialog.Symbol) + "/default.aspx";
+				Process.Start(new ProcessStartInfo(url));
 			}
 		}
 
