@@ -125,8 +125,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.SetupSecuritiesList();
 			
 			// An index outside the combo range leaves the current selection unchanged.
-			if(Data.SecurityIndex >= 0 && Data.SecurityIndex < this.SelectSecurityCombo.Items.Count)
-				this.SelectSecurityCombo.SelectedIndex = Data.SecurityIndex;
+			if(securities.Contains(Data.SecurityIndex))
+				this.SelectSecurityCombo.SelectedIndex = securities.IndexOf(Data.SecurityIndex);
 			// A year of 1900 or earlier is treated as unset, and the picker keeps its current
 			// value.
 			if(Data.ExDivDate.Year > 1900)

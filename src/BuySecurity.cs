@@ -403,8 +403,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			SetupSecuritiesList();
 			// The stored index is applied only if it falls inside the rebuilt list; otherwise the
 			// combo keeps whatever selection it has.
-			if (d.SecurityIndex >= 0 && d.SecurityIndex < SelectSecurityCombo.Items.Count){
-				SelectSecurityCombo.SelectedIndex = d.SecurityIndex;
+			if (securities.Contains(d.SecurityIndex)){
+				SelectSecurityCombo.SelectedIndex = securities.IndexOf(d.SecurityIndex);
 			}
             NumberSharesText.Text = d.NumShares.ToString();
 			NetTotalText.Text = d.NetTotal.ToString();

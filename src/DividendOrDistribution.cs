@@ -173,8 +173,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			
 			// Items.Clear left nothing selected. An out-of-range value keeps it that way, and
 			// ValidateData then asks for a security.
-			if (data.SecurityIndex >= 0 && data.SecurityIndex < SelectSecurityCombo.Items.Count)
-				SelectSecurityCombo.SelectedIndex = data.SecurityIndex;
+			if (securities.Contains(data.SecurityIndex))
+				SelectSecurityCombo.SelectedIndex = securities.IndexOf(data.SecurityIndex);
 			
 			// Select the distribution type
 			int i = -1;

@@ -92,9 +92,9 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			SetupSecuritiesList();
 
 			// An out-of-range value leaves the combo selection unchanged.
-			if( td.SecurityIndex >= 0 && td.SecurityIndex < SelectSecurityCombo.Items.Count )
+			if( securities.Contains(td.SecurityIndex) )
 			{
-				SelectSecurityCombo.SelectedIndex = td.SecurityIndex;
+				SelectSecurityCombo.SelectedIndex = securities.IndexOf(td.SecurityIndex);
 			}
 			
 			RemarksText.Text = td.Remarks;

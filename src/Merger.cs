@@ -149,7 +149,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 			CashReceivedText.Text = data.Amount.ToString();
 			if ( SelectSecurityCombo.Items.Count > 0 )
-				SelectSecurityCombo.SelectedIndex = data.SecurityIndex;
+				SelectSecurityCombo.SelectedIndex = securities.IndexOf(data.SecurityIndex);
 			OldPricePerShareText.Text = data.PricePerShare.ToString();
 			RemarksText.Text = data.Remarks;
 		}

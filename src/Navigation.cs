@@ -23,7 +23,21 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		{
 			this.clubManager = clubManager;
 			Name = "Navigation";
-			Content = SectionScreen(ViewSection.Club);
+		}
+
+		/// <summary>
+		/// The Club section's screen is shown once the window exists and has its size: a screen
+		/// fills itself when it is created (the home page's grid lays out its columns then), is
+		/// told its host after that, and places its parts by the size it is given.
+		/// </summary>
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			BeginInvoke((MethodInvoker)delegate
+			{
+				if (content == null)
+					Content = SectionScreen(ViewSection.Club);
+			});
 		}
 
 		/// <summary>A new activation object of this product, for the caller to fill in and check.</summary>
@@ -78,9 +92,9 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				if (value == null)
 					value = SectionScreen(section) ?? SectionScreen(ViewSection.Club);
 				content = value;
-				((IContentPrivate)value).AssignHost(this);
 				value.Dock = DockStyle.Fill;
 				Controls.Add(value);
+				((IContentPrivate)value).AssignHost(this);
 				value.Focus();
 			}
 		}
@@ -108,21 +122,22 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		/// <summary>
 		/// The screen of a section for the current club; null for the sections whose screens are
-		/// not part of the program yet. The Club section shows the club manager until the home page
-		/// (MainScreen) joins the program with the transaction screens it links to.
+		/// not part of the program yet.
 		/// </summary>
 		private ContentControl SectionScreen(ViewSection section)
 		{
 			switch (section)
 			{
 				case ViewSection.Club:
-					return new ClubManagerCtrl(clubManager);
+					return new MainScreen(CurrentClub);
 				case ViewSection.Securities:
 					return new ViewEditSecurities(CurrentClub);
 				case ViewSection.Members:
 					return new MemberList(CurrentClub);
 				case ViewSection.Valuations:
 					return new ViewDeleteValuations(CurrentClub, true, Maintenance);
+				case ViewSection.Transactions:
+					return new ViewEditDeleteTransactions(CurrentClub);
 			}
 			return null;
 		}
@@ -136,11 +151,12 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		private void ViewStatus(object sender, CommandEventArgs e)
 		{
 			ViewSection section = (ViewSection)Enum.Parse(typeof(ViewSection), (string)e.Parameter);
-			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Members || section == ViewSection.Valuations;
+			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Members || section == ViewSection.Valuations
+				|| section == ViewSection.Transactions;
 			e.Checked = content != null && content.Section == section;
 		}
 
-		/// <summary>Adds something new to the section shown: a member, a security, a valuation, or a club.</summary>
+		/// <summary>Adds something new to the section shown: a member, a security, a valuation, a transaction, or a club.</summary>
 		private void NewThing(object sender, CommandEventArgs e)
 		{
 			if (content.Section == ViewSection.Members)
@@ -150,6 +166,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			else if (content.Section == ViewSection.Valuations)
 			{
 				EnterValuation(sender, e);
+			}
+			else if (content.Section == ViewSection.Transactions)
+			{
+				NewTransaction(sender, e);
 			}
 			else if (content.Section == ViewSection.Securities)
 			{
@@ -166,7 +186,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		private void NewThingStatus(object sender, CommandEventArgs e)
 		{
-			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club || content.Section == ViewSection.Members || content.Section == ViewSection.Valuations);
+			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club || content.Section == ViewSection.Members || content.Section == ViewSection.Valuations
+				|| content.Section == ViewSection.Transactions);
 		}
 
 		#region Members
@@ -267,6 +288,31 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				string url = "http://www.stocks.example/stocks/" + Web.URI.Escape(dialog.Symbol) + "/default.aspx";
 				Process.Start(new ProcessStartInfo(url));
 			}
+		}
+
+		#endregion
+
+		#region Transactions
+
+		/// <summary>A new transaction of the current club, with its OK and Cancel buttons.</summary>
+		private void NewTransaction(object sender, CommandEventArgs e)
+		{
+			NewTransaction screen = new NewTransaction();
+			screen.TDelegate = new TransactionDelegate(CurrentClub);
+			screen.ButtonsVisible = true;
+			Content = screen;
+		}
+
+		/// <summary>The transaction search, whose results list edits and deletes them.</summary>
+		private void SearchTransactions(object sender, CommandEventArgs e)
+		{
+			Content = new ViewEditDeleteTransactions(CurrentClub);
+		}
+
+		/// <summary>The club's cash accounts, where one is added or edited.</summary>
+		private void CashAccounts(object sender, CommandEventArgs e)
+		{
+			Content = new CashAccountList(CurrentClub);
 		}
 
 		#endregion

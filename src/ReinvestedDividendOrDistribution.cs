@@ -153,7 +153,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 
 			AmountText.Text			= data.Amount.ToString();
 			if (SelectSecurityCombo.Items.Count > 0) {
-				SelectSecurityCombo.SelectedIndex		= data.SecurityIndex;
+				SelectSecurityCombo.SelectedIndex		= securities.IndexOf(data.SecurityIndex);
 			}
 			// Assigning a Value outside MinDate..MaxDate throws, so out-of-range stored dates are
 			// skipped and the picker keeps its current value.

@@ -90,8 +90,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			ShowInactivesCheck.Checked = true;
 
 			SetupSecuritiesList();
-			if (data.SecurityIndex >= 0 && data.SecurityIndex < SelectSecurityCombo.Items.Count)
-				SelectSecurityCombo.SelectedIndex = data.SecurityIndex;
+			if (securities.Contains(data.SecurityIndex))
+				SelectSecurityCombo.SelectedIndex = securities.IndexOf(data.SecurityIndex);
 			NumberSharesOwnedLabel.Text = data.SharesOwned.ToString();
 			SharesSoldText.Text = data.NumShares.ToString();
 			// The sale total is read from NetTotal and the net proceeds from Total. SaveData

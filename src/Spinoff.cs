@@ -153,7 +153,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			PPSRadio.Checked = true;
 			if (SelectSecurityCombo.Items.Count > 0)
 			{
-				SelectSecurityCombo.SelectedIndex = data.SecurityIndex;
+				SelectSecurityCombo.SelectedIndex = securities.IndexOf(data.SecurityIndex);
 			}
 			CashReceivedText.Text = data.Amount.ToString();
 			RemarksText.Text = data.Remarks;		

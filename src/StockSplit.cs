@@ -118,8 +118,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			// Inactive holdings must be listed when editing an existing split.
 			ShowInactivesCheck.Checked = true;
 			SetupSecuritiesList();
-			if (TData.SecurityIndex >= 0 && TData.SecurityIndex < SelectSecurityCombo.Items.Count)
-				SelectSecurityCombo.SelectedIndex = TData.SecurityIndex;
+			if (securities.Contains(TData.SecurityIndex))
+				SelectSecurityCombo.SelectedIndex = securities.IndexOf(TData.SecurityIndex);
 
 			SplitRatio1Text.Text = TData.Split1.ToString();
 			SplitRatio2Text.Text = TData.Split2.ToString();

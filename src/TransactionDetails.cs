@@ -433,7 +433,7 @@ internal class TransactionDetails : TransactionEditor, IShowInactive
         // The default account is set after validation but before saving, so it changes even when
         // SaveData returns false.
         if (!ValidateData()) return;
-        TDelegate.club.SetDefaultAccount(TDelegate.GetData().AccountIndex);
+        TDelegate.club.SetDefaultAccount(TDelegate.club.GetAccountIndexByID(TDelegate.GetData().AccountIndex));
         if (!SaveData(TDelegate)) return;
         // The host is told to close the panel only after a successful save. Without a callback, OK
         // just saves.

@@ -87,6 +87,8 @@ namespace ClubAccounting.Tests
 				Controls.SetChildIndex(Nav, 0);
 				Size = new Size(900, 650);
 				Show();
+				// The home page comes once the window is up, as from the program's message loop.
+				Application.DoEvents();
 			}
 
 			object IResponder.Delegate { get { return null; } }
@@ -177,7 +179,7 @@ namespace ClubAccounting.Tests
 		{
 			using (Shell shell = new Shell(clubs.With("Maple Street Investors")))
 			{
-				Assert.IsType<ClubManagerCtrl>(shell.Nav.Content);
+				Assert.IsType<MainScreen>(shell.Nav.Content);
 				Assert.True(shell.Checked("View", "Club"));
 				Assert.True(shell.Choose("View", "Securities"));
 				Assert.IsType<ViewEditSecurities>(shell.Nav.Content);
@@ -188,7 +190,7 @@ namespace ClubAccounting.Tests
 
 				ContentControl securities = shell.Nav.Content;
 				shell.Choose("View", "Club");
-				Assert.IsType<ClubManagerCtrl>(shell.Nav.Content);
+				Assert.IsType<MainScreen>(shell.Nav.Content);
 				Assert.True(securities.IsDisposed);
 			}
 		}
