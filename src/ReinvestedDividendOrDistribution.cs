@@ -576,6 +576,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 
 		private void ExDividendDate_ValueChanged(object sender, System.EventArgs e) {
 			ExDividendDateValueChanged = true;
+			// Mono never raises CloseUp, so a picked date shows (and counts as picked) at once.
+			ExDividendDate.Format = DateTimePickerFormat.Short;
 		}
 
 		private void ExDivLink_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
