@@ -10,8 +10,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 	/// <summary>
 	/// The main control of ClubAccountingForm: it hosts one screen (content) at a time as its direct
 	/// child, passes the commands nobody else handles to that screen, and handles the menu commands
-	/// of the program (Navigation.X in MainMenu.xml). It shows the Club section's screen at start and
-	/// whenever a screen closes with no screen of its own section to go back to.
+	/// of the program (Navigation.X in MainMenu.xml). It shows the current club's home page at start
+	/// and whenever a screen closes with no screen of its own section to go back to.
 	/// </summary>
 	public class Navigation : UserControl, IContentHost, IResponder
 	{
@@ -107,16 +107,15 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		#endregion
 
 		/// <summary>
-		/// The screen of a section for the current club; null for the sections whose screens are
-		/// not part of the program yet. The Club section shows the club manager until the home page
-		/// (MainScreen) joins the program with the transaction screens it links to.
+		/// The screen of a section for the current club (the Club section's is the home page); null
+		/// for the sections whose screens are not part of the program yet.
 		/// </summary>
 		private ContentControl SectionScreen(ViewSection section)
 		{
 			switch (section)
 			{
 				case ViewSection.Club:
-					return new ClubManagerCtrl(clubManager);
+					return new MainScreen(CurrentClub);
 				case ViewSection.Securities:
 					return new ViewEditSecurities(CurrentClub);
 				case ViewSection.Members:

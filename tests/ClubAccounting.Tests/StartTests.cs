@@ -177,7 +177,7 @@ namespace ClubAccounting.Tests
 		{
 			using (Shell shell = new Shell(clubs.With("Maple Street Investors")))
 			{
-				Assert.IsType<ClubManagerCtrl>(shell.Nav.Content);
+				Assert.IsType<MainScreen>(shell.Nav.Content);
 				Assert.True(shell.Checked("View", "Club"));
 				Assert.True(shell.Choose("View", "Securities"));
 				Assert.IsType<ViewEditSecurities>(shell.Nav.Content);
@@ -188,7 +188,7 @@ namespace ClubAccounting.Tests
 
 				ContentControl securities = shell.Nav.Content;
 				shell.Choose("View", "Club");
-				Assert.IsType<ClubManagerCtrl>(shell.Nav.Content);
+				Assert.IsType<MainScreen>(shell.Nav.Content);
 				Assert.True(securities.IsDisposed);
 			}
 		}
