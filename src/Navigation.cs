@@ -384,6 +384,37 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			MessageBox.Show(FindForm(), why, "Check for Updates");
 		}
 
+		#region Wizards
+
+		/// <summary>The monthly meeting preparation wizard, for the current club.</summary>
+		private void PrepareForMeeting(object sender, CommandEventArgs e)
+		{
+			using (FormMonthlyPreMeetingWizard wizard = new FormMonthlyPreMeetingWizard(CurrentClub, Maintenance))
+			{
+				wizard.ShowDialog(FindForm());
+			}
+		}
+
+		/// <summary>The monthly meeting wrap-up wizard, for the current club.</summary>
+		private void WrapUpMeeting(object sender, CommandEventArgs e)
+		{
+			using (FormMonthlyPostMeetingWizard wizard = new FormMonthlyPostMeetingWizard(CurrentClub))
+			{
+				wizard.ShowDialog(FindForm());
+			}
+		}
+
+		/// <summary>The year-end wizard, which closes the last calendar year of the current club.</summary>
+		private void YearEndTasks(object sender, CommandEventArgs e)
+		{
+			using (FormYearEndWizard wizard = new FormYearEndWizard(CurrentClub, Maintenance))
+			{
+				wizard.ShowDialog(FindForm());
+			}
+		}
+
+		#endregion
+
 		#region Reports
 
 		// The report screens: each query screen asks for its report's choices; the reports without

@@ -1,0 +1,228 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using JalmeTro.ClubAccounting;
+using JalmeTro.ClubAccounting.Desktop;
+using JalmeTro.ClubAccounting.JALVEFEN;
+using Microsoft.Win32;
+using Xunit;
+
+namespace ClubAccounting.Tests
+{
+	/// <summary>
+	/// The wizards, each through its own pages (Next with a page's data filled in), and what they
+	/// leave in the club.
+	/// </summary>
+	public class WizardTests : IDisposable
+	{
+		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
+		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
+		private readonly DesktopClub club;
+		private readonly int bank;
+
+		public WizardTests()
+		{
+			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
+				k.SetValue("DataPath", folder);
+			ClubManager manager = new ClubManager();
+			manager.RegistryKey = key;
+			manager.AddClub("Wizard Test Club");
+			club = manager.CurrentClub;
+			CAccount a = new CAccount();
+			a.cca_brief_name = "Bank";
+			club.AddAccountData(a);
+			bank = a.cca_id;
+		}
+
+		public void Dispose()
+		{
+			Registry.CurrentUser.DeleteSubKeyTree(key, false);
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
+		}
+
+		/// <summary>A private field of a form or screen.</summary>
+		private static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+		}
+
+		/// <summary>Clicks a button of the wizard's button bar ("nextButton", "finishButton", ...).</summary>
+		private static void Click(Form wizard, string wizardField, string button)
+		{
+			Field<Button>(Field<ActiproSoftware.Wizard.Wizard>(wizard, wizardField), button).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>The page the wizard shows.</summary>
+		private static string Page(Form wizard, string wizardField)
+		{
+			ActiproSoftware.Wizard.Wizard w = Field<ActiproSoftware.Wizard.Wizard>(wizard, wizardField);
+			return w.Pages[w.SelectedIndex].Name;
+		}
+
+		/// <summary>Clicks the button of a message box or dialog with the text given.</summary>
+		private static bool Answer(Form f, string button)
+		{
+			foreach (Control c in f.Controls)
+				if (c is Button && c.Text == button)
+				{
+					f.BeginInvoke((MethodInvoker)((Button)c).PerformClick);
+					return true;
+				}
+			return false;
+		}
+
+		private int Security(string name)
+		{
+			DesktopSecurity s = club.Factory.MakeSecurity(club);
+			s.cse_name = name;
+			club.AddSecurityData(s);
+			return s.ID;
+		}
+
+		private int Member(string first, string last)
+		{
+			DesktopMember m = club.Factory.MakeMember(club);
+			m.FirstName = first;
+			m.LastName = last;
+			club.AddMemberData(m);
+			return m.ID;
+		}
+
+		private decimal Units(int member)
+		{
+			decimal units = 0;
+			foreach (MemberTransaction m in club.GetMemberTransactionList())
+				if (m.MemberId == member)
+					units += m.Units;
+			return units;
+		}
+
+		[Fact]
+		public void ThePreMeetingWizardsDepositStepBooksTheDeposits()
+		{
+			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			using (var wizard = new FormMonthlyPreMeetingWizard(club, new JalmeTro.AppServices.ProductMaintenance()))
+			using (var w = new ModalWatcher(m => Answer(m, "OK")))
+			{
+				wizard.Show();
+				Click(wizard, "PreMeetingWizard", "nextButton");
+				Click(wizard, "PreMeetingWizard", "nextButton");
+				Click(wizard, "PreMeetingWizard", "nextButton");
+				Assert.Equal("EnterDepositsPage", Page(wizard, "PreMeetingWizard"));
+				AddEnterMemberDeposits deposits = Field<AddEnterMemberDeposits>(wizard, "addEnterMemberDeposits1");
+				Field<TextBox>(deposits, "PaymentText").Text = "100";
+				deposits.GetType().GetMethod("PaymentText_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(deposits, new object[] { null, EventArgs.Empty });
+				Click(wizard, "PreMeetingWizard", "nextButton");
+				Assert.Equal("EnterDepositsConfirmPage", Page(wizard, "PreMeetingWizard"));
+				Assert.Equal(0, Units(ann));
+				Click(wizard, "PreMeetingWizard", "nextButton");
+				Assert.Equal("EnterWithdrawalQueryPage", Page(wizard, "PreMeetingWizard"));
+			}
+			// Before any valuation a unit is worth $10.00.
+			Assert.Equal(10, Units(ann));
+			Assert.Equal(10, Units(bob));
+			Assert.Equal(200, AccountingBusinessLogic.GetAccountBalance(club, bank, DateTime.Today, 0));
+		}
+
+		[Fact]
+		public void TheWrapUpWizardsTaskListSavedHalfWayComesBackWhenItIsOpenedAgain()
+		{
+			using (var wizard = new FormMonthlyPostMeetingWizard(club))
+			{
+				wizard.Show();
+				Click(wizard, "PostMeetingWizard", "nextButton");
+				Click(wizard, "PostMeetingWizard", "nextButton");
+				Field<RadioButton>(wizard, "EnterDepositsQueryRadioNo").Checked = true;
+				Click(wizard, "PostMeetingWizard", "nextButton");
+				Assert.Equal("NewTransactionQueryPage", Page(wizard, "PostMeetingWizard"));
+				Click(wizard, "PostMeetingWizard", "finishButton");
+			}
+			Assert.True(club.WizardInfo.IsWizardSaved(JalmeTro.ClubAccounting.WizardStateInfo.WizardType.MonthlyPostMeetingWizard));
+			using (var wizard = new FormMonthlyPostMeetingWizard(club))
+			{
+				wizard.Show();
+				Assert.Equal("wizardWelcomePage1", Page(wizard, "PostMeetingWizard"));
+				Array tasks = Field<Array>(Field<object>(wizard, "wState"), "Tasks");
+				var shown = new ArrayList();
+				for (int i = 1; i < 5; i++)
+				{
+					object task = tasks.GetValue(i);
+					shown.Add(task.GetType().GetField("name1").GetValue(task) + " " + task.GetType().GetField("status").GetValue(task));
+				}
+				Assert.Equal(new[] { "Add New Skipped", "Member Skipped", "Enter New Active", "End Wizard Inactive" }, shown.ToArray());
+			}
+		}
+
+		[Fact]
+		public void TheYearEndWizardsAllocationStepDistributesTheYearClosed()
+		{
+			int year = DateTime.Now.Year - 1;
+			int ann = Member("Ann", "Smith");
+			MemberDepositList list = club.GetNewMemberDepositList(false);
+			list.TransactionDate = new DateTime(year, 1, 15);
+			list.DepositorListIndex = bank;
+			((MemberDepositList.MemberDeposit)list.DepositList[0]).Payment = 1000;
+			club.EnterMemberDeposits(list, 0, null);
+			int acme = Security("Acme");
+			TransactionDelegate t = new TransactionDelegate(club);
+			TransactionData d = t.GetData();
+			d.Type = TransactionData.TransType.SecurityDividendOrDistribution;
+			d.DividendType = TAccount.DIST_DIVIDEND;
+			d.Date = new DateTime(year, 6, 30);
+			d.AccountIndex = bank;
+			d.SecurityIndex = acme;
+			d.Amount = 40;
+			t.SaveToClub(null);
+			using (var wizard = new FormYearEndWizard(club, new JalmeTro.AppServices.ProductMaintenance()))
+			using (var w = new ModalWatcher(m => Answer(m, "OK")))
+			{
+				wizard.Show();
+				Click(wizard, "YearEndWizard", "nextButton");
+				foreach (string check in new[] { "MemberDepositsCheck", "MemberWithCheck", "CashSecCheck", "ReconcileCheck" })
+					Field<CheckBox>(wizard, check).Checked = false;
+				Click(wizard, "YearEndWizard", "nextButton");
+				Assert.Equal("CheckTotalsPage", Page(wizard, "YearEndWizard"));
+				while (Page(wizard, "YearEndWizard") != "PrintPage")
+					Click(wizard, "YearEndWizard", "nextButton");
+			}
+			DataRow[] shares = club.db["Allocations"].Select("Year = " + year + " AND Member = " + ann + " AND DisType = " + TAccount.DIST_DIVIDEND);
+			Assert.Equal(40m, (decimal)Assert.Single(shares)["Amount"]);
+		}
+
+		[Fact]
+		public void TheSwitchoverPathBooksASecurityBeginningBalance()
+		{
+			int acme = Security("Acme");
+			DateTime bought = new DateTime(DateTime.Now.Year - 3, 5, 1);
+			using (var wizard = new FormClubStartupSwitchoverWizard(club, null))
+			using (var w = new ModalWatcher(m => Answer(m, "OK")))
+			{
+				wizard.Show();
+				Field<RadioButton>(Field<StartupMethod>(wizard, "startupMethod1"), "SwitchoverRadio").Checked = true;
+				Click(wizard, "StartupWizard", "nextButton");
+				Field<CheckBox>(wizard, "AccountsCheck").Checked = false;
+				Field<CheckBox>(wizard, "MembersCheck").Checked = false;
+				Click(wizard, "StartupWizard", "nextButton");
+				Assert.Equal("SecurityBalancePage", Page(wizard, "StartupWizard"));
+				object editor = Field<BeginningBalanceSecurity>(wizard, "beginningBalanceSecurity1");
+				Field<DateTimePicker>(editor, "AcqDate").Value = bought;
+				Field<TextBox>(editor, "NumberSharesText").Text = "100";
+				Field<TextBox>(editor, "PriceText").Text = "25";
+				Field<TextBox>(editor, "TotalText").Text = "2500";
+				Click(wizard, "StartupWizard", "nextButton");
+				Assert.Equal(new[] { "Confirm Transaction" }, w.Seen);
+				Assert.Equal("EndPage", Page(wizard, "StartupWizard"));
+			}
+			Assert.Equal(100, AccountingBusinessLogic.GetSecurityShares(club, acme, bought, 0));
+			ArrayList booked = club.GetTransactionList(new ArrayList(), club.GetSecurityIdList(), bought, DateTime.Today, true);
+			TransactionData t = Assert.IsType<TransactionData>(Assert.Single(booked));
+			Assert.Equal(TransactionData.TransType.BeginningBalanceSecurity, t.Type);
+			Assert.Equal(2500m, t.Total);
+		}
+	}
+}
