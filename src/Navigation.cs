@@ -150,8 +150,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		private void ViewStatus(object sender, CommandEventArgs e)
 		{
 			ViewSection section = (ViewSection)Enum.Parse(typeof(ViewSection), (string)e.Parameter);
-			e.Enabled = section == ViewSection.Club || section == ViewSection.Securities || section == ViewSection.Members || section == ViewSection.Valuations
-				|| section == ViewSection.Transactions;
 			e.Checked = content != null && content.Section == section;
 		}
 
@@ -185,8 +183,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		private void NewThingStatus(object sender, CommandEventArgs e)
 		{
-			e.Enabled = content != null && (content.Section == ViewSection.Securities || content.Section == ViewSection.Club || content.Section == ViewSection.Members || content.Section == ViewSection.Valuations
-				|| content.Section == ViewSection.Transactions);
+			e.Enabled = content != null;
 		}
 
 		#region Members
