@@ -67,7 +67,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			// 
 			this.AcceptButton = this.oKButton;
 			this.CancelButton = this.cancelButton;
-			this.ClientSize = new System.Drawing.Size(544, 314);
+			this.ClientSize = new System.Drawing.Size(544, 336);
 			this.ControlBox = false;
 			this.Controls.Add(this.oKButton);
 			this.Controls.Add(this.cancelButton);
