@@ -208,7 +208,6 @@ namespace ClubAccounting.Tests
 				Control dividend = New(TransactionData.TransType.SecurityDividendOrDistribution, broker);
 				DateTimePicker exDividend = Find<DateTimePicker>(dividend, "ExDividendDate");
 				exDividend.Value = day.AddDays(-5);
-				Raise(exDividend, "OnCloseUp", EventArgs.Empty);
 				Save(dividend, "AmountText", "7");
 				Assert.Equal(new[] { "Confirm Transaction", "Confirm Transaction", "Stock Withdrawal", "Confirm Transaction", "Confirm Transaction" }, w.Seen.ToArray());
 			}
