@@ -42,9 +42,9 @@ namespace JalmeTro.ClubAccounting
 		}
 
 		/// <summary>
-		/// A security received in a merger or spinoff.
+		/// A security received in a merger or spinoff; a value, so each one added to MergerList is a copy.
 		/// </summary>
-		public class MergerStruct
+		public struct MergerStruct
 		{
 			/// <summary>The security received.</summary>
 			public int securityId { get; set; }
