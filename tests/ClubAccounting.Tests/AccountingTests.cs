@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlTypes;
-using System.IO;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
-using Microsoft.Win32;
 using Xunit;
 
 namespace ClubAccounting.Tests
@@ -16,41 +14,25 @@ namespace ClubAccounting.Tests
 	/// </summary>
 	public class AccountingTests : IDisposable
 	{
-		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
+		private readonly TestClubs clubs = new TestClubs();
 		private readonly DesktopClub club;
 		private readonly int bank, broker;
 
 		public AccountingTests()
 		{
-			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-				k.SetValue("DataPath", folder);
-			ClubManager m = new ClubManager();
-			m.RegistryKey = key;
-			m.AddClub("Test Club");
-			club = m.CurrentClub;
-			bank = Account("Bank");
-			broker = Account("Broker");
+			club = clubs.With("Test Club").CurrentClub;
+			bank = TestClubs.Account(club, "Bank");
+			broker = TestClubs.Account(club, "Broker");
 		}
 
 		public void Dispose()
 		{
-			Registry.CurrentUser.DeleteSubKeyTree(key, false);
-			if (Directory.Exists(folder))
-				Directory.Delete(folder, true);
+			clubs.Dispose();
 		}
 
 		private static DateTime D(int month, int day)
 		{
 			return new DateTime(2020, month, day);
-		}
-
-		private int Account(string name)
-		{
-			CAccount a = new CAccount();
-			a.cca_brief_name = name;
-			club.AddAccountData(a);
-			return a.cca_id;
 		}
 
 		private int Security(string name)

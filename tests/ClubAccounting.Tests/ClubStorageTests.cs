@@ -13,22 +13,13 @@ namespace ClubAccounting.Tests
 {
 	public class ClubStorageTests : IDisposable, IObserver, IProgressHandler
 	{
-		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
+		private readonly TestClubs clubs = new TestClubs();
 		private int changes;
 		private double progress;
 
-		public ClubStorageTests()
-		{
-			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-				k.SetValue("DataPath", folder);
-		}
-
 		public void Dispose()
 		{
-			Registry.CurrentUser.DeleteSubKeyTree(key, false);
-			if (Directory.Exists(folder))
-				Directory.Delete(folder, true);
+			clubs.Dispose();
 		}
 
 		void IObserver.ModelChanged(IObservable model, EventArgs e)
@@ -46,18 +37,10 @@ namespace ClubAccounting.Tests
 			progress = fractionComplete;
 		}
 
-		/// <summary>A ClubManager on the test's key, as the main form sets it up.</summary>
-		private ClubManager Manager()
-		{
-			ClubManager m = new ClubManager();
-			m.RegistryKey = key;
-			return m;
-		}
-
 		[Fact]
 		public void ClubsAndTheCurrentClubAreFoundAgainFromANewManager()
 		{
-			ClubManager m = Manager();
+			ClubManager m = clubs.Manager();
 			m.AddObserver(this);
 			Assert.Equal(0, m.Clubs.Count);
 			m.AddClub("First Club");
@@ -67,18 +50,18 @@ namespace ClubAccounting.Tests
 			m.CurrentClub = m.Clubs[0];
 			Assert.Equal(3, changes);
 
-			ClubManager again = Manager();
+			ClubManager again = clubs.Manager();
 			Assert.Equal(2, again.Clubs.Count);
 			Assert.Equal("First Club", again.CurrentClub.Name);
 			again.DeleteClub(again.CurrentClub);
-			Assert.Equal("Second/Club", Manager().CurrentClub.Name);
-			Assert.Single(Directory.GetFiles(folder));
+			Assert.Equal("Second/Club", clubs.Manager().CurrentClub.Name);
+			Assert.Single(Directory.GetFiles(clubs.Folder));
 		}
 
 		[Fact]
 		public void MembersSecuritiesAccountsOptionsAndWizardStateRoundTripThroughTheFile()
 		{
-			ClubManager m = Manager();
+			ClubManager m = clubs.Manager();
 			m.AddClub("Round Trip Club");
 			DesktopClub club = m.CurrentClub;
 			club.AddObserver(this);
@@ -108,7 +91,7 @@ namespace ClubAccounting.Tests
 			account.cca_brief_name = "Main Checking";
 			club.SetAccountData(account.cca_id, account);
 			club.SetDefaultAccount(0);
-			club.AppOptions.ExportPath = folder;
+			club.AppOptions.ExportPath = clubs.Folder;
 			club.SaveAppOptions();
 			Assert.True(club.DeleteSecurity(other.ID));
 			club.SetReportOrientation(new Panel(), 1);
@@ -116,7 +99,7 @@ namespace ClubAccounting.Tests
 				new TaskItem("Print", "reports", TaskStatus.Active) });
 			Assert.Equal(9, changes);
 
-			DesktopClub reread = Manager().CurrentClub;
+			DesktopClub reread = clubs.Manager().CurrentClub;
 			DesktopMember m2 = reread.GetMemberData((int)reread.GetMemberIdList()[0]);
 			Assert.Equal("Smith, Ann B", m2.GetDisplayName());
 			Assert.Equal("Ann B Smith", m2.Name);
@@ -128,7 +111,7 @@ namespace ClubAccounting.Tests
 			Assert.Equal(new object[] { "First Bank", "Main Checking", true, true }, new object[] { a2.cca_full_name, reread.GetAccountName(a2.cca_id), a2.cca_is_petty_cash, a2.Active });
 			Assert.Equal(0, reread.GetAccountIndexByID(account.cca_id));
 			Assert.Equal(0, reread.GetDefaultAccount(-1));
-			Assert.Equal(folder, reread.AppOptions.ExportPath);
+			Assert.Equal(clubs.Folder, reread.AppOptions.ExportPath);
 			Assert.Equal(new[] { 1, 0 }, new[] { reread.GetReportOrientation(new Panel(), 0), reread.GetReportOrientation(new Label(), 0) });
 			Assert.True(reread.WizardInfo.IsWizardSaved(WizardType.YearEnd));
 			Assert.False(reread.WizardInfo.IsWizardSaved(WizardType.MonthlyPreMeetingWizard));
@@ -138,13 +121,13 @@ namespace ClubAccounting.Tests
 			Assert.Equal(new object[] { "Enter", "dividends", TaskStatus.Complete, "reports", TaskStatus.Active },
 				new object[] { first.name1, first.name2, first.status, second.name2, second.status });
 			reread.WizardInfo.Unsave(WizardType.YearEnd);
-			Assert.False(Manager().CurrentClub.WizardInfo.IsWizardSaved(WizardType.YearEnd));
+			Assert.False(clubs.Manager().CurrentClub.WizardInfo.IsWizardSaved(WizardType.YearEnd));
 		}
 
 		[Fact]
 		public void AnExportImportedIntoAnotherClubGivesItsRecordsAndOldFilesAreRefused()
 		{
-			ClubManager m = Manager();
+			ClubManager m = clubs.Manager();
 			m.AddClub("Exporting Club");
 			DesktopClub from = m.CurrentClub;
 			DesktopMember member = from.Factory.MakeMember(from);
@@ -156,16 +139,16 @@ namespace ClubAccounting.Tests
 			m.AddClub("Importing Club");
 			DesktopClub to = m.CurrentClub;
 
-			string file = Path.Combine(folder, "export.icf");
+			string file = Path.Combine(clubs.Folder, "export.icf");
 			string error;
 			Assert.True(from.ExportData(file, this, out error));
 			Assert.StartsWith("<?xml ", File.ReadAllText(file));
 			Assert.True(to.ImportData(file, this));
 			Assert.Equal(1.0, progress);
-			Assert.False(to.ImportDataJALVEFEN2(Path.Combine(folder, "ncadata.dat"), folder, this, out error));
+			Assert.False(to.ImportDataJALVEFEN2(Path.Combine(clubs.Folder, "ncadata.dat"), clubs.Folder, this, out error));
 			Assert.Contains("can't read the data files of its earlier version", error);
 
-			DesktopClub reread = Manager().CurrentClub;
+			DesktopClub reread = clubs.Manager().CurrentClub;
 			Assert.Equal("Importing Club", reread.Name);
 			Assert.Equal("Jones", reread.GetMemberData((int)reread.GetMemberIdList()[0]).LastName);
 			Assert.Equal("Broker", reread.GetAccountName((int)reread.GetAccountIdList()[0]));
@@ -174,15 +157,15 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void AFileOfAnotherSchemaVersionOrOutsideTheDataFolderIsRefused()
 		{
-			Manager().AddClub("Old Club");
-			string file = Directory.GetFiles(folder)[0];
+			clubs.Manager().AddClub("Old Club");
+			string file = Directory.GetFiles(clubs.Folder)[0];
 			File.WriteAllText(file, File.ReadAllText(file).Replace("<SchemaVersion>" + JalmeTro.ClubAccounting.Database.ClubDatabase.SchemaVersion + "</SchemaVersion>", "<SchemaVersion>0</SchemaVersion>"));
-			ClubDatabaseException e = Assert.Throws<ClubDatabaseException>(() => Manager().Clubs);
+			ClubDatabaseException e = Assert.Throws<ClubDatabaseException>(() => clubs.Manager().Clubs);
 			Assert.Equal(ClubDatabaseExceptionReason.SchemaVersionMismatch, e.Reason);
 
-			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-				k.SetValue("DataPath", Path.Combine(folder, "moved"));
-			e = Assert.Throws<ClubDatabaseException>(() => Manager().Clubs);
+			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(clubs.Key))
+				k.SetValue("DataPath", Path.Combine(clubs.Folder, "moved"));
+			e = Assert.Throws<ClubDatabaseException>(() => clubs.Manager().Clubs);
 			Assert.Equal(ClubDatabaseExceptionReason.ConflictingClubDataPath, e.Reason);
 		}
 	}

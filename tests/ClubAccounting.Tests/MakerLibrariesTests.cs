@@ -14,7 +14,7 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void AClubScreenReloadsOnAChangeOfItsClubOnItsOwnThreadAndHoldsItWhileDetached()
 		{
-			using (var clubs = new StartTests.Clubs())
+			using (var clubs = new TestClubs())
 			using (var form = new Form())
 			{
 				DesktopClub club = clubs.With("Maple Street Investors").CurrentClub;
@@ -67,7 +67,7 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void RegistrationRefusesEverySerialNumberAndLeavesTheClubUnregistered()
 		{
-			using (var clubs = new StartTests.Clubs())
+			using (var clubs = new TestClubs())
 			{
 				DesktopClub club = clubs.With("Maple Street Investors").CurrentClub;
 				var activation = Navigation.CreateActivation();

@@ -2,51 +2,33 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlTypes;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
-using Microsoft.Win32;
 using Xunit;
+using static ClubAccounting.Tests.TestClubs;
 
 namespace ClubAccounting.Tests
 {
 	/// <summary>The member screens, each through its own save path.</summary>
 	public class MemberScreenTests : IDisposable
 	{
-		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
+		private readonly TestClubs clubs = new TestClubs();
 		private readonly DesktopClub club;
 		private readonly int bank;
 		private readonly DateTime lastYear = new DateTime(DateTime.Now.Year - 1, 1, 1);
 
 		public MemberScreenTests()
 		{
-			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-				k.SetValue("DataPath", folder);
-			ClubManager manager = new ClubManager();
-			manager.RegistryKey = key;
-			manager.AddClub("Member Test Club");
-			club = manager.CurrentClub;
-			CAccount a = new CAccount();
-			a.cca_brief_name = "Bank";
-			club.AddAccountData(a);
-			bank = a.cca_id;
+			club = clubs.With("Member Test Club").CurrentClub;
+			bank = TestClubs.Account(club, "Bank");
 		}
 
 		public void Dispose()
 		{
-			Registry.CurrentUser.DeleteSubKeyTree(key, false);
-			if (Directory.Exists(folder))
-				Directory.Delete(folder, true);
-		}
-
-		/// <summary>A private field of a screen.</summary>
-		private static T Field<T>(object screen, string name)
-		{
-			return (T)screen.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+			clubs.Dispose();
 		}
 
 		private static void Click(object screen, string button)

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN.ReportControls;
-using Microsoft.Win32;
 using Xunit;
 
 namespace ClubAccounting.Tests
@@ -20,25 +19,16 @@ namespace ClubAccounting.Tests
 	/// </summary>
 	public class ReportTests : IDisposable
 	{
-		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
+		private readonly TestClubs clubs = new TestClubs();
 		private readonly DesktopClub club;
 		private readonly ReportsDelegate reports;
 		private readonly int bank, adams, baker, xyz;
 
 		public ReportTests()
 		{
-			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-				k.SetValue("DataPath", folder);
-			ClubManager m = new ClubManager();
-			m.RegistryKey = key;
-			m.AddClub("Test Club");
-			club = m.CurrentClub;
+			club = clubs.With("Test Club").CurrentClub;
 			reports = new ReportsDelegate(club);
-			CAccount a = new CAccount();
-			a.cca_brief_name = "Bank";
-			club.AddAccountData(a);
-			bank = a.cca_id;
+			bank = TestClubs.Account(club, "Bank");
 			adams = Member("Adams", "1 Elm St, Apt 2");
 			baker = Member("Baker", "9 Oak Rd");
 			DesktopSecurity s = club.Factory.MakeSecurity(club);
@@ -77,9 +67,7 @@ namespace ClubAccounting.Tests
 
 		public void Dispose()
 		{
-			Registry.CurrentUser.DeleteSubKeyTree(key, false);
-			if (Directory.Exists(folder))
-				Directory.Delete(folder, true);
+			clubs.Dispose();
 		}
 
 		private static DateTime D(int month, int day)
@@ -183,19 +171,19 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void TheAddressExportWritesTheSelectedMembersToCsv()
 		{
-			Directory.CreateDirectory(folder);
+			Directory.CreateDirectory(clubs.Folder);
 			using (ExportMemberAddressesQuery query = new ExportMemberAddressesQuery(club))
 			using (ModalWatcher w = new ModalWatcher())
 			{
-				query.Controls.Find("FolderText", true)[0].Text = folder;
+				query.Controls.Find("FolderText", true)[0].Text = clubs.Folder;
 				CheckedListBox members = (CheckedListBox)query.Controls.Find("MemberList", true)[0];
 				Button export = (Button)query.Controls.Find("PreviewButton", true)[0];
 				export.PerformClick();
 				members.SetItemChecked(0, true);
 				export.PerformClick();
-				Assert.Equal(new[] { "You must select at least one member", "Addresses exported to: " + folder + "\\MemberAddresses.csv" }, w.Seen);
+				Assert.Equal(new[] { "You must select at least one member", "Addresses exported to: " + clubs.Folder + "\\MemberAddresses.csv" }, w.Seen);
 			}
-			string[] lines = File.ReadAllLines(Path.Combine(folder, "MemberAddresses.csv"));
+			string[] lines = File.ReadAllLines(Path.Combine(clubs.Folder, "MemberAddresses.csv"));
 			Assert.Equal(2, lines.Length);
 			Assert.Equal("Pat,,Adams,\"1 Elm St, Apt 2\",,Springfield,,,USA,,,,", lines[1]);
 		}

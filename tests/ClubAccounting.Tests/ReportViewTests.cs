@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Windows.Forms;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
 using JalmeTro.ClubAccounting.JALVEFEN.ReportControls;
-using Microsoft.Win32;
 using SourceGrid2;
 using Xunit;
 
@@ -14,28 +12,17 @@ namespace ClubAccounting.Tests
 {
 	public class ReportViewTests : IDisposable
 	{
-		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
-
-		public ReportViewTests()
-		{
-			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-				k.SetValue("DataPath", folder);
-		}
+		private readonly TestClubs clubs = new TestClubs();
 
 		public void Dispose()
 		{
-			Registry.CurrentUser.DeleteSubKeyTree(key, false);
-			if (Directory.Exists(folder))
-				Directory.Delete(folder, true);
+			clubs.Dispose();
 		}
 
 		[Fact]
 		public void AReportControlBindsItsTablesAndTheViewShowsTheirRowsUnderTheClubName()
 		{
-			ClubManager m = new ClubManager();
-			m.RegistryKey = key;
-			m.AddClub("Report Club");
+			ClubManager m = clubs.With("Report Club");
 			DataSet data = new DataSet();
 			DataTable expenses = data.Tables.Add("DataTable");
 			expenses.Columns.Add("Date", typeof(DateTime));

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
-using Microsoft.Win32;
 using SourceGrid2;
 using Xunit;
 
@@ -18,45 +17,11 @@ namespace ClubAccounting.Tests
 	/// </summary>
 	public class StartTests : IDisposable
 	{
-		private readonly Clubs clubs = new Clubs();
+		private readonly TestClubs clubs = new TestClubs();
 
 		public void Dispose()
 		{
 			clubs.Dispose();
-		}
-
-		/// <summary>A ClubManager on a registry key and a data folder of the test's own.</summary>
-		internal sealed class Clubs : IDisposable
-		{
-			private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
-			private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
-
-			public Clubs()
-			{
-				using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-					k.SetValue("DataPath", folder);
-			}
-
-			/// <summary>A new manager on the test's key, as the main form sets it up.</summary>
-			public ClubManager Manager()
-			{
-				return new ClubManager { RegistryKey = key };
-			}
-
-			/// <summary>A manager whose current club is a new club of the name given.</summary>
-			public ClubManager With(string name)
-			{
-				ClubManager m = Manager();
-				m.AddClub(name);
-				return m;
-			}
-
-			public void Dispose()
-			{
-				Registry.CurrentUser.DeleteSubKeyTree(key, false);
-				if (Directory.Exists(folder))
-					Directory.Delete(folder, true);
-			}
 		}
 
 		/// <summary>

@@ -1,12 +1,10 @@
 using System;
 using System.Collections;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
-using Microsoft.Win32;
 using Xunit;
 
 namespace ClubAccounting.Tests
@@ -19,9 +17,8 @@ namespace ClubAccounting.Tests
 	/// </summary>
 	public class TransactionScreenTests : IDisposable
 	{
-		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
-		private readonly ClubManager manager = new ClubManager();
+		private readonly TestClubs clubs = new TestClubs();
+		private readonly ClubManager manager;
 		private readonly DesktopClub club;
 		private readonly int broker, bank, acme;
 		private readonly Form form = new Form();
@@ -29,13 +26,10 @@ namespace ClubAccounting.Tests
 
 		public TransactionScreenTests()
 		{
-			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-				k.SetValue("DataPath", folder);
-			manager.RegistryKey = key;
-			manager.AddClub("Transaction Club");
+			manager = clubs.With("Transaction Club");
 			club = manager.CurrentClub;
-			broker = AddAccount("Broker");
-			bank = AddAccount("Bank");
+			broker = TestClubs.Account(club, "Broker");
+			bank = TestClubs.Account(club, "Bank");
 			DesktopSecurity s = club.Factory.MakeSecurity(club);
 			s.cse_name = "Acme Corp";
 			s.cse_symbol = "ACME";
@@ -48,17 +42,7 @@ namespace ClubAccounting.Tests
 		public void Dispose()
 		{
 			form.Dispose();
-			Registry.CurrentUser.DeleteSubKeyTree(key, false);
-			if (Directory.Exists(folder))
-				Directory.Delete(folder, true);
-		}
-
-		private int AddAccount(string name)
-		{
-			CAccount a = new CAccount();
-			a.cca_brief_name = name;
-			club.AddAccountData(a);
-			return a.cca_id;
+			clubs.Dispose();
 		}
 
 		private static T Find<T>(Control parent, string name) where T : Control

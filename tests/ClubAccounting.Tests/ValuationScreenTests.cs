@@ -2,16 +2,15 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using JalmeTro.AppServices;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
-using Microsoft.Win32;
 using SourceGrid2;
 using Xunit;
+using static ClubAccounting.Tests.TestClubs;
 
 namespace ClubAccounting.Tests
 {
@@ -21,8 +20,7 @@ namespace ClubAccounting.Tests
 	/// </summary>
 	public class ValuationScreenTests : IDisposable
 	{
-		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
+		private readonly TestClubs clubs = new TestClubs();
 		private readonly DesktopClub club;
 		private readonly Form form = new Form();
 		private readonly Navigation nav;
@@ -31,14 +29,10 @@ namespace ClubAccounting.Tests
 
 		public ValuationScreenTests()
 		{
-			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-				k.SetValue("DataPath", folder);
-			ClubManager m = new ClubManager();
-			m.RegistryKey = key;
-			m.AddClub("Test Club");
+			ClubManager m = clubs.With("Test Club");
 			club = m.CurrentClub;
-			bank = Account("Bank");
-			broker = Account("Broker");
+			bank = TestClubs.Account(club, "Bank");
+			broker = TestClubs.Account(club, "Broker");
 			nav = new Navigation(m);
 			nav.Dock = DockStyle.Fill;
 			form.Size = new Size(800, 600);
@@ -50,17 +44,7 @@ namespace ClubAccounting.Tests
 		public void Dispose()
 		{
 			form.Dispose();
-			Registry.CurrentUser.DeleteSubKeyTree(key, false);
-			if (Directory.Exists(folder))
-				Directory.Delete(folder, true);
-		}
-
-		private int Account(string name)
-		{
-			CAccount a = new CAccount();
-			a.cca_brief_name = name;
-			club.AddAccountData(a);
-			return a.cca_id;
+			clubs.Dispose();
 		}
 
 		private void Save(TransactionData.TransType type, DateTime date, int account, decimal amount)
@@ -102,11 +86,6 @@ namespace ClubAccounting.Tests
 			e.Sender = form;
 			e.Action = "JalmeTro.ClubAccounting.JALVEFEN.Navigation." + name;
 			Assert.True(commands.Send(e));
-		}
-
-		private static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 		}
 
 		private static void Raise(Control control, string method, EventArgs e)

@@ -1,14 +1,13 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
-using Microsoft.Win32;
 using Xunit;
+using static ClubAccounting.Tests.TestClubs;
 
 namespace ClubAccounting.Tests
 {
@@ -18,36 +17,19 @@ namespace ClubAccounting.Tests
 	/// </summary>
 	public class WizardTests : IDisposable
 	{
-		private readonly string key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
+		private readonly TestClubs clubs = new TestClubs();
 		private readonly DesktopClub club;
 		private readonly int bank;
 
 		public WizardTests()
 		{
-			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(key))
-				k.SetValue("DataPath", folder);
-			ClubManager manager = new ClubManager();
-			manager.RegistryKey = key;
-			manager.AddClub("Wizard Test Club");
-			club = manager.CurrentClub;
-			CAccount a = new CAccount();
-			a.cca_brief_name = "Bank";
-			club.AddAccountData(a);
-			bank = a.cca_id;
+			club = clubs.With("Wizard Test Club").CurrentClub;
+			bank = TestClubs.Account(club, "Bank");
 		}
 
 		public void Dispose()
 		{
-			Registry.CurrentUser.DeleteSubKeyTree(key, false);
-			if (Directory.Exists(folder))
-				Directory.Delete(folder, true);
-		}
-
-		/// <summary>A private field of a form or screen.</summary>
-		private static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+			clubs.Dispose();
 		}
 
 		/// <summary>Clicks a button of the wizard's button bar ("nextButton", "finishButton", ...).</summary>

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Reflection;
+using JalmeTro.ClubAccounting;
+using JalmeTro.ClubAccounting.Desktop;
+using Microsoft.Win32;
+
+namespace ClubAccounting.Tests
+{
+	/// <summary>
+	/// A registry key under HKCU and a data folder of the test's own (the key's DataPath), for
+	/// ClubManagers on them; both are removed on Dispose.
+	/// </summary>
+	internal sealed class TestClubs : IDisposable
+	{
+		/// <summary>The test's registry key under HKCU.</summary>
+		public readonly string Key = @"SOFTWARE\JalmeTro\Club Accounting Tests\" + Guid.NewGuid().ToString("N");
+
+		/// <summary>The test's data folder, the key's DataPath.</summary>
+		public readonly string Folder = Path.Combine(Path.GetTempPath(), "ca-tests-" + Guid.NewGuid().ToString("N"));
+
+		public TestClubs()
+		{
+			using (RegistryKey k = Registry.CurrentUser.CreateSubKey(Key))
+				k.SetValue("DataPath", Folder);
+		}
+
+		/// <summary>A new manager on the test's key, as the main form sets it up.</summary>
+		public ClubManager Manager()
+		{
+			return new ClubManager { RegistryKey = Key };
+		}
+
+		/// <summary>A manager whose current club is a new club of the name given.</summary>
+		public ClubManager With(string name)
+		{
+			ClubManager m = Manager();
+			m.AddClub(name);
+			return m;
+		}
+
+		/// <summary>Adds a cash account of the brief name given to the club; returns its id.</summary>
+		public static int Account(DesktopClub club, string name)
+		{
+			CAccount a = new CAccount();
+			a.cca_brief_name = name;
+			club.AddAccountData(a);
+			return a.cca_id;
+		}
+
+		/// <summary>A private field of a form or screen.</summary>
+		public static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+		}
+
+		public void Dispose()
+		{
+			Registry.CurrentUser.DeleteSubKeyTree(Key, false);
+			if (Directory.Exists(Folder))
+				Directory.Delete(Folder, true);
+		}
+	}
+}
