@@ -476,7 +476,13 @@ namespace JalmeTro.ClubAccounting
 				foreach (DataRow l in LinesOf(id))
 					named = named || accountIds.Contains(l["Account"]) || securityIds.Contains(l["Security"]);
 				if (named)
-					list.Add(Load(id));
+				{
+					TransactionData d = Load(id);
+					// Purchases and sales keep their cash in Total; the search shows it as the amount.
+					if (d.Amount == 0)
+						d.Amount = d.Total;
+					list.Add(d);
+				}
 			}
 			return list;
 		}

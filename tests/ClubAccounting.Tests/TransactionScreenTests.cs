@@ -197,6 +197,7 @@ namespace ClubAccounting.Tests
 			}
 			Assert.Equal(150, AccountingBusinessLogic.GetSecurityShares(club, acme, DateTime.Today, 0));
 			Assert.Equal(-1000m + 590m + 7m, Cash(broker));
+			Assert.Equal(1000m, ((TransactionData)Transactions()[0]).Amount);
 			CLot lot = (CLot)club.getSaleableSecurityBlocks(acme, DateTime.Today, 0)[0];
 			Assert.Equal(150, lot.Shares);
 		}
