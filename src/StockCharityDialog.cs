@@ -418,11 +418,11 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			{
 				// The first OK switches to the lot view instead of closing; locking the price
 				// column keeps lot prices at the step-1 value.
+				Step = 2;
 				this.loadBlocksGrid();
 				this.colShares.Text="Shares in Lot";
 				colPrice.Editable = false;
 				this.colMarketValue.Text="Date Aquired";
-				Step = 2;
 				return;
 			}
 			string error = "";

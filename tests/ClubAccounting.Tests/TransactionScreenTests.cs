@@ -203,6 +203,35 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
+		public void SharesDonatedToCharityLeaveTheLotsOfTheirSecurity()
+		{
+			Book(TransactionData.TransType.BuySecurity, 500, 50);
+			Book(TransactionData.TransType.BuySecurity, 600, 50);
+			using (new ModalWatcher(f =>
+				{
+					if (!(f is StockCharityDialog))
+						return Accept(f);
+					// 2 shares of the only security, then the lots the dialog proposes for them.
+					f.BeginInvoke((MethodInvoker)delegate
+					{
+						f.GetType().GetMethod("editGrid1_SettingCellValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f,
+							new object[] { null, new CellEventArgs { Column = (Column)f.GetType().GetField("colDonate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f), Row = 0, Value = 2m } });
+						Find<Button>(f, "okButton2").PerformClick();
+						Application.DoEvents();
+						Find<Button>(f, "okButton2").PerformClick();
+					});
+					return true;
+				}))
+			{
+				Control gift = New(TransactionData.TransType.CharitableDonation, broker);
+				Find<CheckBox>(gift, "SelectStocksCheck").Checked = true;
+				Save(gift, "AmountText", "50");
+			}
+			Assert.Equal(98, AccountingBusinessLogic.GetSecurityShares(club, acme, DateTime.Today, 0));
+			Assert.Equal(48, ((CLot)club.getSaleableSecurityBlocks(acme, DateTime.Today, 0)[0]).Shares);
+		}
+
+		[Fact]
 		public void CashTransactionsBookThroughTheirEditorsAndAnEmptyAmountIsRefused()
 		{
 			using (ModalWatcher w = new ModalWatcher(Accept))
