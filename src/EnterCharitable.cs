@@ -113,7 +113,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				JalmeTro.ClubAccounting.Expense.ChangeExpense(TDelegate.club, TAccount.CHARITY, Method, true, Decimal.ToDouble(trans.Amount)-valueOfShares, TDelegate.club.GetAccountData(trans.AccountIndex).cca_id, trans.Date, RemarksText.Text, shares, trans.ID);
 			
 
-			MessageBox.Show("Your charitable donation of $" + Format.Currency(trans.Amount) + " has been saved.");
+			MessageBox.Show("Your charitable donation of " + Format.Currency(trans.Amount) + " has been saved.");
 
 			// Reloads the club so the new expense shows up in other views.
 			TDelegate.club.Load();
@@ -158,7 +158,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			JalmeTro.ClubAccounting.Expense.RecordExpense(club, TAccount.CHARITY, Method, true, Decimal.ToDouble(trans.Amount)-valueOfShares, club.GetAccountData(accountIndex).cca_id, trans.Date, RemarksText.Text, shares);
 			
 
-			MessageBox.Show("Your charitable donation of $" + Format.Currency(trans.Amount) + " has been saved.");
+			MessageBox.Show("Your charitable donation of " + Format.Currency(trans.Amount) + " has been saved.");
 
 			club.Load();
 
