@@ -50,6 +50,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 			// remarks
 			Remarks2Label.Text = data.Remarks;
+			Type2Label.Text = data.ReinvestedType;
 
 
 			// money market
