@@ -102,7 +102,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.withdrawalMember.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.withdrawalMember.Location = new System.Drawing.Point(136, 16);
 			this.withdrawalMember.Name = "withdrawalMember";
-			this.withdrawalMember.Size = new System.Drawing.Size(136, 14);
+			this.withdrawalMember.Size = new System.Drawing.Size(136, 23);
 			this.withdrawalMember.TabIndex = 1;
 			this.withdrawalMember.Text = "label1";
 			// 
