@@ -509,6 +509,13 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				true, true, true, 0, 0);
 		}
 
+		/// <summary>The club's assets as of today, as a pie chart.</summary>
+		private void ClubAssetsPieReport(object sender, CommandEventArgs e)
+		{
+			Content = new ReportControls.ClubAssetsControl(CurrentClub, new ReportsDelegate(CurrentClub).GetClubAssetsData(DateTime.Today, null),
+				true, false, true, 0, 0);
+		}
+
 		/// <summary>The allocation of income and expenses of the last year allocated.</summary>
 		private void AllocationReport(object sender, CommandEventArgs e)
 		{
