@@ -101,12 +101,12 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			if (page == AccountBalancePage)
 				PrepareForAccountBalancePage();
 			else if (page == SecurityBalancePage)
-				beginningBalanceSecurity1.NewData(TDelegate);
+				NewSecurityEditor();
 			else if (page == MemberBalancePage)
 				NewMemberEditor();
 			else if (page == EndPage)
 				EndLabel.Text = startupMethod1.IsSwitchover
-					? "Your club's beginning balances are entered. From now on, enter the club's transactions as they occur.\n\nYou can enter more beginning balances later as transactions of the types Account, Security and Member Beginning Balance.\n\nClick Finish to start using Club Accounting."
+					? "Your club's beginning balances are entered. From now on, enter the club's transactions as they occur.\n\nClick Finish to start using Club Accounting."
 					: "Enter your club's records from its start: its cash accounts, members, securities and all of its transactions.\n\nClick Finish to start using Club Accounting.";
 			StartupWizard.SelectedIndex = index;
 		}
@@ -134,6 +134,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			{
 				if (editor == beginningBalanceAccount1)
 					PrepareForAccountBalancePage();
+				else if (editor == beginningBalanceSecurity1)
+					NewSecurityEditor();
 				else
 					editor.NewData(TDelegate);
 			}
@@ -156,6 +158,22 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			beginningBalanceMember1.Dispose();
 			beginningBalanceMember1 = editor;
 			MemberBalancePage.Controls.Add(editor);
+			editor.NewData(TDelegate);
+		}
+
+		/// <summary>
+		/// Puts a new security editor on the security page: clearing a used one empties its
+		/// shares box, whose check then complains of the empty box.
+		/// </summary>
+		private void NewSecurityEditor()
+		{
+			BeginningBalanceSecurity editor = new BeginningBalanceSecurity(club);
+			editor.Location = beginningBalanceSecurity1.Location;
+			editor.TabIndex = beginningBalanceSecurity1.TabIndex;
+			SecurityBalancePage.Controls.Remove(beginningBalanceSecurity1);
+			beginningBalanceSecurity1.Dispose();
+			beginningBalanceSecurity1 = editor;
+			SecurityBalancePage.Controls.Add(editor);
 			editor.NewData(TDelegate);
 		}
 
