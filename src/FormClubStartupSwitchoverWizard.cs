@@ -151,14 +151,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		/// </summary>
 		private void NewMemberEditor()
 		{
-			BeginningBalanceMember editor = new BeginningBalanceMember(club);
-			editor.Location = beginningBalanceMember1.Location;
-			editor.TabIndex = beginningBalanceMember1.TabIndex;
-			MemberBalancePage.Controls.Remove(beginningBalanceMember1);
-			beginningBalanceMember1.Dispose();
-			beginningBalanceMember1 = editor;
-			MemberBalancePage.Controls.Add(editor);
-			editor.NewData(TDelegate);
+			beginningBalanceMember1 = (BeginningBalanceMember)NewEditor(beginningBalanceMember1, new BeginningBalanceMember(club));
 		}
 
 		/// <summary>
@@ -167,14 +160,22 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		/// </summary>
 		private void NewSecurityEditor()
 		{
-			BeginningBalanceSecurity editor = new BeginningBalanceSecurity(club);
-			editor.Location = beginningBalanceSecurity1.Location;
-			editor.TabIndex = beginningBalanceSecurity1.TabIndex;
-			SecurityBalancePage.Controls.Remove(beginningBalanceSecurity1);
-			beginningBalanceSecurity1.Dispose();
-			beginningBalanceSecurity1 = editor;
-			SecurityBalancePage.Controls.Add(editor);
+			beginningBalanceSecurity1 = (BeginningBalanceSecurity)NewEditor(beginningBalanceSecurity1, new BeginningBalanceSecurity(club));
+		}
+
+		/// <summary>
+		/// Puts a new editor in the place of a used one on its page and starts its new data.
+		/// </summary>
+		private TransactionEditor NewEditor(TransactionEditor used, TransactionEditor editor)
+		{
+			Control page = used.Parent;
+			editor.Location = used.Location;
+			editor.TabIndex = used.TabIndex;
+			page.Controls.Remove(used);
+			used.Dispose();
+			page.Controls.Add(editor);
 			editor.NewData(TDelegate);
+			return editor;
 		}
 
 		private void PrepareForAccountBalancePage()
