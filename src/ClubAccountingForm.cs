@@ -534,7 +534,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			if (t != null && !t.ReadOnly)
 			{
 				// Only string data on the clipboard enables Paste.
-				e.Enabled = Clipboard.GetDataObject().GetDataPresent(typeof(string));
+				e.Enabled = Clipboard.GetDataObject()?.GetDataPresent(typeof(string)) == true;
 			}
 			else
 			{
