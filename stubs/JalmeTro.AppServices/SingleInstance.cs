@@ -1,25 +1,26 @@
 // Stand-in for the maker's library JalmeTro.AppServices (not available here): SingleInstance.
 using System;
 using System.ComponentModel;
-using System.Threading;
+using System.IO;
 using System.Windows.Forms;
 
 namespace JalmeTro.AppServices
 {
 	/// <summary>
-	/// Keeps a program to one running copy by holding a named mutex while it runs.
+	/// Keeps a program to one running copy by holding a lock file, named after MutexName in the
+	/// user's application data folder, while it runs.
 	/// </summary>
 	public class SingleInstance : Component
 	{
 		private string mutexName;
-		private Mutex mutex;
+		private FileStream lockFile;
 
 		public SingleInstance(IContainer container)
 		{
 			container.Add(this);
 		}
 
-		/// <summary>The name of the mutex that marks the running copy.</summary>
+		/// <summary>The name of the lock file that marks the running copy.</summary>
 		public string MutexName
 		{
 			get { return mutexName; }
@@ -27,21 +28,18 @@ namespace JalmeTro.AppServices
 		}
 
 		/// <summary>
-		/// Takes the mutex; when another copy holds it, tells the user and ends this process.
+		/// Takes the lock file; when another copy holds it, tells the user and ends this process.
 		/// </summary>
 		public void Lock()
 		{
-			mutex = new Mutex(false, mutexName);
-			bool owned;
+			string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create);
 			try
 			{
-				owned = mutex.WaitOne(0, false);
+				lockFile = new FileStream(Path.Combine(folder, mutexName), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+				// Mono keeps the share mode inside one process; the byte lock holds across processes.
+				lockFile.Lock(0, 1);
 			}
-			catch (AbandonedMutexException)
-			{
-				owned = true;	// the copy that held it ended without releasing it
-			}
-			if (!owned)
+			catch (IOException)
 			{
 				MessageBox.Show(Application.ProductName + " is already running.", Application.ProductName);
 				Environment.Exit(1);
@@ -50,11 +48,10 @@ namespace JalmeTro.AppServices
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && mutex != null)
+			if (disposing && lockFile != null)
 			{
-				mutex.ReleaseMutex();
-				mutex.Close();
-				mutex = null;
+				lockFile.Close();
+				lockFile = null;
 			}
 			base.Dispose(disposing);
 		}
