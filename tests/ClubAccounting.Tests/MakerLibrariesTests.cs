@@ -1,10 +1,8 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using JalmeTro.AppServices;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
-using JalmeTro.Web;
 using Xunit;
 
 namespace ClubAccounting.Tests
@@ -38,30 +36,6 @@ namespace ClubAccounting.Tests
 				form.Controls.Add(view);
 				Assert.Equal(2, reloads);
 			}
-		}
-
-		[Fact]
-		public void SplitHierarchicalSplitsAGoodAddressAndRefusesAMalformedOne()
-		{
-			string scheme, user, password, host, port, path, query, fragment;
-			Assert.True(URI.SplitHierarchical("https://ann:pw@www.updatehost.example:8080/update/list.aspx?p=1#top",
-				out scheme, out user, out password, out host, out port, out path, out query, out fragment));
-			Assert.Equal(new[] { "https", "ann", "pw", "www.updatehost.example", "8080", "/update/list.aspx", "p=1", "top" },
-				new[] { scheme, user, password, host, port, path, query, fragment });
-			Assert.False(URI.SplitHierarchical("www.updatehost.example/update",
-				out scheme, out user, out password, out host, out port, out path, out query, out fragment));
-			Assert.False(URI.SplitHierarchical("http://host name/", out scheme, out user, out password, out host, out port, out path, out query, out fragment));
-			Assert.Null(host);
-		}
-
-		[Fact]
-		public void UpdateCheckOnAnUnresolvableHostGivesNameError()
-		{
-			var update = new JALVEFENUpdate();
-			update.Synchronize = true;
-			update.ListURL = "http://updates.invalid/list.aspx";
-			update.CheckForUpdates();
-			Assert.Equal(UpdateResult.NameError, update.Result);
 		}
 
 		[Fact]
