@@ -1,6 +1,7 @@
 // Stand-in for the third-party wizard library (namespace ActiproSoftware.Wizard, not available
 // here): Wizard, the control that shows a wizard's pages one at a time.
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -21,6 +22,7 @@ namespace ActiproSoftware.Wizard
 		private const int ButtonGap = 11;
 
 		private readonly WizardPageCollection pages;
+		private readonly Hashtable pageHeights = new Hashtable();
 		private readonly Panel pageArea = new Panel();
 		private readonly Panel buttonBar = new Panel();
 		private readonly Button backButton = new Button();
@@ -259,6 +261,44 @@ namespace ActiproSoftware.Wizard
 				Size = new Size(Math.Min(Width, host.ClientSize.Width - Left), Math.Min(Height, host.ClientSize.Height - Top));
 		}
 
+		/// <summary>
+		/// Once the page area is laid out, the selected page is given its height: after the layout
+		/// that found it short, as a form in the middle of its own layout doesn't move its controls.
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			if (IsHandleCreated && MissingHeight() > 0)
+				BeginInvoke(new MethodInvoker(FitSelectedPage));
+		}
+
+		/// <summary>
+		/// How much shorter the page area is than the selected page's height from its designer
+		/// (nothing before a page is shown or while the wizard is on no form).
+		/// </summary>
+		private int MissingHeight()
+		{
+			object height = selectedIndex >= 0 ? pageHeights[pages[selectedIndex]] : null;
+			if (FindForm() == null || height == null)
+				return 0;
+			return (int)height + pageArea.Padding.Vertical - pageArea.Height;
+		}
+
+		/// <summary>
+		/// Gives the selected page the height its designer gave it: where the page area is shorter
+		/// (under Mono a form without a control box comes out shorter than its ClientSize), the form
+		/// grows to fit, and an undocked wizard with it.
+		/// </summary>
+		private void FitSelectedPage()
+		{
+			int missing = MissingHeight();
+			if (missing <= 0)
+				return;
+			FindForm().Height += missing;
+			if (Dock == DockStyle.None)
+				Height += missing;
+		}
+
 		internal void PageAdded(WizardPage page)
 		{
 			page.Owner = this;
@@ -281,9 +321,13 @@ namespace ActiproSoftware.Wizard
 			WizardPage page = pages[selectedIndex];
 			if (old != null && old != page)
 				old.Visible = false;
+			// The height from the designer, taken before the page area first docks the page.
+			if (!pageHeights.Contains(page))
+				pageHeights[page] = page.Height;
 			pageArea.Padding = page.IsInteriorPage ? new Padding(16, HeaderHeight + 12, 16, 16) : Padding.Empty;
 			page.Dock = DockStyle.Fill;
 			page.Visible = true;
+			FitSelectedPage();
 			UpdateButtons();
 			pageArea.Invalidate();
 		}
