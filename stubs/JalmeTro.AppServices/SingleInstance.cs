@@ -32,7 +32,7 @@ namespace JalmeTro.AppServices
 		/// </summary>
 		public void Lock()
 		{
-			string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create);
+			string folder = Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)).FullName;
 			try
 			{
 				lockFile = new FileStream(Path.Combine(folder, mutexName), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
