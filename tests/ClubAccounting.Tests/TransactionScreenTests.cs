@@ -251,15 +251,17 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
-		public void DeletingAPurchaseWithADependentSaleWarnsAndDeletesBoth()
+		public void DeletingTwoSelectedRowsWithAPurchaseWarnsAndDeletesThemAndItsDependentSale()
 		{
 			Book(TransactionData.TransType.Interest, 25, 0);
 			Book(TransactionData.TransType.BuySecurity, 500, 50);
 			Book(TransactionData.TransType.SellSecurity, 300, 20);
+			Book(TransactionData.TransType.Interest, 4, 0);
 			using (ModalWatcher w = new ModalWatcher(Accept))
 			{
 				ViewEditTransactionsGrid results = Search();
 				Click(results, 1, false);
+				Find<CustomGridVirtual>(results, "grid").Selection.Add(new SourceGrid2.Position(4, 0));
 				Find<Button>(results, "DeleteButton").PerformClick();
 				Assert.Equal(2, w.Seen.Count);
 				Assert.StartsWith("You are attempting to remove a purchase that has dependent sales", w.Seen[1]);

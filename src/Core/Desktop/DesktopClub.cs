@@ -13,7 +13,7 @@ namespace JalmeTro.ClubAccounting.Desktop
 	/// <summary>
 	/// A club as the program works with it: its members, securities, cash accounts and options,
 	/// kept in its club file. Every change is written to the file at once and then reported to
-	/// the observers.
+	/// the observers (a delete without audit waits for the end of its batch).
 	/// </summary>
 	public class DesktopClub : Club, IObservable
 	{
@@ -370,12 +370,13 @@ namespace JalmeTro.ClubAccounting.Desktop
 			return Ledger.Load(transactionId);
 		}
 
-		/// <summary>Deletes the transaction with what it booked; audit re-derives what follows it.</summary>
+		/// <summary>Deletes the transaction with what it booked; audit re-derives what follows it, saves and tells the observers (without it, a silent step of a batch that RunAudit ends).</summary>
 		public void DeleteTransaction(int transactionId, bool audit)
 		{
 			DateTime date = Ledger.Delete(transactionId);
-			if (audit)
-				Ledger.Audit(date);
+			if (!audit)
+				return;
+			Ledger.Audit(date);
 			Changed();
 		}
 
