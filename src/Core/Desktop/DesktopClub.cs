@@ -304,10 +304,11 @@ namespace JalmeTro.ClubAccounting.Desktop
 			return a;
 		}
 
-		/// <summary>The account's short name.</summary>
+		/// <summary>The account's short name; "" for an id that names no account.</summary>
 		public string GetAccountName(int accountId)
 		{
-			return (string)db.Find("Accounts", accountId)["cca_brief_name"];
+			DataRow row = db.Find("Accounts", accountId);
+			return row == null ? "" : (string)row["cca_brief_name"];
 		}
 
 		/// <summary>The account's position in GetAccountIdList, or -1.</summary>
