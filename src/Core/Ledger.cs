@@ -91,6 +91,8 @@ namespace JalmeTro.ClubAccounting
 			}
 			int kind, dis;
 			Kinds(t, out kind, out dis);
+			if (kind == TAccount.CHARGES_PAID)
+				t.AccountIndex = 0;
 			t.ICA_Type = kind;
 			t.ICA_Dis_Type = dis;
 			t.Date = t.Date.Date;

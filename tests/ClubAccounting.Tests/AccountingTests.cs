@@ -283,6 +283,23 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
+		public void ChargesPaidByTheCompanyMoveNoCashButStayWithTheSecurityAndAreAllocated()
+		{
+			int ann = Member("Ann"), xyz = Security("XYZ");
+			Deposit(D(1, 1), ann, 1000, 0);
+			TransactionDelegate t = New(TransactionData.TransType.ChargesPaid, D(2, 1), bank);
+			t.GetData().SecurityIndex = xyz;
+			t.GetData().Amount = 3;
+			Save(t);
+
+			Assert.Equal(1000, Balance(bank, D(2, 1)));
+			Assert.Single(club.GetTransactionList(new ArrayList(new int[] { bank }), new ArrayList(), D(1, 1), D(2, 1), true));
+			Assert.Single(club.GetTransactionList(new ArrayList(), new ArrayList(new int[] { xyz }), D(1, 1), D(2, 1), true));
+			club.Distribute(2020, null, null);
+			Assert.Equal(-3m, club.db["Allocations"].Select("Member = " + ann + " AND Kind = " + TAccount.CHARGES_PAID)[0]["Amount"]);
+		}
+
+		[Fact]
 		public void ACharitableGiftOfSharesTakesThemFromTheLotsAndLoadsBackAsADonation()
 		{
 			Cash(bank, D(1, 1), 1000);
