@@ -680,14 +680,18 @@ namespace JalmeTro.ClubAccounting
 
 		/// <summary>
 		/// The unit value (club value over units) at the end of the date, or at the latest
-		/// valuation at or before it (atValuation); the starting value when there is no valuation
-		/// then, or no units.
+		/// valuation at or before it (atValuation; beginning balances value the club at their date
+		/// too); the starting value when there is no valuation then, or no units.
 		/// </summary>
 		internal decimal UnitValue(DateTime date, bool atValuation, int excludeId)
 		{
 			if (atValuation)
 			{
 				ArrayList dates = ValuationDates();
+				foreach (DataRow r in Txns.Select("ICA_Type IN (" + TAccount.OPENING_BALANCE_ACCOUNT + ", " + TAccount.OPENING_BALANCE_SECURITY
+					+ ", " + TAccount.OPENING_BALANCE_MEMBER + ", " + TAccount.OPENING_BALANCE_EARNINGS + ")"))
+					dates.Add(r["Date"]);
+				dates.Sort();
 				int i = dates.Count - 1;
 				while (i >= 0 && (DateTime)dates[i] > date)
 					i--;

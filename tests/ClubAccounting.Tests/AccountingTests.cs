@@ -420,6 +420,28 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
+		public void AfterASwitchoverDepositsAndWithdrawalsUseTheUnitValueOfTheBeginningBalances()
+		{
+			int ann = Member("Ann"), xyz = Security("XYZ");
+			Cash(bank, D(1, 1), 500);
+			TransactionDelegate t = New(TransactionData.TransType.BeginningBalanceSecurity, new DateTime(2018, 5, 1), bank);
+			t.GetData().SecurityIndex = xyz;
+			t.GetData().NumShares = 50;
+			t.GetData().Total = 1000;
+			Save(t);
+			t = New(TransactionData.TransType.BeginningBalanceMember, D(1, 1), 0);
+			t.GetData().MemberIndex = ann;
+			t.GetData().Amount = 1250;
+			t.GetData().Units = 125;
+			t.GetData().TypeIndex = TAccount.OPENING_BALANCE_MEMBER;
+			Save(t);
+
+			// 1500 for 125 units: 12 a unit.
+			Assert.Equal(135, Deposit(D(2, 1), ann, 120, 0));
+			Assert.Equal(1620, club.GetNewMemberWithdrawal(ann, D(3, 1)).Amount);
+		}
+
+		[Fact]
 		public void WithdrawalsPayUnitsTimesUnitValueLessTheFeeAndALaterPayoutStaysPendingUntilPaid()
 		{
 			int ann = Member("Ann"), bob = Member("Bob");
