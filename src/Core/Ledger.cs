@@ -1070,8 +1070,8 @@ namespace JalmeTro.ClubAccounting
 
 		/// <summary>
 		/// The account's reconciliation for the year: the items of the account up to the end of
-		/// the year not cleared in an earlier year (marked if cleared in this one), the ending
-		/// balance and state saved, and the sum cleared in earlier years.
+		/// the year not cleared in this or an earlier year (marked if cleared in a later one), the
+		/// ending balance and state saved, and the sum cleared in this and earlier years.
 		/// </summary>
 		internal ReconciliationData Reconciliation(int accountId, int year)
 		{
@@ -1094,7 +1094,7 @@ namespace JalmeTro.ClubAccounting
 				int id = (int)l["Transaction"];
 				if ((DateTime)l["Date"] > end)
 					continue;
-				if (cleared[id] != null && (int)cleared[id] < year)
+				if (cleared[id] != null && (int)cleared[id] <= year)
 				{
 					data.ReconciledBalance += (decimal)l["Cash"];
 					continue;
@@ -1116,11 +1116,12 @@ namespace JalmeTro.ClubAccounting
 			return data;
 		}
 
-		/// <summary>Stores the reconciliation: the items marked as cleared in its year, the ending balance and whether it is complete.</summary>
+		/// <summary>Stores the reconciliation: the items it lists marked as cleared in its year (those cleared before stay so), the ending balance and whether it is complete.</summary>
 		internal void SaveReconciliation(ReconciliationData data)
 		{
-			foreach (DataRow c in db["Cleared"].Select("Account = " + data.AccountId + " AND Year = " + data.Year))
-				db["Cleared"].Rows.Remove(c);
+			foreach (ReconciliationData.Item item in data.transList)
+				foreach (DataRow c in db["Cleared"].Select("Transaction = " + item.ID + " AND Year = " + data.Year))
+					db["Cleared"].Rows.Remove(c);
 			foreach (ReconciliationData.Item item in data.transList)
 				if (item.Marked)
 					db["Cleared"].Rows.Add(item.ID, data.AccountId, data.Year);

@@ -9,7 +9,7 @@ namespace JalmeTro.ClubAccounting
 	public class ReconciliationData
 	{
 		/// <summary>
-		/// A transaction of the account that has not been cleared in an earlier reconciliation.
+		/// A transaction of the account that has not been cleared in an earlier reconciliation or in this one as saved.
 		/// </summary>
 		public class Item
 		{
@@ -37,7 +37,7 @@ namespace JalmeTro.ClubAccounting
 		public ArrayList transList { get; } = new ArrayList();
 		/// <summary>The statement's ending balance.</summary>
 		public decimal EndBalance { get; set; }
-		/// <summary>The sum of the items cleared in earlier reconciliations.</summary>
+		/// <summary>The sum of the items cleared in earlier reconciliations and in this one as saved.</summary>
 		public decimal ReconciledBalance { get; internal set; }
 		/// <summary>True when the reconciliation is complete, false when saved to finish later.</summary>
 		public bool Complete { get; set; }

@@ -525,19 +525,11 @@ namespace ClubAccounting.Tests
 			data = club.GetReconciliationData(bank, 2020, false);
 			Assert.Equal(70, data.EndBalance);
 			Assert.True(data.Complete);
-			Assert.Equal(new bool[] { true, true, false }, Marks(data));
+			Assert.Equal(70, data.ReconciledBalance);
 			data = club.GetReconciliationData(bank, 2021, false);
 			Assert.Equal(70, data.ReconciledBalance);
 			Assert.Single(data.transList);
 			Assert.Equal(50, ((ReconciliationData.Item)data.transList[0]).Amount);
-		}
-
-		private static bool[] Marks(ReconciliationData data)
-		{
-			bool[] marks = new bool[data.transList.Count];
-			for (int i = 0; i < marks.Length; i++)
-				marks[i] = ((ReconciliationData.Item)data.transList[i]).Marked;
-			return marks;
 		}
 	}
 }

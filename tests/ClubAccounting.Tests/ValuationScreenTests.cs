@@ -260,10 +260,38 @@ namespace ClubAccounting.Tests
 			ReconciliationData data = club.GetReconciliationData(bank, year, false);
 			Assert.True(data.Complete);
 			Assert.Equal(70m, data.EndBalance);
-			List<bool> marks = new List<bool>();
+			Assert.Equal(70m, data.ReconciledBalance);
+			Assert.Single(data.transList);
+		}
+
+		[Fact]
+		public void AReconciliationReopenedCountsItsClearedItemsAndANewItemClearsAgainstANewBalance()
+		{
+			int year = DateTime.Now.Year;
+			Save(TransactionData.TransType.BeginningBalanceMoneyAccount, new DateTime(year, 1, 2), bank, 100);
+			Save(TransactionData.TransType.Expense, new DateTime(year, 1, 5), bank, 30);
+			ReconciliationData data = club.GetReconciliationData(bank, year, false);
 			foreach (ReconciliationData.Item item in data.transList)
-				marks.Add(item.Marked);
-			Assert.Equal(new[] { true, true, false }, marks);
+				item.Marked = true;
+			data.EndBalance = 70;
+			data.Complete = true;
+			club.SaveReconciliationData(data);
+			Save(TransactionData.TransType.OtherIncome, new DateTime(year, 2, 5), bank, 50);
+
+			Command("Reconcile");
+			ReconcileAccounts screen = (ReconcileAccounts)nav.Content;
+			GridVirtual grid = Field<GridVirtual>(screen, "grid1");
+			Assert.Equal("$0.00", Field<Label>(screen, "Difference2Label").Text);
+			Assert.Single(Rows(grid));
+			Click(grid, 1, 0);
+			Field<TextBox>(screen, "CashText").Text = "120.00";
+			Assert.Equal("$0.00", Field<Label>(screen, "Difference2Label").Text);
+			using (ModalWatcher w = new ModalWatcher())
+			{
+				Field<Button>(screen, "doneButton").PerformClick();
+				Assert.Single(w.Seen);
+			}
+			Assert.Equal(120m, club.GetReconciliationData(bank, year, false).ReconciledBalance);
 		}
 
 		[Fact]

@@ -565,8 +565,8 @@ namespace JalmeTro.ClubAccounting.Desktop
 		#region Reconciliation
 
 		/// <summary>
-		/// The account's reconciliation for the year: the saved one if any, else a new one with the
-		/// items not cleared in earlier reconciliations up to the end of the year.
+		/// The account's reconciliation for the year: the saved one if any, else a new one, with the
+		/// items up to the end of the year not cleared in it or in earlier reconciliations.
 		/// </summary>
 		public ReconciliationData GetReconciliationData(int accountId, int year, bool flag)
 		{
