@@ -13,8 +13,14 @@ namespace JalmeTro.ClubAccounting.Desktop
 		/// <summary>Offer an export of the club's data when the program closes.</summary>
 		public bool ShowBackupWarningOnExit { get; set; } = true;
 
-		/// <summary>The folder the last export went to.</summary>
-		public string ExportPath { get; set; } = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+		private string exportPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+
+		/// <summary>The folder the last export went to; empty means the default folder, the user's documents.</summary>
+		public string ExportPath
+		{
+			get { return exportPath; }
+			set { exportPath = value == "" ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) : value; }
+		}
 
 		/// <summary>The home page fetches current prices when the maintenance contract allows it.</summary>
 		public bool HomePageDownloadsOnlinePrices { get; internal set; } = true;
