@@ -91,6 +91,8 @@ namespace JalmeTro.ClubAccounting
 			}
 			int kind, dis;
 			Kinds(t, out kind, out dis);
+			if (kind == TAccount.CHARGES_PAID)
+				t.AccountIndex = 0;
 			t.ICA_Type = kind;
 			t.ICA_Dis_Type = dis;
 			t.Date = t.Date.Date;
@@ -678,14 +680,18 @@ namespace JalmeTro.ClubAccounting
 
 		/// <summary>
 		/// The unit value (club value over units) at the end of the date, or at the latest
-		/// valuation at or before it (atValuation); the starting value when there is no valuation
-		/// then, or no units.
+		/// valuation at or before it (atValuation; beginning balances value the club at their date
+		/// too); the starting value when there is no valuation then, or no units.
 		/// </summary>
 		internal decimal UnitValue(DateTime date, bool atValuation, int excludeId)
 		{
 			if (atValuation)
 			{
 				ArrayList dates = ValuationDates();
+				foreach (DataRow r in Txns.Select("ICA_Type IN (" + TAccount.OPENING_BALANCE_ACCOUNT + ", " + TAccount.OPENING_BALANCE_SECURITY
+					+ ", " + TAccount.OPENING_BALANCE_MEMBER + ", " + TAccount.OPENING_BALANCE_EARNINGS + ")"))
+					dates.Add(r["Date"]);
+				dates.Sort();
 				int i = dates.Count - 1;
 				while (i >= 0 && (DateTime)dates[i] > date)
 					i--;
@@ -1064,8 +1070,8 @@ namespace JalmeTro.ClubAccounting
 
 		/// <summary>
 		/// The account's reconciliation for the year: the items of the account up to the end of
-		/// the year not cleared in an earlier year (marked if cleared in this one), the ending
-		/// balance and state saved, and the sum cleared in earlier years.
+		/// the year not cleared in this or an earlier year (marked if cleared in a later one), the
+		/// ending balance and state saved, and the sum cleared in this and earlier years.
 		/// </summary>
 		internal ReconciliationData Reconciliation(int accountId, int year)
 		{
@@ -1088,7 +1094,7 @@ namespace JalmeTro.ClubAccounting
 				int id = (int)l["Transaction"];
 				if ((DateTime)l["Date"] > end)
 					continue;
-				if (cleared[id] != null && (int)cleared[id] < year)
+				if (cleared[id] != null && (int)cleared[id] <= year)
 				{
 					data.ReconciledBalance += (decimal)l["Cash"];
 					continue;
@@ -1110,11 +1116,12 @@ namespace JalmeTro.ClubAccounting
 			return data;
 		}
 
-		/// <summary>Stores the reconciliation: the items marked as cleared in its year, the ending balance and whether it is complete.</summary>
+		/// <summary>Stores the reconciliation: the items it lists marked as cleared in its year (those cleared before stay so), the ending balance and whether it is complete.</summary>
 		internal void SaveReconciliation(ReconciliationData data)
 		{
-			foreach (DataRow c in db["Cleared"].Select("Account = " + data.AccountId + " AND Year = " + data.Year))
-				db["Cleared"].Rows.Remove(c);
+			foreach (ReconciliationData.Item item in data.transList)
+				foreach (DataRow c in db["Cleared"].Select("Transaction = " + item.ID + " AND Year = " + data.Year))
+					db["Cleared"].Rows.Remove(c);
 			foreach (ReconciliationData.Item item in data.transList)
 				if (item.Marked)
 					db["Cleared"].Rows.Add(item.ID, data.AccountId, data.Year);

@@ -283,6 +283,23 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
+		public void ChargesPaidByTheCompanyMoveNoCashButStayWithTheSecurityAndAreAllocated()
+		{
+			int ann = Member("Ann"), xyz = Security("XYZ");
+			Deposit(D(1, 1), ann, 1000, 0);
+			TransactionDelegate t = New(TransactionData.TransType.ChargesPaid, D(2, 1), bank);
+			t.GetData().SecurityIndex = xyz;
+			t.GetData().Amount = 3;
+			Save(t);
+
+			Assert.Equal(1000, Balance(bank, D(2, 1)));
+			Assert.Single(club.GetTransactionList(new ArrayList(new int[] { bank }), new ArrayList(), D(1, 1), D(2, 1), true));
+			Assert.Single(club.GetTransactionList(new ArrayList(), new ArrayList(new int[] { xyz }), D(1, 1), D(2, 1), true));
+			club.Distribute(2020, null, null);
+			Assert.Equal(-3m, club.db["Allocations"].Select("Member = " + ann + " AND Kind = " + TAccount.CHARGES_PAID)[0]["Amount"]);
+		}
+
+		[Fact]
 		public void ACharitableGiftOfSharesTakesThemFromTheLotsAndLoadsBackAsADonation()
 		{
 			Cash(bank, D(1, 1), 1000);
@@ -403,6 +420,28 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
+		public void AfterASwitchoverDepositsAndWithdrawalsUseTheUnitValueOfTheBeginningBalances()
+		{
+			int ann = Member("Ann"), xyz = Security("XYZ");
+			Cash(bank, D(1, 1), 500);
+			TransactionDelegate t = New(TransactionData.TransType.BeginningBalanceSecurity, new DateTime(2018, 5, 1), bank);
+			t.GetData().SecurityIndex = xyz;
+			t.GetData().NumShares = 50;
+			t.GetData().Total = 1000;
+			Save(t);
+			t = New(TransactionData.TransType.BeginningBalanceMember, D(1, 1), 0);
+			t.GetData().MemberIndex = ann;
+			t.GetData().Amount = 1250;
+			t.GetData().Units = 125;
+			t.GetData().TypeIndex = TAccount.OPENING_BALANCE_MEMBER;
+			Save(t);
+
+			// 1500 for 125 units: 12 a unit.
+			Assert.Equal(135, Deposit(D(2, 1), ann, 120, 0));
+			Assert.Equal(1620, club.GetNewMemberWithdrawal(ann, D(3, 1)).Amount);
+		}
+
+		[Fact]
 		public void WithdrawalsPayUnitsTimesUnitValueLessTheFeeAndALaterPayoutStaysPendingUntilPaid()
 		{
 			int ann = Member("Ann"), bob = Member("Bob");
@@ -486,19 +525,11 @@ namespace ClubAccounting.Tests
 			data = club.GetReconciliationData(bank, 2020, false);
 			Assert.Equal(70, data.EndBalance);
 			Assert.True(data.Complete);
-			Assert.Equal(new bool[] { true, true, false }, Marks(data));
+			Assert.Equal(70, data.ReconciledBalance);
 			data = club.GetReconciliationData(bank, 2021, false);
 			Assert.Equal(70, data.ReconciledBalance);
 			Assert.Single(data.transList);
 			Assert.Equal(50, ((ReconciliationData.Item)data.transList[0]).Amount);
-		}
-
-		private static bool[] Marks(ReconciliationData data)
-		{
-			bool[] marks = new bool[data.transList.Count];
-			for (int i = 0; i < marks.Length; i++)
-				marks[i] = ((ReconciliationData.Item)data.transList[i]).Marked;
-			return marks;
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace JalmeTro.ClubAccounting.Desktop
 	/// <summary>
 	/// A club as the program works with it: its members, securities, cash accounts and options,
 	/// kept in its club file. Every change is written to the file at once and then reported to
-	/// the observers.
+	/// the observers (a delete without audit waits for the end of its batch).
 	/// </summary>
 	public class DesktopClub : Club, IObservable
 	{
@@ -304,10 +304,11 @@ namespace JalmeTro.ClubAccounting.Desktop
 			return a;
 		}
 
-		/// <summary>The account's short name.</summary>
+		/// <summary>The account's short name; "" for an id that names no account.</summary>
 		public string GetAccountName(int accountId)
 		{
-			return (string)db.Find("Accounts", accountId)["cca_brief_name"];
+			DataRow row = db.Find("Accounts", accountId);
+			return row == null ? "" : (string)row["cca_brief_name"];
 		}
 
 		/// <summary>The account's position in GetAccountIdList, or -1.</summary>
@@ -370,12 +371,13 @@ namespace JalmeTro.ClubAccounting.Desktop
 			return Ledger.Load(transactionId);
 		}
 
-		/// <summary>Deletes the transaction with what it booked; audit re-derives what follows it.</summary>
+		/// <summary>Deletes the transaction with what it booked; audit re-derives what follows it, saves and tells the observers (without it, a silent step of a batch that RunAudit ends).</summary>
 		public void DeleteTransaction(int transactionId, bool audit)
 		{
 			DateTime date = Ledger.Delete(transactionId);
-			if (audit)
-				Ledger.Audit(date);
+			if (!audit)
+				return;
+			Ledger.Audit(date);
 			Changed();
 		}
 
@@ -563,8 +565,8 @@ namespace JalmeTro.ClubAccounting.Desktop
 		#region Reconciliation
 
 		/// <summary>
-		/// The account's reconciliation for the year: the saved one if any, else a new one with the
-		/// items not cleared in earlier reconciliations up to the end of the year.
+		/// The account's reconciliation for the year: the saved one if any, else a new one, with the
+		/// items up to the end of the year not cleared in it or in earlier reconciliations.
 		/// </summary>
 		public ReconciliationData GetReconciliationData(int accountId, int year, bool flag)
 		{
