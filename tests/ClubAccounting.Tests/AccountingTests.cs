@@ -325,7 +325,7 @@ namespace ClubAccounting.Tests
 		public void BeginningBalancesOfAnAccountASecurityAndAMember()
 		{
 			int xyz = Security("XYZ"), ann = Member("Ann");
-			Cash(bank, D(1, 1), 700);
+			Cash(bank, D(1, 1), 900);
 			TransactionDelegate t = New(TransactionData.TransType.BeginningBalanceSecurity, D(1, 1), bank);
 			t.GetData().SecurityIndex = xyz;
 			t.GetData().NumShares = 10;
@@ -339,11 +339,14 @@ namespace ClubAccounting.Tests
 			t.GetData().TypeIndex = TAccount.OPENING_BALANCE_MEMBER;
 			Save(t);
 
-			Assert.Equal(700, Balance(bank, D(1, 1)));
+			Assert.Equal(900, Balance(bank, D(1, 1)));
 			Assert.Equal("10@300", Lots(xyz, D(1, 1)));
 			Assert.Equal(new DateTime(2018, 5, 1), ((CLot)club.getSaleableSecurityBlocks(xyz, D(1, 1), 0)[0]).Date);
 			Assert.Equal(100, Units(ann));
-			Assert.Equal(10, AccountingBusinessLogic.GetUnitValue(club, D(1, 1), false, true, false, 0));
+			Assert.Equal(12, AccountingBusinessLogic.GetUnitValue(club, D(1, 1), false, true, false, 0));
+			// The beginning balances value the club at their date: deposits and withdrawals after them use that unit value.
+			Assert.Equal(110, Deposit(D(2, 1), ann, 120, 0));
+			Assert.Equal(1320, club.GetNewMemberWithdrawal(ann, D(3, 1)).Amount);
 		}
 
 		[Fact]
@@ -417,28 +420,6 @@ namespace ClubAccounting.Tests
 					d.Payment = 450;
 			club.EnterMemberDeposits(edit, ((MemberTransaction)((ArrayList)groups[0])[0]).Id, null);
 			Assert.Equal(30, Units(bob));
-		}
-
-		[Fact]
-		public void AfterASwitchoverDepositsAndWithdrawalsUseTheUnitValueOfTheBeginningBalances()
-		{
-			int ann = Member("Ann"), xyz = Security("XYZ");
-			Cash(bank, D(1, 1), 500);
-			TransactionDelegate t = New(TransactionData.TransType.BeginningBalanceSecurity, new DateTime(2018, 5, 1), bank);
-			t.GetData().SecurityIndex = xyz;
-			t.GetData().NumShares = 50;
-			t.GetData().Total = 1000;
-			Save(t);
-			t = New(TransactionData.TransType.BeginningBalanceMember, D(1, 1), 0);
-			t.GetData().MemberIndex = ann;
-			t.GetData().Amount = 1250;
-			t.GetData().Units = 125;
-			t.GetData().TypeIndex = TAccount.OPENING_BALANCE_MEMBER;
-			Save(t);
-
-			// 1500 for 125 units: 12 a unit.
-			Assert.Equal(135, Deposit(D(2, 1), ann, 120, 0));
-			Assert.Equal(1620, club.GetNewMemberWithdrawal(ann, D(3, 1)).Amount);
 		}
 
 		[Fact]
