@@ -5,6 +5,7 @@ using System.Data.SqlTypes;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
 using Xunit;
+using static ClubAccounting.Tests.TestClubs;
 
 namespace ClubAccounting.Tests
 {
@@ -33,22 +34,6 @@ namespace ClubAccounting.Tests
 		private static DateTime D(int month, int day)
 		{
 			return new DateTime(2020, month, day);
-		}
-
-		private int Security(string name)
-		{
-			DesktopSecurity s = club.Factory.MakeSecurity(club);
-			s.cse_name = name;
-			club.AddSecurityData(s);
-			return s.ID;
-		}
-
-		private int Member(string last)
-		{
-			DesktopMember m = club.Factory.MakeMember(club);
-			m.LastName = last;
-			club.AddMemberData(m);
-			return m.ID;
 		}
 
 		/// <summary>A transaction as NewTransaction starts it: type, date and account id.</summary>
@@ -138,23 +123,14 @@ namespace ClubAccounting.Tests
 					d.Fee = fee;
 				}
 			club.EnterMemberDeposits(list, 0, null);
-			return Units(member);
-		}
-
-		private decimal Units(int member)
-		{
-			decimal units = 0;
-			foreach (MemberTransaction m in club.GetMemberTransactionList())
-				if (m.MemberId == member)
-					units += m.Units;
-			return units;
+			return Units(club, member);
 		}
 
 		[Fact]
 		public void PurchasesAddLotsSalesTakeThePickedLotsAndSplitsChangeTheirShares()
 		{
 			Cash(broker, D(1, 1), 10000);
-			int xyz = Security("XYZ");
+			int xyz = Security(club, "XYZ");
 			Buy(xyz, D(1, 10), 100, 1000);
 			int second = Buy(xyz, D(2, 10), 50, 1000);
 			Assert.Equal(8000, Balance(broker, D(2, 10)));
@@ -190,7 +166,7 @@ namespace ClubAccounting.Tests
 		public void SpinoffsAndMergersMoveTheBasisToTheSecuritiesReceived()
 		{
 			Cash(broker, D(1, 1), 5000);
-			int old = Security("Old"), spun = Security("Spun"), buyer = Security("Buyer");
+			int old = Security(club, "Old"), spun = Security(club, "Spun"), buyer = Security(club, "Buyer");
 			Buy(old, D(1, 10), 100, 1000);
 
 			// 80 percent of the basis left to Old, 10 Spun at 20 received: Old's price is 8, so
@@ -231,7 +207,7 @@ namespace ClubAccounting.Tests
 		public void IncomeExpensesTransfersAndDividendsMoveTheAccountsTheyName()
 		{
 			Cash(bank, D(1, 1), 1000);
-			int xyz = Security("XYZ");
+			int xyz = Security(club, "XYZ");
 			Buy(xyz, D(1, 2), 10, 100);
 
 			TransactionDelegate t = New(TransactionData.TransType.SecurityDividendOrDistribution, D(2, 1), broker);
@@ -285,7 +261,7 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void ChargesPaidByTheCompanyMoveNoCashButStayWithTheSecurityAndAreAllocated()
 		{
-			int ann = Member("Ann"), xyz = Security("XYZ");
+			int ann = Member(club, "", "Ann"), xyz = Security(club, "XYZ");
 			Deposit(D(1, 1), ann, 1000, 0);
 			TransactionDelegate t = New(TransactionData.TransType.ChargesPaid, D(2, 1), bank);
 			t.GetData().SecurityIndex = xyz;
@@ -303,7 +279,7 @@ namespace ClubAccounting.Tests
 		public void ACharitableGiftOfSharesTakesThemFromTheLotsAndLoadsBackAsADonation()
 		{
 			Cash(bank, D(1, 1), 1000);
-			int xyz = Security("XYZ");
+			int xyz = Security(club, "XYZ");
 			Buy(xyz, D(1, 2), 10, 100);
 			ArrayList shares = new ArrayList();
 			CLot lot = new CLot();
@@ -324,7 +300,7 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void BeginningBalancesOfAnAccountASecurityAndAMember()
 		{
-			int xyz = Security("XYZ"), ann = Member("Ann");
+			int xyz = Security(club, "XYZ"), ann = Member(club, "", "Ann");
 			Cash(bank, D(1, 1), 900);
 			TransactionDelegate t = New(TransactionData.TransType.BeginningBalanceSecurity, D(1, 1), bank);
 			t.GetData().SecurityIndex = xyz;
@@ -342,7 +318,7 @@ namespace ClubAccounting.Tests
 			Assert.Equal(900, Balance(bank, D(1, 1)));
 			Assert.Equal("10@300", Lots(xyz, D(1, 1)));
 			Assert.Equal(new DateTime(2018, 5, 1), ((CLot)club.getSaleableSecurityBlocks(xyz, D(1, 1), 0)[0]).Date);
-			Assert.Equal(100, Units(ann));
+			Assert.Equal(100, Units(club, ann));
 			Assert.Equal(12, AccountingBusinessLogic.GetUnitValue(club, D(1, 1), false, true, false, 0));
 			// The beginning balances value the club at their date: deposits and withdrawals after them use that unit value.
 			Assert.Equal(110, Deposit(D(2, 1), ann, 120, 0));
@@ -353,7 +329,7 @@ namespace ClubAccounting.Tests
 		public void DeletingAPurchaseWithItsDependentSalesAndAuditingAfterABackDatedPurchase()
 		{
 			Cash(broker, D(1, 1), 10000);
-			int xyz = Security("XYZ");
+			int xyz = Security(club, "XYZ");
 			Buy(xyz, D(1, 10), 100, 1000);
 			TransactionDelegate split = New(TransactionData.TransType.StockSplit, D(6, 1), broker);
 			split.GetData().SecurityIndex = xyz;
@@ -381,8 +357,8 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void AValuationSetsTheUnitValueFromItsDateOnWhichDepositsBuyUnitsAtAndFeesBuyNone()
 		{
-			int ann = Member("Ann"), bob = Member("Bob");
-			int xyz = Security("XYZ");
+			int ann = Member(club, "", "Ann"), bob = Member(club, "", "Bob");
+			int xyz = Security(club, "XYZ");
 			Assert.Equal(100, Deposit(D(1, 1), ann, 1000, 0));
 			TransactionDelegate t = New(TransactionData.TransType.BuySecurity, D(1, 2), bank);
 			t.GetData().SecurityIndex = xyz;
@@ -419,13 +395,13 @@ namespace ClubAccounting.Tests
 				if (d.MemberId == bob)
 					d.Payment = 450;
 			club.EnterMemberDeposits(edit, ((MemberTransaction)((ArrayList)groups[0])[0]).Id, null);
-			Assert.Equal(30, Units(bob));
+			Assert.Equal(30, Units(club, bob));
 		}
 
 		[Fact]
 		public void WithdrawalsPayUnitsTimesUnitValueLessTheFeeAndALaterPayoutStaysPendingUntilPaid()
 		{
-			int ann = Member("Ann"), bob = Member("Bob");
+			int ann = Member(club, "", "Ann"), bob = Member(club, "", "Bob");
 			Deposit(D(1, 1), ann, 1000, 0);
 			Deposit(D(1, 1), bob, 500, 0);
 
@@ -438,7 +414,7 @@ namespace ClubAccounting.Tests
 			w.IsFull = true;
 			club.SaveMemberWithdrawal(w, null);
 			Assert.Equal(510, Balance(bank, D(2, 1)));
-			Assert.Equal(0, Units(ann));
+			Assert.Equal(0, Units(club, ann));
 			Assert.False(club.GetMemberData(ann).IsActive);
 
 			w = club.GetNewMemberWithdrawal(bob, D(3, 1));
@@ -453,14 +429,14 @@ namespace ClubAccounting.Tests
 			club.SaveMemberWithdrawal(w, null);
 			Assert.Empty(club.GetPendingWithdrawals());
 			Assert.Equal(306, Balance(bank, D(4, 1)));
-			Assert.Equal(30, Units(bob));
+			Assert.Equal(30, Units(club, bob));
 		}
 
 		[Fact]
 		public void DistributeAllocatesTheYearsIncomeAndExpensesByUnits()
 		{
-			int ann = Member("Ann"), bob = Member("Bob");
-			int xyz = Security("XYZ");
+			int ann = Member(club, "", "Ann"), bob = Member(club, "", "Bob");
+			int xyz = Security(club, "XYZ");
 			Deposit(D(1, 1), ann, 1000, 0);
 			Deposit(D(1, 1), bob, 3000, 0);
 			TransactionDelegate t = New(TransactionData.TransType.SecurityDividendOrDistribution, D(6, 1), bank);

@@ -8,6 +8,7 @@ using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
 using Xunit;
+using static ClubAccounting.Tests.ModalWatcher;
 using static ClubAccounting.Tests.TestClubs;
 
 namespace ClubAccounting.Tests
@@ -47,27 +48,6 @@ namespace ClubAccounting.Tests
 			return f;
 		}
 
-		/// <summary>Clicks the button of a message box or dialog with the text given.</summary>
-		private static bool Answer(Form f, string button)
-		{
-			foreach (Control c in f.Controls)
-				if (c is Button && c.Text == button)
-				{
-					f.BeginInvoke((MethodInvoker)((Button)c).PerformClick);
-					return true;
-				}
-			return false;
-		}
-
-		private int Member(string first, string last)
-		{
-			DesktopMember m = club.Factory.MakeMember(club);
-			m.FirstName = first;
-			m.LastName = last;
-			club.AddMemberData(m);
-			return m.ID;
-		}
-
 		/// <summary>Payments of the members, booked as the deposit screen books them.</summary>
 		private void Deposit(DateTime date, params decimal[] payments)
 		{
@@ -77,15 +57,6 @@ namespace ClubAccounting.Tests
 			for (int i = 0; i < payments.Length; i++)
 				((MemberDepositList.MemberDeposit)list.DepositList[i]).Payment = payments[i];
 			club.EnterMemberDeposits(list, 0, null);
-		}
-
-		private decimal Units(int member)
-		{
-			decimal units = 0;
-			foreach (MemberTransaction m in club.GetMemberTransactionList())
-				if (m.MemberId == member)
-					units += m.Units;
-			return units;
 		}
 
 		private double Balance(DateTime date)
@@ -125,10 +96,10 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void DepositsEnteredOnTheScreenBuyUnitsAndFeesBuyNone()
 		{
-			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			int ann = Member(club, "Ann", "Smith"), bob = Member(club, "Bob", "Jones");
 			var screen = new AddEnterMemberDeposits(club);
 			using (Form f = Show(screen))
-			using (var w = new ModalWatcher(m => Answer(m, "OK")))
+			using (var w = new ModalWatcher(m => Press(m, "OK")))
 			{
 				Field<TextBox>(screen, "PaymentText").Text = "100";
 				Field<TextBox>(screen, "FeeText").Text = "5";
@@ -138,24 +109,22 @@ namespace ClubAccounting.Tests
 				Assert.StartsWith(string.Format("You have recorded member deposits of {0:c} in Payments and {1:c} in fees to your Bank account.", 200m, 10m), w.Seen[0]);
 			}
 			// Before any valuation a unit is worth $10.00.
-			Assert.Equal(10, Units(ann));
-			Assert.Equal(10, Units(bob));
+			Assert.Equal(10, Units(club, ann));
+			Assert.Equal(10, Units(club, bob));
 			Assert.Equal(210, Balance(DateTime.Today));
 		}
 
 		[Fact]
 		public void AFullWithdrawalSavedOnTheDetailsScreenPaysTheUnitsLessTheFeeInCashAndShares()
 		{
-			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			int ann = Member(club, "Ann", "Smith"), bob = Member(club, "Bob", "Jones");
 			Deposit(lastYear, 1000, 500);
-			DesktopSecurity acme = club.Factory.MakeSecurity(club);
-			acme.cse_name = "Acme";
-			club.AddSecurityData(acme);
+			int acme = Security(club, "Acme");
 			TransactionDelegate t = new TransactionDelegate(club);
 			t.GetData().Type = TransactionData.TransType.BuySecurity;
 			t.GetData().Date = lastYear;
 			t.GetData().AccountIndex = bank;
-			t.GetData().SecurityIndex = acme.ID;
+			t.GetData().SecurityIndex = acme;
 			t.GetData().NumShares = 10;
 			t.GetData().NetTotal = t.GetData().Total = 500;
 			t.SaveToClub(null);
@@ -181,7 +150,7 @@ namespace ClubAccounting.Tests
 					});
 					return true;
 				}
-				return m is WithdrawalConfirmDialog && Answer(m, "OK");
+				return m is WithdrawalConfirmDialog && Press(m, "OK");
 			}))
 			{
 				Assert.Equal("1000.00", Field<TextBox>(screen, "AmountText").Text);
@@ -190,16 +159,16 @@ namespace ClubAccounting.Tests
 				Assert.True(screen.SaveData());
 				Assert.Equal(new[] { "Stock Withdrawal", "Withdrawal Confirmation" }, w.Seen);
 			}
-			Assert.Equal(0, Units(ann));
+			Assert.Equal(0, Units(club, ann));
 			Assert.False(club.GetMemberData(ann).IsActive);
-			Assert.Equal(6, AccountingBusinessLogic.GetSecurityShares(club, acme.ID, date, 0));
+			Assert.Equal(6, AccountingBusinessLogic.GetSecurityShares(club, acme, date, 0));
 			Assert.Equal(1000 - 790, Balance(date));
 		}
 
 		[Fact]
 		public void APendingWithdrawalIsPaidOutOnTheCompleteScreen()
 		{
-			int ann = Member("Ann", "Smith");
+			int ann = Member(club, "Ann", "Smith");
 			Deposit(lastYear, 1000);
 			Withdrawal pending = club.GetNewMemberWithdrawal(ann, lastYear.AddMonths(1));
 			pending.Units = 20;
@@ -213,7 +182,7 @@ namespace ClubAccounting.Tests
 
 			var screen = new WithdrawMemberComplete(club, ann);
 			using (Form f = Show(screen))
-			using (var w = new ModalWatcher(m => m is WithdrawalConfirmDialog && Answer(m, "OK")))
+			using (var w = new ModalWatcher(m => m is WithdrawalConfirmDialog && Press(m, "OK")))
 			{
 				Assert.Equal(Format.Currency(195.0), Field<Label>(screen, "DollarsData").Text);
 				Field<DateTimePicker>(screen, "PayoutDateEdit").Value = lastYear.AddMonths(2);
@@ -221,7 +190,7 @@ namespace ClubAccounting.Tests
 				Assert.Equal(new[] { "Withdrawal Confirmation" }, w.Seen);
 			}
 			Assert.Empty(club.GetPendingWithdrawals());
-			Assert.Equal(80, Units(ann));
+			Assert.Equal(80, Units(club, ann));
 			Assert.Equal(1000, Balance(lastYear.AddMonths(2).AddDays(-1)));
 			Assert.Equal(805, Balance(lastYear.AddMonths(2)));
 		}
@@ -229,7 +198,7 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void TheAllocationScreenAllocatesLastYearsExpensesByUnits()
 		{
-			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			int ann = Member(club, "Ann", "Smith"), bob = Member(club, "Bob", "Jones");
 			Deposit(lastYear, 1000, 3000);
 			TransactionDelegate t = new TransactionDelegate(club);
 			t.GetData().Type = TransactionData.TransType.Expense;

@@ -53,6 +53,24 @@ namespace ClubAccounting.Tests
 			return field != null ? (string)field.GetValue(f) : f.Text;
 		}
 
+		/// <summary>
+		/// Clicks the button with the text given in a window, once the watcher's tick is over (a
+		/// click may open the next window).
+		/// </summary>
+		public static bool Press(Form f, string text)
+		{
+			foreach (Control c in f.Controls)
+			{
+				Button b = c as Button;
+				if (b != null && b.Text.Replace("&", "") == text)
+				{
+					f.BeginInvoke((MethodInvoker)b.PerformClick);
+					return true;
+				}
+			}
+			return false;
+		}
+
 		public void Dispose()
 		{
 			timer.Stop();

@@ -31,10 +31,7 @@ namespace ClubAccounting.Tests
 			bank = TestClubs.Account(club, "Bank");
 			adams = Member("Adams", "1 Elm St, Apt 2");
 			baker = Member("Baker", "9 Oak Rd");
-			DesktopSecurity s = club.Factory.MakeSecurity(club);
-			s.cse_name = "XYZ";
-			club.AddSecurityData(s);
-			xyz = s.ID;
+			xyz = TestClubs.Security(club, "XYZ");
 
 			MemberDepositList list = club.GetNewMemberDepositList(false);
 			list.TransactionDate = D(1, 5);

@@ -48,6 +48,35 @@ namespace ClubAccounting.Tests
 			return a.cca_id;
 		}
 
+		/// <summary>Adds a security of the name given to the club; returns its id.</summary>
+		public static int Security(DesktopClub club, string name)
+		{
+			DesktopSecurity s = club.Factory.MakeSecurity(club);
+			s.cse_name = name;
+			club.AddSecurityData(s);
+			return s.ID;
+		}
+
+		/// <summary>Adds a member of the names given to the club; returns its id.</summary>
+		public static int Member(DesktopClub club, string first, string last)
+		{
+			DesktopMember m = club.Factory.MakeMember(club);
+			m.FirstName = first;
+			m.LastName = last;
+			club.AddMemberData(m);
+			return m.ID;
+		}
+
+		/// <summary>The member's units, the sum of the units of its member transactions.</summary>
+		public static decimal Units(DesktopClub club, int member)
+		{
+			decimal units = 0;
+			foreach (MemberTransaction m in club.GetMemberTransactionList())
+				if (m.MemberId == member)
+					units += m.Units;
+			return units;
+		}
+
 		/// <summary>A private field of a form or screen.</summary>
 		public static T Field<T>(object o, string name)
 		{

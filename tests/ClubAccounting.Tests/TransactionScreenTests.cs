@@ -6,6 +6,7 @@ using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
 using Xunit;
+using static ClubAccounting.Tests.ModalWatcher;
 
 namespace ClubAccounting.Tests
 {
@@ -53,24 +54,6 @@ namespace ClubAccounting.Tests
 		private static void Raise(Control control, string method, EventArgs e)
 		{
 			control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-		}
-
-		/// <summary>
-		/// Clicks the button with the text given in a window, once the watcher's tick is over (a
-		/// click may open the next window).
-		/// </summary>
-		private static bool Press(Form f, string text)
-		{
-			foreach (Control c in f.Controls)
-			{
-				Button b = c as Button;
-				if (b != null && b.Text.Replace("&", "") == text)
-				{
-					f.BeginInvoke((MethodInvoker)b.PerformClick);
-					return true;
-				}
-			}
-			return false;
 		}
 
 		/// <summary>The user who accepts: OK in the confirm and lot dialogs and in the message boxes, Yes to the questions.</summary>

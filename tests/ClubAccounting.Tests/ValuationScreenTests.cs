@@ -63,15 +63,12 @@ namespace ClubAccounting.Tests
 			Save(TransactionData.TransType.BeginningBalanceMoneyAccount, new DateTime(2020, 1, 1), broker, 5000);
 			foreach (string name in new[] { "Alpha", "Beta" })
 			{
-				DesktopSecurity s = club.Factory.MakeSecurity(club);
-				s.cse_name = name;
-				club.AddSecurityData(s);
 				TransactionDelegate t = new TransactionDelegate(club);
 				TransactionData d = t.GetData();
 				d.Type = TransactionData.TransType.BuySecurity;
 				d.Date = new DateTime(2020, 1, 2);
 				d.AccountIndex = broker;
-				d.SecurityIndex = s.ID;
+				d.SecurityIndex = Security(club, name);
 				d.NumShares = name == "Alpha" ? 10 : 20;
 				d.PricePerShare = 1000 / d.NumShares;
 				d.NetTotal = d.Total = 1000;

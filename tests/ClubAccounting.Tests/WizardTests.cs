@@ -7,6 +7,7 @@ using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
 using JalmeTro.ClubAccounting.JALVEFEN;
 using Xunit;
+using static ClubAccounting.Tests.ModalWatcher;
 using static ClubAccounting.Tests.TestClubs;
 
 namespace ClubAccounting.Tests
@@ -46,50 +47,12 @@ namespace ClubAccounting.Tests
 			return w.Pages[w.SelectedIndex].Name;
 		}
 
-		/// <summary>Clicks the button of a message box or dialog with the text given.</summary>
-		private static bool Answer(Form f, string button)
-		{
-			foreach (Control c in f.Controls)
-				if (c is Button && c.Text == button)
-				{
-					f.BeginInvoke((MethodInvoker)((Button)c).PerformClick);
-					return true;
-				}
-			return false;
-		}
-
-		private int Security(string name)
-		{
-			DesktopSecurity s = club.Factory.MakeSecurity(club);
-			s.cse_name = name;
-			club.AddSecurityData(s);
-			return s.ID;
-		}
-
-		private int Member(string first, string last)
-		{
-			DesktopMember m = club.Factory.MakeMember(club);
-			m.FirstName = first;
-			m.LastName = last;
-			club.AddMemberData(m);
-			return m.ID;
-		}
-
-		private decimal Units(int member)
-		{
-			decimal units = 0;
-			foreach (MemberTransaction m in club.GetMemberTransactionList())
-				if (m.MemberId == member)
-					units += m.Units;
-			return units;
-		}
-
 		[Fact]
 		public void ThePreMeetingWizardsDepositStepBooksTheDeposits()
 		{
-			int ann = Member("Ann", "Smith"), bob = Member("Bob", "Jones");
+			int ann = Member(club, "Ann", "Smith"), bob = Member(club, "Bob", "Jones");
 			using (var wizard = new FormMonthlyPreMeetingWizard(club, new JalmeTro.AppServices.ProductMaintenance()))
-			using (var w = new ModalWatcher(m => Answer(m, "OK")))
+			using (var w = new ModalWatcher(m => Press(m, "OK")))
 			{
 				wizard.Show();
 				Click(wizard, "PreMeetingWizard", "nextButton");
@@ -101,13 +64,13 @@ namespace ClubAccounting.Tests
 				deposits.GetType().GetMethod("PaymentText_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(deposits, new object[] { null, EventArgs.Empty });
 				Click(wizard, "PreMeetingWizard", "nextButton");
 				Assert.Equal("EnterDepositsConfirmPage", Page(wizard, "PreMeetingWizard"));
-				Assert.Equal(0, Units(ann));
+				Assert.Equal(0, Units(club, ann));
 				Click(wizard, "PreMeetingWizard", "nextButton");
 				Assert.Equal("EnterWithdrawalQueryPage", Page(wizard, "PreMeetingWizard"));
 			}
 			// Before any valuation a unit is worth $10.00.
-			Assert.Equal(10, Units(ann));
-			Assert.Equal(10, Units(bob));
+			Assert.Equal(10, Units(club, ann));
+			Assert.Equal(10, Units(club, bob));
 			Assert.Equal(200, AccountingBusinessLogic.GetAccountBalance(club, bank, DateTime.Today, 0));
 		}
 
@@ -144,13 +107,13 @@ namespace ClubAccounting.Tests
 		public void TheYearEndWizardsAllocationStepDistributesTheYearClosed()
 		{
 			int year = DateTime.Now.Year - 1;
-			int ann = Member("Ann", "Smith");
+			int ann = Member(club, "Ann", "Smith");
 			MemberDepositList list = club.GetNewMemberDepositList(false);
 			list.TransactionDate = new DateTime(year, 1, 15);
 			list.DepositorListIndex = bank;
 			((MemberDepositList.MemberDeposit)list.DepositList[0]).Payment = 1000;
 			club.EnterMemberDeposits(list, 0, null);
-			int acme = Security("Acme");
+			int acme = Security(club, "Acme");
 			TransactionDelegate t = new TransactionDelegate(club);
 			TransactionData d = t.GetData();
 			d.Type = TransactionData.TransType.SecurityDividendOrDistribution;
@@ -161,7 +124,7 @@ namespace ClubAccounting.Tests
 			d.Amount = 40;
 			t.SaveToClub(null);
 			using (var wizard = new FormYearEndWizard(club, new JalmeTro.AppServices.ProductMaintenance()))
-			using (var w = new ModalWatcher(m => Answer(m, "OK")))
+			using (var w = new ModalWatcher(m => Press(m, "OK")))
 			{
 				wizard.Show();
 				Click(wizard, "YearEndWizard", "nextButton");
@@ -179,10 +142,10 @@ namespace ClubAccounting.Tests
 		[Fact]
 		public void TheSwitchoverPathBooksASecurityBeginningBalance()
 		{
-			int acme = Security("Acme");
+			int acme = Security(club, "Acme");
 			DateTime bought = new DateTime(DateTime.Now.Year - 3, 5, 1);
 			using (var wizard = new FormClubStartupSwitchoverWizard(club, null))
-			using (var w = new ModalWatcher(m => Answer(m, "OK")))
+			using (var w = new ModalWatcher(m => Press(m, "OK")))
 			{
 				wizard.Show();
 				Field<RadioButton>(Field<StartupMethod>(wizard, "startupMethod1"), "SwitchoverRadio").Checked = true;
