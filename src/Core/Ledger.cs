@@ -1120,11 +1120,12 @@ namespace JalmeTro.ClubAccounting
 		internal void SaveReconciliation(ReconciliationData data)
 		{
 			foreach (ReconciliationData.Item item in data.transList)
-				foreach (DataRow c in db["Cleared"].Select("Transaction = " + item.ID + " AND Year = " + data.Year))
+			{
+				foreach (DataRow c in db["Cleared"].Select("Account = " + data.AccountId + " AND Transaction = " + item.ID + " AND Year = " + data.Year))
 					db["Cleared"].Rows.Remove(c);
-			foreach (ReconciliationData.Item item in data.transList)
 				if (item.Marked)
 					db["Cleared"].Rows.Add(item.ID, data.AccountId, data.Year);
+			}
 			DataRow[] saved = db["Reconciliations"].Select("Account = " + data.AccountId + " AND Year = " + data.Year);
 			DataRow row = saved.Length > 0 ? saved[0] : db["Reconciliations"].Rows.Add(data.AccountId, data.Year);
 			row["EndBalance"] = data.EndBalance;

@@ -487,6 +487,15 @@ namespace ClubAccounting.Tests
 			Assert.Equal(70, data.ReconciledBalance);
 			Assert.Single(data.transList);
 			Assert.Equal(50, ((ReconciliationData.Item)data.transList[0]).Amount);
+
+			// A transfer cleared in one account stays cleared there when the other account is reconciled.
+			club.SaveTransferCash(D(3, 1), bank, broker, 20, 0, "", null);
+			data = club.GetReconciliationData(bank, 2020, false);
+			foreach (ReconciliationData.Item item in data.transList)
+				item.Marked = item.Amount == -20;
+			club.SaveReconciliationData(data);
+			club.SaveReconciliationData(club.GetReconciliationData(broker, 2020, false));
+			Assert.Equal(50, club.GetReconciliationData(bank, 2020, false).ReconciledBalance);
 		}
 	}
 }
