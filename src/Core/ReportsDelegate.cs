@@ -162,18 +162,6 @@ namespace JalmeTro.ClubAccounting
 			}
 		}
 
-		/// <summary>Gives every decimal at least two places, so that amounts show as they are written.</summary>
-		private static DataSet TwoPlaces(DataSet data)
-		{
-			foreach (DataTable t in data.Tables)
-				foreach (DataColumn c in t.Columns)
-					if (c.DataType == typeof(decimal))
-						foreach (DataRow r in t.Rows)
-							if (!(r[c] is DBNull))
-								r[c] = (decimal)r[c] + 0.00m;
-			return data;
-		}
-
 		private static void Progress(IProgressHandler progress, double fraction)
 		{
 			if (progress != null)
@@ -204,7 +192,7 @@ namespace JalmeTro.ClubAccounting
 				securities += Math.Round((decimal)s.shares * (decimal)s.price, 2);
 			summary.Rows.Add(reportDate.Date, cash, securities, cash + securities, Math.Round(Units(0, reportDate), 4),
 				Math.Round(club.Ledger.UnitValue(reportDate, false, 0), 4), startDate.Date, Math.Round(club.Ledger.UnitValue(startDate, false, 0), 4));
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>
@@ -235,7 +223,7 @@ namespace JalmeTro.ClubAccounting
 				members.Rows[i]["Page"] = onePerPage ? i + 1 : 1;
 				Progress(progress, 0.1 + 0.8 * (i + 1) / memberIds.Count);
 			}
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>
@@ -288,7 +276,7 @@ namespace JalmeTro.ClubAccounting
 				}
 			}
 			Progress(progress, 0.9);
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>
@@ -367,7 +355,7 @@ namespace JalmeTro.ClubAccounting
 				Totals(dist, "Security", distSubtotals, "Cash", "Reinvested");
 				Totals(cash, "Transaction", cashSubtotals, "Amount");
 			}
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>The sum of a column of the lines with a lot or account (of: "Lot", "Account"), of the security (0: any).</summary>
@@ -406,7 +394,7 @@ namespace JalmeTro.ClubAccounting
 						(int)l["Member"] > 0 ? MemberName(l["Member"]) : Description(r), l["Cash"], balance);
 				}
 			}
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>AddressTable: the members' names and addresses, one label each.</summary>
@@ -421,7 +409,7 @@ namespace JalmeTro.ClubAccounting
 				table.Rows.Add(m.Name, m.Street1, m.Street2, (m.City + ", " + m.State + " " + m.Zip).Trim(' ', ','),
 					m.CountryIndex > 0 && m.CountryIndex < countries.Count ? countries[m.CountryIndex] : "");
 			}
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>The members' names, addresses and contact details as CSV lines (string), a header line first.</summary>
@@ -465,7 +453,7 @@ namespace JalmeTro.ClubAccounting
 				r["Percent"] = total == 0 ? 0 : Math.Round(100 * (decimal)r["Value"] / total, 2);
 			Table(data, "Info", "Club|Date:date|Total Value:decimal|Units:decimal|Unit Value:decimal").Rows.Add(club.Name, date.Date, total,
 				Math.Round(Units(0, date), 4), Math.Round(club.Ledger.UnitValue(date, false, 0), 4));
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>
@@ -505,7 +493,7 @@ namespace JalmeTro.ClubAccounting
 			summary.Rows.Add("Long Term Gains", longTerm);
 			summary.Rows.Add("Capital Gain Distributions", distributions);
 			summary.Rows.Add("Total", shortTerm + longTerm + distributions);
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>
@@ -526,7 +514,7 @@ namespace JalmeTro.ClubAccounting
 			DataTable summary = Table(data, "SummaryTable", "Transaction|Amount:decimal");
 			Totals(table, "Transaction", summary, "Amount");
 			summary.Rows.Add("Total", table.Rows.Count == 0 ? 0m : table.Compute("Sum(Amount)", ""));
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>Adds a row with the text given first and 0 in every other column.</summary>
@@ -586,7 +574,7 @@ namespace JalmeTro.ClubAccounting
 			DataRow per = ZeroRow(perUnit, "Per Unit");
 			for (int i = 1; i < perUnit.Columns.Count && units != 0; i++)
 				per[i] = Math.Round((decimal)sums[i] / units, 4);
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>
@@ -607,7 +595,7 @@ namespace JalmeTro.ClubAccounting
 			table.DefaultView.Sort = "Security, Date";
 			data.Tables.Remove(table);
 			data.Tables.Add(table.DefaultView.ToTable());
-			return TwoPlaces(data);
+			return data;
 		}
 
 		/// <summary>
@@ -633,7 +621,7 @@ namespace JalmeTro.ClubAccounting
 							basis += lot.CostBasis;
 						table.Rows.Add(date, Math.Round(s.shares, 4), (decimal)s.price, Math.Round((decimal)s.shares * (decimal)s.price, 2), Math.Round((decimal)basis, 2));
 					}
-			return TwoPlaces(data);
+			return data;
 		}
 
 		#endregion

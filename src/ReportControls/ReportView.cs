@@ -183,6 +183,11 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 			{
 				return ((DateTime)value).ToString("d");
 			}
+			if (value is decimal)
+			{
+				// At least two places, so that amounts show as they are written.
+				return ((decimal)value + 0.00m).ToString();
+			}
 			return value == null ? "" : value.ToString();
 		}
 
