@@ -196,7 +196,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             pen.SectorIndex = CompanySectorCombo.SelectedIndex;
             pen.IndustryIndex = CompanyIndustryCombo.SelectedIndex;
                         
-            // isNew decides between add and update. It is set only by NewData and LoadData.
+            // isNew decides between add and update. It is set by NewData and LoadData, and cleared
+            // after an add.
             if (this.isNew)
             {
                 this.Club.AddSecurityData(pen);
@@ -205,6 +206,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
                 foreach (int id in this.Club.GetSecurityIdList())
                     if (this.Club.GetSecurityData(id).ID == pen.ID)
                         this.securityId = id;
+                this.isNew = false;
             }
             else
             {
