@@ -644,6 +644,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             {
                obj.Payment = oldValue;
             }
+            this.currentList.DefaultPayment = oldValue;
 
             // Show new values
             this.displayTotals();
@@ -668,6 +669,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             {
                obj.Fee = oldValue;
             }
+            this.currentList.DefaultFee = oldValue;
 
             // Show new values
             this.displayTotals();

@@ -48,6 +48,12 @@ namespace ClubAccounting.Tests
 			return f;
 		}
 
+		/// <summary>Calls an event handler of a screen as its control raises it.</summary>
+		private static void Handle(Control screen, string handler, EventArgs e)
+		{
+			screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, e });
+		}
+
 		/// <summary>Payments of the members, booked as the deposit screen books them.</summary>
 		private void Deposit(DateTime date, params decimal[] payments)
 		{
@@ -103,15 +109,21 @@ namespace ClubAccounting.Tests
 			{
 				Field<TextBox>(screen, "PaymentText").Text = "100";
 				Field<TextBox>(screen, "FeeText").Text = "5";
-				foreach (string handler in new[] { "PaymentText_Validated", "FeeText_Validated" })
-					screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+				// The defaults are left twice; a payment typed into a row in between stays.
+				for (int pass = 0; pass < 2; pass++)
+				{
+					if (pass == 1)
+						Handle(screen, "editGrid1_SettingCellValue", new CellEventArgs { Row = 1, Column = Field<Column>(screen, "colPayment"), Value = 50m });
+					Handle(screen, "PaymentText_Validated", EventArgs.Empty);
+					Handle(screen, "FeeText_Validated", EventArgs.Empty);
+				}
 				Assert.True(screen.Done());
-				Assert.StartsWith(string.Format("You have recorded member deposits of {0:c} in Payments and {1:c} in fees to your Bank account.", 200m, 10m), w.Seen[0]);
+				Assert.StartsWith(string.Format("You have recorded member deposits of {0:c} in Payments and {1:c} in fees to your Bank account.", 150m, 10m), w.Seen[0]);
 			}
 			// Before any valuation a unit is worth $10.00.
 			Assert.Equal(10, Units(club, ann));
-			Assert.Equal(10, Units(club, bob));
-			Assert.Equal(210, Balance(DateTime.Today));
+			Assert.Equal(5, Units(club, bob));
+			Assert.Equal(160, Balance(DateTime.Today));
 		}
 
 		[Fact]
@@ -142,8 +154,7 @@ namespace ClubAccounting.Tests
 					// 4 shares at $50, then the lots they come from as the dialog proposes them.
 					m.BeginInvoke((MethodInvoker)delegate
 					{
-						m.GetType().GetMethod("editGrid1_SettingCellValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m,
-							new object[] { null, new CellEventArgs { Column = Field<Column>(m, "colWithdraw"), Row = 0, Value = 4m } });
+						Handle(m, "editGrid1_SettingCellValue", new CellEventArgs { Column = Field<Column>(m, "colWithdraw"), Row = 0, Value = 4m });
 						Click(m, "okButton2");
 						Application.DoEvents();
 						Click(m, "okButton2");
