@@ -34,16 +34,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.club = club;
 			this.clubObserver.Model = this.club;
 			this.clubObserver.ModelChanged += new EventHandler(clubObserver_ModelChanged);
-			// The full and active member lists are built once here. Later rebuilds of the combo
-			// reuse them.
-			members = this.club.GetMemberIdList();
-			activeMembers = new ArrayList();
-			foreach(int memberid in members)
-			{
-				DesktopMember item = club.GetMemberData(memberid);
-				if (item.IsActive)
-					activeMembers.Add(memberid);
-			}
 			// Defaults the type to Paid In, which is item 0.
 			this.TypeCombo.SelectedIndex = 0;
 		}
@@ -84,6 +74,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.UnitsText.Text = "";
 			this.RemarksText.Text = "";
 			this.ShowInactivesCheck.Checked = false;
+			this.TypeCombo.SelectedIndex = 0;
 		}
 
 		public override void LoadData(TransactionDelegate TDelegate)
@@ -91,22 +82,23 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.TDelegate = TDelegate;
 			TransactionData Data = TDelegate.GetData();
 
-			// The stored member index refers to the full list, so inactives are shown first. The
-			// explicit rebuild covers a checkbox that was already checked, which raises no
-			// CheckedChanged.
+			// The stored member index is a member identifier that may belong to an inactive member,
+			// so inactives are shown first. The explicit rebuild covers a checkbox that was already
+			// checked, which raises no CheckedChanged.
 			this.ShowInactivesCheck.Checked = true; // show inactives to show this member!
 			this.SetupMembersList();
 			
-			if(Data.MemberIndex >= 0 && Data.MemberIndex < this.SelectMemberCombo.Items.Count)
-				this.SelectMemberCombo.SelectedIndex = Data.MemberIndex;
+			if(members.Contains(Data.MemberIndex))
+				this.SelectMemberCombo.SelectedIndex = members.IndexOf(Data.MemberIndex);
 
 			this.AmountText.Text = Data.Amount.ToString();
 			this.UnitsText.Text = Data.Units.ToString();
 			this.RemarksText.Text = Data.Remarks;
-			// Only the earnings type changes the selection. Any other type keeps whatever type is
-			// already selected.
+			// The earnings type selects Earnings; any other type selects Paid In.
 			if (Data.TypeIndex == TAccount.OPENING_BALANCE_EARNINGS)
 				this.TypeCombo.SelectedIndex = 1;
+			else
+				this.TypeCombo.SelectedIndex = 0;
 		}
 
 		public override void SetData(TransactionDelegate TDelegate)
@@ -311,6 +303,16 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		private void SetupMembersList()
 		{
+			// Takes a fresh identifier list on each call, so members added through the Add New
+			// Member link appear after the club model changes.
+			members = this.club.GetMemberIdList();
+			activeMembers = new ArrayList();
+			foreach(int memberid in members)
+			{
+				DesktopMember item = club.GetMemberData(memberid);
+				if (item.IsActive)
+					activeMembers.Add(memberid);
+			}
 			this.SelectMemberCombo.Items.Clear();
 
 			foreach(int memberId in ShowInactivesCheck.Checked ? members : activeMembers)

@@ -146,8 +146,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		}
 
 		/// <summary>
-		/// Puts a new member editor on the member page: the editor takes the club's members when
-		/// it is made, so one made before a member was added would not offer that member.
+		/// Puts a new member editor on the member page, the club's first member selected (NewData
+		/// on a used one whose inactive box is ticked selects none).
 		/// </summary>
 		private void NewMemberEditor()
 		{
