@@ -145,7 +145,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		{
 			if (rowNumber > ExpandedRow) 
 			{
-				if (rowNumber < ExpandedRow + ExpandedLength - 1) 
+				if (rowNumber <= ExpandedRow + ExpandedLength) 
 				{
 					return ExpandedRow;
 				} 

@@ -89,6 +89,18 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
+		public void EveryRowOfAnOpenSubTableMapsBackToTheRowItOpensUnder()
+		{
+			using (CollapseGrid grid = new CollapseGrid())
+			{
+				// Data row 1 opens on its two member shares: rows 2 to 4, a header and the shares.
+				grid.ExpandedRow = 1;
+				grid.ExpandedLength = 2;
+				Assert.Equal(new[] { 0, 1, 1, 1, 1, 2 }, Array.ConvertAll(new[] { 0, 1, 2, 3, 4, 5 }, grid.IndexRowNumber));
+			}
+		}
+
+		[Fact]
 		public void TheMainPageLinkColumnRaisesCellClick()
 		{
 			Column image = new Column { Text = null, IsLink = true, NotSelectable = true };
