@@ -28,6 +28,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		public void Init(JalmeTro.ClubAccounting.Desktop.DesktopClub club)
 		{
 			currentClub = club;
+			MethodCombo.Items.Clear();
 			MethodCombo.Items.Add("By member");
 			MethodCombo.Items.Add("By ownership share");
 			MethodCombo.SelectedIndex = 0;
