@@ -727,7 +727,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
         newVal = false;
 
 			}
-			LoadSecurities(sentDate, false);
+			LoadSecurities(SelectedDate, false);
 			ReloadGrid();
 		}
 
