@@ -111,7 +111,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             // 
             // okButton
             // 
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Font = new System.Drawing.Font("Trebuchet MS", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.okButton.Location = new System.Drawing.Point(125, 263);
             this.okButton.Name = "okButton";
@@ -206,6 +205,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
             ValidateClass verify = new ValidateClass();
 
             string name = FileText.Text;
+            // okButton has no DialogResult of its own, so an empty name keeps the dialog open.
             if (!verify.CheckEmptyText(name, "File Name"))
                 return;
 
