@@ -724,7 +724,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
             public void OnKeyPress(SourceGrid2.PositionKeyPressEventArgs e)
             {
-				owner.OnCellEvent(owner.CellKeyPress, e, System.EventArgs.Empty);
+				owner.OnCellEvent(owner.CellKeyPress, e, e.KeyPressEventArgs);
             }
         }
 
