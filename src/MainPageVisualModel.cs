@@ -53,7 +53,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
     }
 
     public override object Clone (bool p_bReadOnly) {
-      return new customVisualModel (this, p_bReadOnly);
+      return new MainPageVisualModel (this, p_bReadOnly);
     }
   }
 }
