@@ -398,7 +398,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			Cleared2Label.Text = ClearedBalance.ToString("$0.00");
 			// The statement balance is parsed again on every recalculation; CashText_TextChanged
 			// only calls this after CheckDecimal accepts the text.
-			startBalance = Decimal.Parse(CashText.Text);
+			if(!Decimal.TryParse(CashText.Text, out startBalance)) {
+				doneButton.Enabled = false;
+				return;
+			}
 			// Difference is statement balance minus the selected items minus the already
 			// reconciled balance, rounded to cents. Example: 500.00 - 120.00 - 380.00 = 0.00,
 			// which enables Done.
@@ -420,6 +423,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			ValidateClass valid = new ValidateClass();
 			if(valid.CheckDecimal(s, "Ending Cash Balance")) {
 				Recalc();
+			} else {
+				doneButton.Enabled = false;
 			}
 		}
 		private void disableControls() {

@@ -247,6 +247,12 @@ namespace ClubAccounting.Tests
 			grid.Selection.Add(new Position(2, 0));
 			Field<TextBox>(screen, "CashText").Text = "70.00";
 			Assert.Equal("$0.00", Field<Label>(screen, "Difference2Label").Text);
+			// A balance that is not a number turns Done off, also when a click on a row recalculates.
+			using (new ModalWatcher())
+				Field<TextBox>(screen, "CashText").Text = "70.00x";
+			screen.GetType().GetMethod("OnCbClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, null });
+			Assert.False(Field<Button>(screen, "doneButton").Enabled);
+			Field<TextBox>(screen, "CashText").Text = "70.00";
 			using (ModalWatcher w = new ModalWatcher())
 			{
 				Field<Button>(screen, "doneButton").PerformClick();
