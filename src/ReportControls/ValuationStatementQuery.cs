@@ -35,6 +35,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 		/// </summary>
 		static private System.Data.SqlTypes.SqlInt32 _savedReportDate = System.Data.SqlTypes.SqlInt32.Null;
 		static private System.Data.SqlTypes.SqlInt32 _savedStartDate = System.Data.SqlTypes.SqlInt32.Null;
+		static private string _savedReportDateText = null;
+		static private string _savedStartDateText = null;
 
 		public ValuationStatementQuery(DesktopClub club) : base(club)
 		{
@@ -94,14 +96,22 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 			if (!_savedStartDate.IsNull)
 			{
 				// Indexes are only valid while the valuation list is unchanged since the preview;
-				// a shorter list makes this assignment throw.
-				StartDateCombo.SelectedIndex = _savedStartDate.Value;
+				// otherwise the saved date text is looked up instead.
+				int index = _savedStartDate.Value;
+				if (index < 0 || index >= StartDateCombo.Items.Count || (string) StartDateCombo.Items[index] != _savedStartDateText)
+					index = StartDateCombo.FindStringExact(_savedStartDateText);
+				if (index >= 0)
+					StartDateCombo.SelectedIndex = index;
 				_savedStartDate = System.Data.SqlTypes.SqlInt32.Null;
 			}
 
 			if (!_savedReportDate.IsNull)
 			{
-				ValuationCombo.SelectedIndex = _savedReportDate.Value;
+				int index = _savedReportDate.Value;
+				if (index < 0 || index >= ValuationCombo.Items.Count || (string) ValuationCombo.Items[index] != _savedReportDateText)
+					index = ValuationCombo.FindStringExact(_savedReportDateText);
+				if (index >= 0)
+					ValuationCombo.SelectedIndex = index;
 				_savedReportDate = System.Data.SqlTypes.SqlInt32.Null;
 			}
 		}
@@ -282,6 +292,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 				// Saved before building the report because Host.Content replaces this control.
 				_savedReportDate = ValuationCombo.SelectedIndex;
 				_savedStartDate = StartDateCombo.SelectedIndex;
+				_savedReportDateText = (string) ValuationCombo.SelectedItem;
+				_savedStartDateText = (string) StartDateCombo.SelectedItem;
 
 				ReportsDelegate reports = new ReportsDelegate(Club);
 				DataSet data = reports.GetValuationStatementData(ReportDate, StartDate, dlg);
