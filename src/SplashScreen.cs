@@ -58,6 +58,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					form.progressBar1.Value = 0;
 				}
 				form.progressBar1.Value++;
+				Application.DoEvents();
 			}
 
 			form.Dispose();
