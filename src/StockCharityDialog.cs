@@ -519,7 +519,11 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			{
 				if (e.Column == colDonate)
 				{
-					((SecurityList) DataList[e.Row] ).donatedAmount = (decimal)e.Value;
+					decimal donated = (decimal)e.Value;
+					if (donated >= 0 && donated <= (decimal)((SecurityList) DataList[e.Row]).security.shares)
+					{
+						((SecurityList) DataList[e.Row] ).donatedAmount = donated;
+					}
 				}
 				if (e.Column == colPrice)
 				{
@@ -534,7 +538,11 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 				if (e.Column == colDonate)
 				{
 					LotList list = (LotList) DataList[e.Row];
-					list.withdrawnShares = (decimal) e.Value;
+					decimal withdrawn = (decimal) e.Value;
+					if (withdrawn >= 0 && withdrawn <= (decimal)list.lot.Shares)
+					{
+						list.withdrawnShares = withdrawn;
+					}
 				}
 				RecalcBlocks();
 				editGrid1.RowCount = DataList.Count;
