@@ -124,7 +124,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		public void DisableTask ( int taskNumber )
 		{
-			if( taskNumber <= totalTasks && taskNumber < 20 )
+			if( taskNumber >= 0 && taskNumber < totalTasks && taskNumber < 20 )
 			{
 				taskArray[taskNumber].taskPicture.Enabled = false;
 				taskArray[taskNumber].taskLabel.Enabled = false;
@@ -133,7 +133,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		public void EnableTask ( int taskNumber )
 		{
-			if( taskNumber <= totalTasks && taskNumber < 20 )
+			if( taskNumber >= 0 && taskNumber < totalTasks && taskNumber < 20 )
 			{
 				taskArray[taskNumber].taskPicture.Enabled = true;
 				taskArray[taskNumber].taskLabel.Enabled = true;
@@ -142,13 +142,13 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		public void TaskIncomplete ( int i )
 		{
-			if(i <= totalTasks && i < 20)
+			if(i >= 0 && i < totalTasks && i < 20)
 				taskArray[i].taskPicture.Image = uncheckedBox;
 		}
 
 		public void TaskComplete ( int i )
 		{
-			if(i <= totalTasks && i < 20)
+			if(i >= 0 && i < totalTasks && i < 20)
 				taskArray[i].taskPicture.Image = checkedBox;
 		}
 
