@@ -14,9 +14,10 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
         public ValidateClass()
         {
-            // IsMatch looks for the pattern anywhere in the string, so text before or after a
-            // matching part still passes.
-            SSNRegEx = new Regex(@"\d{3}-\d{2}-\d{4}");
+            // The SSN pattern must match the whole string. For the other patterns IsMatch looks
+            // for the pattern anywhere in the string, so text before or after a matching part
+            // still passes.
+            SSNRegEx = new Regex(@"^\d{3}-\d{2}-\d{4}\z");
             EmailRegEx = new Regex(@"\S+@\S+\.\S+");
             DecimalRegEx = new Regex(@"[0-9]*\.?[0-9]*");
         }
