@@ -489,9 +489,11 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			currentWithdrawal.IsFull = currentIsFull;
 
 			//set amount and units
-			currentWithdrawal.Amount = Decimal.Parse(AmountText.Text);
-			// Amount is checked before Units and fees are parsed, so a non-positive amount stops
-			// the save before any later parse can throw.
+			// Text that is not a number reads as 0. Amount is checked before Units and fees are
+			// parsed, so a non-positive amount stops the save before any later parse can throw.
+			decimal amount;
+			Decimal.TryParse(AmountText.Text, out amount);
+			currentWithdrawal.Amount = amount;
 			if (currentWithdrawal.Amount <= 0)
 			{
 				MessageBox.Show("Error in total value of the withdrawal: Must be a positive number.");
