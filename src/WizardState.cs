@@ -61,11 +61,13 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		}
 
 		/// <summary>
-		/// A comment line uses a task slot with status Comment but no progress node. Its name
-		/// fields keep whatever that slot held before.
+		/// A comment line uses a task slot with status Comment but no progress node. The line
+		/// text is kept in name1.
 		/// </summary>
 		public void AddLine( string line )
 		{
+			Tasks[NumTasks].name1     = line;
+			Tasks[NumTasks].name2     = "";
 			Tasks[NumTasks].status    = TaskStatus.Comment;
 			tasksList.AddLine(line);
 
@@ -127,13 +129,16 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		/// <summary>
 		/// Save returns the whole 25-slot array, including unused default entries. Those have
-		/// status 0, and the matching case runs for that value. Comment entries are shown as lines
+		/// no names and are skipped. Comment entries are shown as lines
 		/// but take no slot here.
 		/// </summary>
 		public void Load(TaskObject[] SavedTasks)
 		{
 			foreach(TaskObject i in SavedTasks)
 			{
+				if(i.name1 == null && i.name2 == null)
+					continue;
+
 				switch(i.status)
 				{
 					case TaskStatus.Comment:
@@ -172,8 +177,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		/// <summary>
 		/// The list position i is used as the task index. This only holds when NumTasks was zero
-		/// before the call and the saved list holds no Comment items. Comment items still take a
-		/// slot through AddTask and get no status call.
+		/// before the call. Comment items take a slot through AddLine and get no status call.
 		/// </summary>
 		public void LoadFromClub()
 		{
@@ -184,6 +188,12 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			for(int i=0;i<List.Count;i++)
 			{
 				WizardStateInfo.TaskItem item = (WizardStateInfo.TaskItem)List[i];
+
+				if(item.status == TaskStatus.Comment)
+				{
+					AddLine( item.name1+item.name2 );
+					continue;
+				}
 
 				AddTask( item.name1,item.name2 );
 
