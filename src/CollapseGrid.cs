@@ -54,7 +54,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			get {return expandedRow;}
 		}
 
-		protected override void changeshit() 
+		protected override void StyleGrid() 
 		{
 			Grid.Selection.SelectionMode = SourceGrid2.GridSelectionMode.Row;
 			

@@ -316,7 +316,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		/// Hook called when a grid is attached, after FixedRows is set, so subclasses can restyle
 		/// the grid's selection and border.
 		/// </summary>
-		protected virtual void changeshit() {}
+		protected virtual void StyleGrid() {}
 
 		//Scroll the grid to the top
 		public void ScrollToTop() {
@@ -349,7 +349,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 					{
 						// Row 0 is the fixed header row; data row n is grid row n + 1.
 						grid.FixedRows = 1;
-						changeshit();
+						StyleGrid();
 
 						
 						headerCell.BindToGrid(grid);

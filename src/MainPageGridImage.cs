@@ -23,7 +23,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 		}
 		
 		
-		protected override void changeshit() {
+		protected override void StyleGrid() {
 			Grid.Selection.SelectionMode = SourceGrid2.GridSelectionMode.Row;
 			Grid.Selection.Border = new RectangleBorder(new Border(System.Drawing.Color.Transparent, 0));
 			Grid.BorderStyle = System.Windows.Forms.BorderStyle.None;

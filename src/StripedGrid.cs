@@ -16,7 +16,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			HeaderCell.VisualModel = HeaderAppearance;
 		}
 
-		protected override void changeshit()
+		protected override void StyleGrid()
 		{
 			Grid.Selection.SelectionMode = GridSelectionMode.Row;
 		}
