@@ -145,21 +145,21 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
             // Reads the security by its key. The fields below then overwrite whatever the controls
             // held.
-            DesktopSecurity pen = this.Club.GetSecurityData(securityId);
+            DesktopSecurity security = this.Club.GetSecurityData(securityId);
 
-            SecurityText.Text = pen.cse_name;
-            TickerText.Text = pen.cse_symbol;
-            RemarksText.Text = pen.cse_description;
+            SecurityText.Text = security.cse_name;
+            TickerText.Text = security.cse_symbol;
+            RemarksText.Text = security.cse_description;
             // Maps stored type and subtype back to the TypeCombo index, the inverse of SaveData.
             // For example, type 1 with subtype 2 gives index 1, and type 2 gives index 3.
-            TypeCombo.SelectedIndex = (pen.cse_type == 1 ? pen.cse_subtype - 1 : pen.cse_type + 1);
-            DRPYesRadio.Checked = pen.drip;
-            TaxYesRadio.Checked = pen.tax_free;
-            UseYesRadio.Checked = pen.uses_average_cost;
-            CalcYesRadio.Checked = pen.CalculateReturnsForEntireHistory;
-            CompanySizeCombo.SelectedIndex = pen.SizeIndex;
-            CompanySectorCombo.SelectedIndex = pen.SectorIndex;
-            CompanyIndustryCombo.SelectedIndex = pen.IndustryIndex;
+            TypeCombo.SelectedIndex = (security.cse_type == 1 ? security.cse_subtype - 1 : security.cse_type + 1);
+            DRPYesRadio.Checked = security.drip;
+            TaxYesRadio.Checked = security.tax_free;
+            UseYesRadio.Checked = security.uses_average_cost;
+            CalcYesRadio.Checked = security.CalculateReturnsForEntireHistory;
+            CompanySizeCombo.SelectedIndex = security.SizeIndex;
+            CompanySectorCombo.SelectedIndex = security.SectorIndex;
+            CompanyIndustryCombo.SelectedIndex = security.IndustryIndex;
 
             // Checking Yes to false does not check its No partner, so each No is set explicitly.
             // Without this, a loaded false value could leave both buttons unchecked.
@@ -171,47 +171,47 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
         public void SaveData()
         {
-            DesktopSecurity pen;
+            DesktopSecurity security;
 
             // A new security comes from the club factory. An existing one is fetched again by key,
             // so any fields not on this form keep their stored values.
             if (this.isNew)
-                pen = this.Club.Factory.MakeSecurity(this.Club);
+                security = this.Club.Factory.MakeSecurity(this.Club);
             else
-                pen = this.Club.GetSecurityData(securityId);
+                security = this.Club.GetSecurityData(securityId);
 
-            pen.cse_name = SecurityText.Text;
-            pen.cse_symbol = TickerText.Text;
+            security.cse_name = SecurityText.Text;
+            security.cse_symbol = TickerText.Text;
             // Indices 0 to 2 (stock, REIT, other publicly traded) share type 1 and are told apart
             // by subtype. Indices 3 and 4 become types 2 and 3 with subtype 1. For example, index
             // 4 is stored as type 3, subtype 1.
-            pen.cse_type = (TypeCombo.SelectedIndex < 3 ? 1 : TypeCombo.SelectedIndex - 1);
-            pen.cse_subtype = (TypeCombo.SelectedIndex < 3 ? TypeCombo.SelectedIndex + 1 : 1);
-            pen.cse_description = RemarksText.Text;
-            pen.drip = DRPYesRadio.Checked;
-            pen.tax_free = TaxYesRadio.Checked;
-            pen.uses_average_cost = UseYesRadio.Checked;
-            pen.CalculateReturnsForEntireHistory = CalcYesRadio.Checked;
-            pen.SizeIndex = CompanySizeCombo.SelectedIndex;
-            pen.SectorIndex = CompanySectorCombo.SelectedIndex;
-            pen.IndustryIndex = CompanyIndustryCombo.SelectedIndex;
+            security.cse_type = (TypeCombo.SelectedIndex < 3 ? 1 : TypeCombo.SelectedIndex - 1);
+            security.cse_subtype = (TypeCombo.SelectedIndex < 3 ? TypeCombo.SelectedIndex + 1 : 1);
+            security.cse_description = RemarksText.Text;
+            security.drip = DRPYesRadio.Checked;
+            security.tax_free = TaxYesRadio.Checked;
+            security.uses_average_cost = UseYesRadio.Checked;
+            security.CalculateReturnsForEntireHistory = CalcYesRadio.Checked;
+            security.SizeIndex = CompanySizeCombo.SelectedIndex;
+            security.SectorIndex = CompanySectorCombo.SelectedIndex;
+            security.IndustryIndex = CompanyIndustryCombo.SelectedIndex;
                         
             // isNew decides between add and update. It is set by NewData and LoadData, and cleared
             // after an add.
             if (this.isNew)
             {
-                this.Club.AddSecurityData(pen);
-                MessageBox.Show(pen.cse_name + " has been added to the club.", "Security Changes Confirmed");
+                this.Club.AddSecurityData(security);
+                MessageBox.Show(security.cse_name + " has been added to the club.", "Security Changes Confirmed");
                 // get the new id
                 foreach (int id in this.Club.GetSecurityIdList())
-                    if (this.Club.GetSecurityData(id).ID == pen.ID)
+                    if (this.Club.GetSecurityData(id).ID == security.ID)
                         this.securityId = id;
                 this.isNew = false;
             }
             else
             {
-                this.Club.SetSecurityData(securityId, pen);
-                MessageBox.Show("Your changes to " + pen.cse_name + " have been saved.", "Security Changes Confirmed");
+                this.Club.SetSecurityData(securityId, security);
+                MessageBox.Show("Your changes to " + security.cse_name + " have been saved.", "Security Changes Confirmed");
             }
         }
 
