@@ -178,8 +178,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			/// </summary>
 			public bool ValidateData()
 			{
-				ValidateClass valdaition = new ValidateClass();
-				if (valdaition.CheckCombo(this.MemberCombo.SelectedIndex, "Select Member"))
+				ValidateClass validation = new ValidateClass();
+				if (validation.CheckCombo(this.MemberCombo.SelectedIndex, "Select Member"))
 					return false;
 				return true;
 			}
