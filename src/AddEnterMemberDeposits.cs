@@ -88,9 +88,9 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
                transactionId);
          }
 
-         // Transaction type 18 hides the payment column and default, and type 3 hides the fee
+         // A fee list hides the payment column and default, and a payment list hides the fee
          // column and default, so only the remaining amount can be entered.
-         if (this.currentList.TransactionType == 18)
+         if (this.currentList.TransactionType == TAccount.MEMBER_FEE)
          {
             this.colPayment.NotVisible = true;
             this.PaymentText.Visible = false;
@@ -98,7 +98,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
          }
 
-         if (this.currentList.TransactionType == 3)
+         if (this.currentList.TransactionType == TAccount.DEPOSIT_CASH)
          {
             this.colFee.NotVisible = true;
             FeeText.Visible = false;

@@ -9,8 +9,7 @@ namespace JalmeTro.ClubAccounting
 	/// </summary>
 	public class TAccount
 	{
-		// Ledger kinds. AddEnterMemberDeposits tests a deposit list's kind against 3 (payments
-		// only) and 18 (fees only), so DEPOSIT_CASH and MEMBER_FEE keep those values.
+		// Ledger kinds.
 		public const int BUY_SECURITY = 1;
 		public const int SELL_SECURITY = 2;
 		public const int DEPOSIT_CASH = 3;
