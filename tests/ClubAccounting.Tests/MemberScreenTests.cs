@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlTypes;
-using System.Reflection;
 using System.Windows.Forms;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
@@ -46,12 +45,6 @@ namespace ClubAccounting.Tests
 			f.Show();
 			Application.DoEvents();
 			return f;
-		}
-
-		/// <summary>Calls an event handler of a screen as its control raises it.</summary>
-		private static void Handle(Control screen, string handler, EventArgs e)
-		{
-			screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, e });
 		}
 
 		/// <summary>Payments of the members, booked as the deposit screen books them.</summary>

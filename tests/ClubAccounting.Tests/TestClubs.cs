@@ -83,6 +83,12 @@ namespace ClubAccounting.Tests
 			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 		}
 
+		/// <summary>Calls an event handler of a form or screen as its control raises it.</summary>
+		public static void Handle(object o, string handler, EventArgs e)
+		{
+			o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, e });
+		}
+
 		public void Dispose()
 		{
 			Registry.CurrentUser.DeleteSubKeyTree(Key, false);

@@ -197,8 +197,7 @@ namespace ClubAccounting.Tests
 					// 2 shares of the only security, then the lots the dialog proposes for them.
 					f.BeginInvoke((MethodInvoker)delegate
 					{
-						f.GetType().GetMethod("editGrid1_SettingCellValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f,
-							new object[] { null, new CellEventArgs { Column = (Column)f.GetType().GetField("colDonate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f), Row = 0, Value = 2m } });
+						TestClubs.Handle(f, "editGrid1_SettingCellValue", new CellEventArgs { Column = TestClubs.Field<Column>(f, "colDonate"), Row = 0, Value = 2m });
 						Find<Button>(f, "okButton2").PerformClick();
 						Application.DoEvents();
 						Find<Button>(f, "okButton2").PerformClick();

@@ -250,7 +250,7 @@ namespace ClubAccounting.Tests
 			// A balance that is not a number turns Done off, also when a click on a row recalculates.
 			using (new ModalWatcher())
 				Field<TextBox>(screen, "CashText").Text = "70.00x";
-			screen.GetType().GetMethod("OnCbClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, null });
+			Handle(screen, "OnCbClick", null);
 			Assert.False(Field<Button>(screen, "doneButton").Enabled);
 			Field<TextBox>(screen, "CashText").Text = "70.00";
 			using (ModalWatcher w = new ModalWatcher())

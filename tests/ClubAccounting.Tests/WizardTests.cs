@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using JalmeTro.ClubAccounting;
 using JalmeTro.ClubAccounting.Desktop;
@@ -61,7 +60,7 @@ namespace ClubAccounting.Tests
 				Assert.Equal("EnterDepositsPage", Page(wizard, "PreMeetingWizard"));
 				AddEnterMemberDeposits deposits = Field<AddEnterMemberDeposits>(wizard, "addEnterMemberDeposits1");
 				Field<TextBox>(deposits, "PaymentText").Text = "100";
-				deposits.GetType().GetMethod("PaymentText_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(deposits, new object[] { null, EventArgs.Empty });
+				Handle(deposits, "PaymentText_Validated", EventArgs.Empty);
 				Click(wizard, "PreMeetingWizard", "nextButton");
 				Assert.Equal("EnterDepositsConfirmPage", Page(wizard, "PreMeetingWizard"));
 				Assert.Equal(0, Units(club, ann));
