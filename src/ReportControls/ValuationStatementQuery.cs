@@ -95,25 +95,27 @@ namespace JalmeTro.ClubAccounting.JALVEFEN.ReportControls
 			
 			if (!_savedStartDate.IsNull)
 			{
-				// Indexes are only valid while the valuation list is unchanged since the preview;
-				// otherwise the saved date text is looked up instead.
-				int index = _savedStartDate.Value;
-				if (index < 0 || index >= StartDateCombo.Items.Count || (string) StartDateCombo.Items[index] != _savedStartDateText)
-					index = StartDateCombo.FindStringExact(_savedStartDateText);
-				if (index >= 0)
-					StartDateCombo.SelectedIndex = index;
+				SelectSaved(StartDateCombo, _savedStartDate.Value, _savedStartDateText);
 				_savedStartDate = System.Data.SqlTypes.SqlInt32.Null;
 			}
 
 			if (!_savedReportDate.IsNull)
 			{
-				int index = _savedReportDate.Value;
-				if (index < 0 || index >= ValuationCombo.Items.Count || (string) ValuationCombo.Items[index] != _savedReportDateText)
-					index = ValuationCombo.FindStringExact(_savedReportDateText);
-				if (index >= 0)
-					ValuationCombo.SelectedIndex = index;
+				SelectSaved(ValuationCombo, _savedReportDate.Value, _savedReportDateText);
 				_savedReportDate = System.Data.SqlTypes.SqlInt32.Null;
 			}
+		}
+
+		/// <summary>
+		/// Selects the saved index while it still shows the saved date (the valuation list is
+		/// unchanged since the preview); otherwise the saved date text is looked up instead.
+		/// </summary>
+		private static void SelectSaved(ComboBox combo, int index, string text)
+		{
+			if (index < 0 || index >= combo.Items.Count || (string) combo.Items[index] != text)
+				index = combo.FindStringExact(text);
+			if (index >= 0)
+				combo.SelectedIndex = index;
 		}
 
 		private void InitializeComponent()
