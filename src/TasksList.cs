@@ -122,9 +122,17 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			currentLocation = currentLocation + 18; 
 		}
 
+		/// <summary>
+		/// True for the index of a task added so far (at most 20), false for -1 or any other.
+		/// </summary>
+		private bool HasTask ( int i )
+		{
+			return i >= 0 && i < totalTasks;
+		}
+
 		public void DisableTask ( int taskNumber )
 		{
-			if( taskNumber >= 0 && taskNumber < totalTasks && taskNumber < 20 )
+			if( HasTask(taskNumber) )
 			{
 				taskArray[taskNumber].taskPicture.Enabled = false;
 				taskArray[taskNumber].taskLabel.Enabled = false;
@@ -133,7 +141,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		public void EnableTask ( int taskNumber )
 		{
-			if( taskNumber >= 0 && taskNumber < totalTasks && taskNumber < 20 )
+			if( HasTask(taskNumber) )
 			{
 				taskArray[taskNumber].taskPicture.Enabled = true;
 				taskArray[taskNumber].taskLabel.Enabled = true;
@@ -142,13 +150,13 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 		public void TaskIncomplete ( int i )
 		{
-			if(i >= 0 && i < totalTasks && i < 20)
+			if(HasTask(i))
 				taskArray[i].taskPicture.Image = uncheckedBox;
 		}
 
 		public void TaskComplete ( int i )
 		{
-			if(i >= 0 && i < totalTasks && i < 20)
+			if(HasTask(i))
 				taskArray[i].taskPicture.Image = checkedBox;
 		}
 
