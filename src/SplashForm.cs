@@ -19,17 +19,6 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		{
 			InitializeComponent();
 			logoBox.Image = Image.FromStream(typeof(SplashForm).Assembly.GetManifestResourceStream("JalmeTro.ClubAccounting.JALVEFEN.logo.png"));
-			// SplashScreen's thread processes messages only between its half-second waits, so under
-			// Mono nothing would paint the controls until then: each one paints as soon as it is
-			// invalidated (by Refresh, or by a new value of the bar).
-			foreach (Control control in Controls)
-				control.Invalidated += new InvalidateEventHandler(ControlInvalidated);
-		}
-
-		/// <summary>Paints an invalidated control at once.</summary>
-		private void ControlInvalidated(object sender, InvalidateEventArgs e)
-		{
-			((Control)sender).Update();
 		}
 
 		private void InitializeComponent()

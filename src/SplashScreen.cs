@@ -47,6 +47,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			form = new SplashForm();
 			form.Show();
 			form.Refresh();
+			Application.DoEvents();
 			Shown.Set();
 
 			// Each half-second timeout advances the bar one step, wrapping to zero once it reaches
