@@ -74,14 +74,15 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		private TransactionDetails transactionDetails1;
         /// <summary>
         /// The SI fields hold the task indices returned by AddTask and are passed to every
-        /// TaskActive, TaskComplete, TaskSkipped and TaskInactive call.
+        /// TaskActive, TaskComplete, TaskSkipped and TaskInactive call. A saved state is loaded
+        /// back in the order the tasks are added, so they start at those indices.
         /// </summary>
         private WizardState wState;
         private int SIStart;
-        private int SIAddMembers;
-        private int SIMemDeps;
-        private int SITrans;
-        private int SIEnd;
+        private int SIAddMembers = 1;
+        private int SIMemDeps = 2;
+        private int SITrans = 3;
+        private int SIEnd = 4;
         private ActiproSoftware.Wizard.WizardPage FinalPage;
 		private ActiproSoftware.Wizard.Wizard PostMeetingWizard;
         private System.Windows.Forms.PictureBox pictureBox1;

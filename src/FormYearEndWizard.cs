@@ -17,17 +17,18 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 		private WizardState wState;
 		/// <summary>
 		/// Each field holds the index returned by AddTask. These indices are passed to the wizard
-		/// state to mark a step active, complete, skipped or inactive.
+		/// state to mark a step active, complete, skipped or inactive. A saved state is loaded
+		/// back in the order the tasks are added, so they start at those indices.
 		/// </summary>
 		private int SIWelcome = 0; // The SI variables relate to task (step) indices in the program
-		private int SIMemberDeposits = 0;
-		private int SIWithdraw = 0;
-		private int SITrans = 0;
-		private int SIReconcile = 0;
-		private int SIEntDownload = 0;
-		private int SIPrintPage = 0;
-		private int SIPrepareTax = 0;
-		private int SIEnd = 0;
+		private int SIMemberDeposits = 1;
+		private int SIWithdraw = 2;
+		private int SITrans = 3;
+		private int SIReconcile = 4;
+		private int SIEntDownload = 5;
+		private int SIPrintPage = 7;
+		private int SIPrepareTax = 6;
+		private int SIEnd = 8;
         private DesktopClub club;
 		private bool DoMemDeposits = false; // This is set in the start page
 		private bool DoMemWithraw = false;

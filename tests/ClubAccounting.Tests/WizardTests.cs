@@ -46,6 +46,13 @@ namespace ClubAccounting.Tests
 			return w.Pages[w.SelectedIndex].Name;
 		}
 
+		/// <summary>A task of the wizard's state: its first name and its status.</summary>
+		private static string Task(Form wizard, int i)
+		{
+			object task = Field<Array>(Field<object>(wizard, "wState"), "Tasks").GetValue(i);
+			return task.GetType().GetField("name1").GetValue(task) + " " + task.GetType().GetField("status").GetValue(task);
+		}
+
 		[Fact]
 		public void ThePreMeetingWizardsDepositStepBooksTheDeposits()
 		{
@@ -91,14 +98,13 @@ namespace ClubAccounting.Tests
 			{
 				wizard.Show();
 				Assert.Equal("wizardWelcomePage1", Page(wizard, "PostMeetingWizard"));
-				Array tasks = Field<Array>(Field<object>(wizard, "wState"), "Tasks");
 				var shown = new ArrayList();
 				for (int i = 1; i < 5; i++)
-				{
-					object task = tasks.GetValue(i);
-					shown.Add(task.GetType().GetField("name1").GetValue(task) + " " + task.GetType().GetField("status").GetValue(task));
-				}
+					shown.Add(Task(wizard, i));
 				Assert.Equal(new[] { "Add New Skipped", "Member Skipped", "Enter New Active", "End Wizard Inactive" }, shown.ToArray());
+				// The steps taken again mark their own tasks.
+				Click(wizard, "PostMeetingWizard", "nextButton");
+				Assert.Equal(new[] { "Start Wizard Complete", "Add New Active" }, new[] { Task(wizard, 0), Task(wizard, 1) });
 			}
 		}
 
@@ -133,6 +139,17 @@ namespace ClubAccounting.Tests
 				Assert.Equal("CheckTotalsPage", Page(wizard, "YearEndWizard"));
 				while (Page(wizard, "YearEndWizard") != "PrintPage")
 					Click(wizard, "YearEndWizard", "nextButton");
+				Click(wizard, "YearEndWizard", "finishButton");
+			}
+			// Opened again from the saved state, the wizard marks the task of the step it shows.
+			using (var wizard = new FormYearEndWizard(club, new JalmeTro.AppServices.ProductMaintenance()))
+			{
+				wizard.Show();
+				Click(wizard, "YearEndWizard", "nextButton");
+				foreach (string check in new[] { "MemberDepositsCheck", "MemberWithCheck", "CashSecCheck", "ReconcileCheck" })
+					Field<CheckBox>(wizard, check).Checked = false;
+				Click(wizard, "YearEndWizard", "nextButton");
+				Assert.Equal(new[] { "Start Wizard Complete", "Reconcile Active" }, new[] { Task(wizard, 0), Task(wizard, 4) });
 			}
 			DataRow[] shares = club.db["Allocations"].Select("Year = " + year + " AND Member = " + ann + " AND DisType = " + TAccount.DIST_DIVIDEND);
 			Assert.Equal(40m, (decimal)Assert.Single(shares)["Amount"]);
