@@ -63,6 +63,9 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			if(! validate.CheckShares(this.NumberSharesText.Text, "Number of Shares"))
 				return false;
 
+			if(! validate.CheckAmount(this.PriceText.Text, "Price per Share", 15))
+				return false;
+
 			if(! validate.CheckAmount(this.TotalText.Text, "Total of Purchase", 15))
 				return false;
 			

@@ -172,11 +172,14 @@ namespace ClubAccounting.Tests
 				Assert.Equal("SecurityBalancePage", Page(wizard, "StartupWizard"));
 				object editor = Field<BeginningBalanceSecurity>(wizard, "beginningBalanceSecurity1");
 				Field<DateTimePicker>(editor, "AcqDate").Value = bought;
-				Field<TextBox>(editor, "NumberSharesText").Text = "100";
-				Field<TextBox>(editor, "PriceText").Text = "25";
+				// The total typed before the shares leaves the price empty until it is typed.
 				Field<TextBox>(editor, "TotalText").Text = "2500";
+				Field<TextBox>(editor, "NumberSharesText").Text = "100";
 				Click(wizard, "StartupWizard", "nextButton");
-				Assert.Equal(new[] { "Confirm Transaction" }, w.Seen);
+				Assert.Equal("SecurityBalancePage", Page(wizard, "StartupWizard"));
+				Field<TextBox>(editor, "PriceText").Text = "25";
+				Click(wizard, "StartupWizard", "nextButton");
+				Assert.Equal(new[] { "You must enter a value for Price per Share", "Confirm Transaction" }, w.Seen);
 				Assert.Equal("EndPage", Page(wizard, "StartupWizard"));
 			}
 			Assert.Equal(100, AccountingBusinessLogic.GetSecurityShares(club, acme, bought, 0));
