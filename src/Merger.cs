@@ -129,6 +129,9 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 
 			}
 
+			if ( OldPricePerShareText.Text != "" && !VC.CheckAmount( OldPricePerShareText.Text, "Old security price per share", 15) )
+				return false;
+
 			return true;
 		}
 		public override void SetData( TransactionDelegate TDelegate )
@@ -615,6 +618,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			LoadSecurities();
 			SetupGrid();
 			SetupSecuritiesList();
+			this.editGrid1.RowCount = this.securities.Count;
 		}
 
 		/// <summary>

@@ -699,6 +699,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			LoadSecurities();
 			SetupGrid();
 			SetupSecuritiesList();
+			editGrid1.RowCount = securities.Count;
 		}
 
 		private void PPSRadio_CheckedChanged(object sender, System.EventArgs e)

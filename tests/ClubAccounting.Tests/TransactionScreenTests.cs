@@ -186,6 +186,24 @@ namespace ClubAccounting.Tests
 		}
 
 		[Fact]
+		public void TheMergerAndSpinoffGridsGainASecurityAddedWhileOpenAndAnOldPriceThatIsNoNumberIsRefused()
+		{
+			Book(TransactionData.TransType.BuySecurity, 500, 50);
+			foreach (TransactionData.TransType type in new[] { TransactionData.TransType.Merger, TransactionData.TransType.Spinoff })
+			{
+				Control editor = New(type, broker);
+				TestClubs.Security(club, type + " Received");
+				Assert.Equal(club.GetSecurityIdList().Count, TestClubs.Field<EditGrid>(Find<Control>(editor, type.ToString()), "editGrid1").RowCount);
+			}
+			using (ModalWatcher w = new ModalWatcher(Accept))
+			{
+				Save(New(TransactionData.TransType.Merger, broker), "OldPricePerShareText", "1x");
+				Assert.Equal(new[] { "The field Old security price per share can only contain numbers" }, w.Seen.ToArray());
+			}
+			Assert.Single(Transactions());
+		}
+
+		[Fact]
 		public void SharesDonatedToCharityLeaveTheLotsOfTheirSecurity()
 		{
 			Book(TransactionData.TransType.BuySecurity, 500, 50);
