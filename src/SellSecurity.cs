@@ -212,6 +212,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.SharesSoldText.Name = "SharesSoldText";
 			this.SharesSoldText.Size = new System.Drawing.Size(80, 20);
 			this.SharesSoldText.TabIndex = 4;
+			this.SharesSoldText.TextChanged += new System.EventHandler(this.SharesSoldText_TextChanged);
 			// 
 			// SharesSoldLabel
 			// 
@@ -417,6 +418,11 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 		}
 
 		private void SaleTotalText_TextChanged(object sender, System.EventArgs e)
+		{
+			UpdateNetProceeds ();
+		}
+
+		private void SharesSoldText_TextChanged(object sender, System.EventArgs e)
 		{
 			UpdateNetProceeds ();
 		}
