@@ -107,8 +107,8 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			ShowInactivesCheck.Checked = false;
 
 			// A blank custom format makes the picker show nothing until the user picks a date.
-			// ValidateData treats the Custom format as "no date chosen", and CloseUp switches back
-			// to Short only after a pick.
+			// ValidateData treats the Custom format as "no date chosen", and opening the calendar
+			// or picking a date switches back to Short.
 			ExDividendDate.CustomFormat = "''";
 			ExDividendDate.Format = DateTimePickerFormat.Custom;
 		}
@@ -448,6 +448,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			this.ExDividendDate.TabIndex = 4;
 			this.ExDividendDate.ValueChanged += new System.EventHandler(this.ExDividendDate_ValueChanged);
 			this.ExDividendDate.CloseUp += new System.EventHandler(this.ExDividendDate_CloseUp);
+			this.ExDividendDate.DropDown += new System.EventHandler(this.ExDividendDate_DropDown);
 			// 
 			// ExDivLink
 			// 
@@ -536,6 +537,13 @@ namespace JalmeTro.ClubAccounting.JALVEFEN
 			if (ExDividendDateValueChanged)
 				ExDividendDate.Format = DateTimePickerFormat.Short;
 			ExDividendDateValueChanged = false;
+		}
+
+		private void ExDividendDate_DropDown (object sender, System.EventArgs e)
+		{
+			// The calendar opens on the date the picker holds, and picking that same date raises
+			// no ValueChanged, so the held date shows (and counts as picked) once it opens.
+			ExDividendDate.Format = DateTimePickerFormat.Short;
 		}
 
 		private void ExDividendDate_ValueChanged (object sender, System.EventArgs e)

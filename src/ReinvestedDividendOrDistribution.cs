@@ -458,6 +458,7 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 			this.ExDividendDate.TabIndex = 4;
 			this.ExDividendDate.ValueChanged += new System.EventHandler(this.ExDividendDate_ValueChanged);
 			this.ExDividendDate.CloseUp += new System.EventHandler(this.ExDividendDate_CloseUp);
+			this.ExDividendDate.DropDown += new System.EventHandler(this.ExDividendDate_DropDown);
 			// 
 			// ExDivLink
 			// 
@@ -572,6 +573,12 @@ namespace JalmeTro.ClubAccounting.JALVEFEN {
 				ExDividendDate.Format = DateTimePickerFormat.Short;
 			}
 			ExDividendDateValueChanged = false;
+		}
+
+		private void ExDividendDate_DropDown(object sender, System.EventArgs e) {
+			// The calendar opens on the date the picker holds, and picking that same date raises
+			// no ValueChanged, so the held date shows (and counts as picked) once it opens.
+			ExDividendDate.Format = DateTimePickerFormat.Short;
 		}
 
 		private void ExDividendDate_ValueChanged(object sender, System.EventArgs e) {

@@ -171,10 +171,11 @@ namespace ClubAccounting.Tests
 			{
 				Save(New(TransactionData.TransType.BuySecurity, broker), "NumberSharesText", "100", "NetTotalText", "1000");
 				Save(New(TransactionData.TransType.StockSplit, broker), "SplitRatio1Text", "2", "SplitRatio2Text", "1");
-				Save(New(TransactionData.TransType.SellSecurity, broker), "SharesSoldText", "50", "SaleTotalText", "600", "CommissionText", "10");
+				// A slip in the shares is mended after the amounts are typed.
+				Save(New(TransactionData.TransType.SellSecurity, broker), "SharesSoldText", "5o", "SaleTotalText", "600", "CommissionText", "10", "SharesSoldText", "50");
 				Control dividend = New(TransactionData.TransType.SecurityDividendOrDistribution, broker);
-				DateTimePicker exDividend = Find<DateTimePicker>(dividend, "ExDividendDate");
-				exDividend.Value = day.AddDays(-5);
+				// The calendar is opened and the date it holds is picked, which changes no value.
+				Raise(Find<DateTimePicker>(dividend, "ExDividendDate"), "OnDropDown", EventArgs.Empty);
 				Save(dividend, "AmountText", "7");
 				Assert.Equal(new[] { "Confirm Transaction", "Confirm Transaction", "Stock Withdrawal", "Confirm Transaction", "Confirm Transaction" }, w.Seen.ToArray());
 			}
